@@ -6,12 +6,12 @@ using IxveZo.PhotoSideBySide.Properties;
 using Licensing;
 
 using Lyquidity.UtilityLibrary;
-using Lyquidity.Controls.Controls;
+
 using Lyquidity.UtilityLibrary.Controls;
 
 namespace IxveZo.PhotoSideBySide
 {
-	public partial class frmImage : Lyquidity.Controls.Controls.CustomForm
+	public partial class frmImage : CustomForm
 	{
 		#region Private Methods
 

@@ -1,0 +1,10 @@
+namespace IxveZo.PhotoSideBySide
+{
+    partial class frmImage
+    {
+        // SKELETON: to be written
+        private void InitializeComponent()
+        {
+        }
+    }
+}

@@ -1,0 +1,16 @@
+using System.IO;
+
+namespace Licensing
+{
+	/// <summary>
+	/// What the start needs before the first window: the data folder and the settings.
+	/// </summary>
+	internal static class ApplicationSetup
+	{
+		public static void Initialize()
+		{
+			Directory.CreateDirectory(AppSettings.DataFolder);
+			AppSettings.LoadSettings();
+		}
+	}
+}

@@ -1,0 +1,170 @@
+using System;
+using System.Drawing;
+using System.Drawing.Imaging;
+using System.IO;
+using System.Linq;
+using System.Threading;
+using System.Windows.Forms;
+using IxveZo.PhotoSideBySide;
+using Licensing;
+
+[assembly: Xunit.CollectionBehavior(DisableTestParallelization = true)]
+
+namespace Tests
+{
+    /// <summary>
+    /// The main window behind the licence check: what Bootstrap does first (settings, language
+    /// en-GB), then new frmImage() and Application.Run on a UI thread, as LicenseManager does.
+    /// Each Fresh() closes the window and starts a new one on the same thread.
+    /// </summary>
+    static class App
+    {
+        static Thread uiThread;
+        static frmImage form;
+        static readonly AutoResetEvent started = new AutoResetEvent(false);
+        public static Exception LastUiException;
+        public static readonly string Dir = Path.Combine(Path.GetTempPath(), "psbs-tests");
+
+        public static frmImage Form
+        {
+            get
+            {
+                if (uiThread == null)
+                {
+                    Directory.CreateDirectory(Dir);
+                    uiThread = new Thread(Run);
+                    uiThread.SetApartmentState(ApartmentState.STA);
+                    uiThread.IsBackground = true;
+                    uiThread.Start();
+                    started.WaitOne();
+                }
+                return form;
+            }
+        }
+
+        static void Run()
+        {
+            ApplicationSetup.Initialize();
+            frmLanguage.SetLanguages();
+            IxveZo.PhotoSideBySide.Properties.Settings.Default.Language = "en-GB";
+            frmLanguage.SetLanguage();
+            Application.ThreadException += (s, e) => LastUiException = e.Exception;
+            while (true)
+            {
+                frmImage.SELECTED_FIRST_IMAGE_FILEPATH = NextFirst;
+                frmImage.SELECTED_SECOND_IMAGE_FILEPATH = NextSecond;
+                NextFirst = NextSecond = "";
+                form = new frmImage();
+                form.Shown += (s, e) => started.Set();
+                Application.Run(form);
+            }
+        }
+
+        public static string NextFirst = "", NextSecond = "";
+
+        /// <summary>
+        /// Closes the window (FormClosing and FormClosed run) and opens a new one, with the given
+        /// photos handed to it as ArgumentHandler does.
+        /// </summary>
+        public static frmImage Fresh(string first = "", string second = "")
+        {
+            frmImage old = Form;
+            NextFirst = first;
+            NextSecond = second;
+            CloseDialogs();
+            old.BeginInvoke(new Action(old.Close));
+            started.WaitOne();
+            Ui(() => { });
+            return form;
+        }
+
+        public static void Ui(Action a)
+        {
+            form.Invoke(a);
+        }
+
+        public static T Ui<T>(Func<T> f)
+        {
+            return (T)form.Invoke(f);
+        }
+
+        /// <summary>
+        /// Runs an action that opens a modal dialog, without waiting for it.
+        /// </summary>
+        public static void Post(Action a)
+        {
+            form.BeginInvoke(a);
+        }
+
+        /// <summary>
+        /// Waits for an open form other than the main window that the predicate accepts.
+        /// </summary>
+        public static Form WaitDialog(Func<Form, bool> match = null, int ms = 10000)
+        {
+            DateTime end = DateTime.Now.AddMilliseconds(ms);
+            while (DateTime.Now < end)
+            {
+                Form f = Ui(() => Application.OpenForms.Cast<Form>().FirstOrDefault(x => x != form && x.Visible && (match == null || match(x))));
+                if (f != null)
+                    return f;
+                Thread.Sleep(50);
+            }
+            throw new TimeoutException("no dialog opened");
+        }
+
+        public static T WaitDialog<T>() where T : Form
+        {
+            return (T)WaitDialog(x => x is T);
+        }
+
+        /// <summary>
+        /// The text of a message box: its labels' texts joined.
+        /// </summary>
+        public static string MessageText(Form f)
+        {
+            return Ui(() => string.Join("\n", Descendants(f).Where(c => c is Label).Select(c => c.Text)) + f.Text);
+        }
+
+        public static System.Collections.Generic.IEnumerable<Control> Descendants(Control c)
+        {
+            foreach (Control child in c.Controls)
+            {
+                yield return child;
+                foreach (Control d in Descendants(child))
+                    yield return d;
+            }
+        }
+
+        public static void CloseDialogs()
+        {
+            foreach (Form f in Ui(() => Application.OpenForms.Cast<Form>().Where(x => x != form).ToArray()))
+                Ui(() => f.Close());
+        }
+
+        /// <summary>
+        /// Waits until the UI thread has handled what is queued.
+        /// </summary>
+        public static void Idle()
+        {
+            Ui(() => Application.DoEvents());
+        }
+
+        /// <summary>
+        /// Writes a photo the tests open: a colour gradient with a dark square, so edits show.
+        /// </summary>
+        public static string Photo(string name, int w = 200, int h = 150)
+        {
+            string path = Path.Combine(Dir, name);
+            using (Bitmap b = new Bitmap(w, h))
+            {
+                for (int y = 0; y < h; y++)
+                    for (int x = 0; x < w; x++)
+                        b.SetPixel(x, y, Color.FromArgb(x * 255 / w, y * 255 / h, 128));
+                using (Graphics g = Graphics.FromImage(b))
+                    g.FillRectangle(Brushes.Black, w / 4, h / 4, w / 4, h / 4);
+                b.Save(path, Notifier.FilenameToImageFormat(path));
+            }
+            return path;
+        }
+    }
+}
