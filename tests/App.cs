@@ -3,6 +3,7 @@ using System.Drawing;
 using System.Drawing.Imaging;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using IxveZo.PhotoSideBySide;
@@ -37,6 +38,7 @@ namespace Tests
                     uiThread.IsBackground = true;
                     uiThread.Start();
                     started.WaitOne();
+                    WaitForTrialCheck();
                 }
                 return form;
             }
@@ -48,16 +50,46 @@ namespace Tests
             frmLanguage.SetLanguages();
             IxveZo.PhotoSideBySide.Properties.Settings.Default.Language = "en-GB";
             frmLanguage.SetLanguage();
+            // The start-up zoom hint would wait for an answer before the window shows.
+            AppSettings.ZoomEnabled = false;
             Application.ThreadException += (s, e) => LastUiException = e.Exception;
             while (true)
             {
                 frmImage.SELECTED_FIRST_IMAGE_FILEPATH = NextFirst;
                 frmImage.SELECTED_SECOND_IMAGE_FILEPATH = NextSecond;
                 NextFirst = NextSecond = "";
+                TrialRefusal = null;
                 form = new frmImage();
                 form.Shown += (s, e) => started.Set();
-                Application.Run(form);
+                // On Mono an exception of a timer's tick (the trial check's refusal) leaves
+                // Application.Run; the window goes on.
+                while (!form.IsDisposed)
+                {
+                    try
+                    {
+                        Application.Run(form);
+                    }
+                    catch (Exception e)
+                    {
+                        LastUiException = TrialRefusal = e;
+                    }
+                }
             }
+        }
+
+        /// <summary>
+        /// The refusal of the current window's one-shot trial check (timer3).
+        /// </summary>
+        public static Exception TrialRefusal;
+
+        /// <summary>
+        /// Waits until the window's trial check has run (and refused), so that no tick leaves a
+        /// test's dialog.
+        /// </summary>
+        static void WaitForTrialCheck()
+        {
+            for (int i = 0; i < 100 && TrialRefusal == null; i++)
+                Thread.Sleep(50);
         }
 
         public static string NextFirst = "", NextSecond = "";
@@ -73,7 +105,9 @@ namespace Tests
             NextSecond = second;
             CloseDialogs();
             old.BeginInvoke(new Action(old.Close));
-            started.WaitOne();
+            if (!started.WaitOne(30000))
+                throw new TimeoutException("the window did not open again");
+            WaitForTrialCheck();
             Ui(() => { });
             return form;
         }
@@ -86,6 +120,32 @@ namespace Tests
         public static T Ui<T>(Func<T> f)
         {
             return (T)form.Invoke(f);
+        }
+
+        /// <summary>
+        /// A control, menu item or field of the main window by its field name.
+        /// </summary>
+        public static T Get<T>(string name)
+        {
+            return Ui(() => (T)typeof(frmImage).GetField(name, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic).GetValue(form));
+        }
+
+        /// <summary>
+        /// Clicks a menu item or button of the main window, by its field name.
+        /// </summary>
+        public static void Click(string name)
+        {
+            object item = Get<object>(name);
+            Ui(() => { if (item is ToolStripItem) ((ToolStripItem)item).PerformClick(); else ((Button)item).PerformClick(); });
+        }
+
+        /// <summary>
+        /// Raises an event of a control through its own protected On... method, so that what the
+        /// designer wired to it runs (call it inside Ui or Post).
+        /// </summary>
+        public static void Raise(object control, string onMethod, EventArgs e)
+        {
+            control.GetType().GetMethod(onMethod, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public, null, new[] { e.GetType() }, null).Invoke(control, new object[] { e });
         }
 
         /// <summary>
@@ -122,7 +182,8 @@ namespace Tests
         /// </summary>
         public static string MessageText(Form f)
         {
-            return Ui(() => string.Join("\n", Descendants(f).Where(c => c is Label).Select(c => c.Text)) + f.Text);
+            // Mono's message box draws its text itself (msgbox_text); other dialogs have labels.
+            return Ui(() => string.Join("\n", Descendants(f).Where(c => c is Label).Select(c => c.Text)) + f.Text + f.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance)?.GetValue(f));
         }
 
         public static System.Collections.Generic.IEnumerable<Control> Descendants(Control c)
@@ -137,7 +198,7 @@ namespace Tests
 
         public static void CloseDialogs()
         {
-            foreach (Form f in Ui(() => Application.OpenForms.Cast<Form>().Where(x => x != form).ToArray()))
+            foreach (Form f in Ui(() => Application.OpenForms.Cast<Form>().Where(x => x != form).Reverse().ToArray()))
                 Ui(() => f.Close());
         }
 

@@ -84,11 +84,44 @@ namespace Licensing
 		}
 
 		/// <summary>
-		/// The path kept in the photo's IPTC record, "" when it has none.
+		/// The path kept in the photo's IPTC record (dataset 2:05, the object name, in the
+		/// Photoshop block of a JPEG's APP13 segment), "" when it has none.
 		/// </summary>
 		public static string RetrieveIptcFromImage(string path)
 		{
-			return ""; // SKELETON: to be written
+			byte[] data = File.ReadAllBytes(path);
+			int pos = 2;
+			// JPEG segments: FF, marker, big-endian length that counts itself.
+			while (data.Length > 1 && data[0] == 0xFF && data[1] == 0xD8 && pos + 4 <= data.Length && data[pos] == 0xFF && data[pos + 1] != 0xDA)
+			{
+				int length = (data[pos + 2] << 8) | data[pos + 3];
+				if (data[pos + 1] == 0xED)
+				{
+					// Photoshop 8BIM resources: type, id, padded Pascal name, size, data; IPTC is id 0x0404.
+					int end = pos + 2 + length;
+					int r = pos + 4 + "Photoshop 3.0\0".Length;
+					while (r + 12 <= end && data[r] == '8' && data[r + 1] == 'B' && data[r + 2] == 'I' && data[r + 3] == 'M')
+					{
+						int id = (data[r + 4] << 8) | data[r + 5];
+						int nameLength = data[r + 6] + 1;
+						r += 6 + nameLength + nameLength % 2;
+						int size = (data[r] << 24) | (data[r + 1] << 16) | (data[r + 2] << 8) | data[r + 3];
+						r += 4;
+						if (id == 0x0404)
+						{
+							// IPTC datasets: 1C, record, dataset, big-endian size, value.
+							for (int d = r; d + 5 <= r + size; d += 5 + ((data[d + 3] << 8) | data[d + 4]))
+							{
+								if (data[d] == 0x1C && data[d + 1] == 2 && data[d + 2] == 5)
+									return System.Text.Encoding.UTF8.GetString(data, d + 5, (data[d + 3] << 8) | data[d + 4]);
+							}
+						}
+						r += size + size % 2;
+					}
+				}
+				pos += 2 + length;
+			}
+			return "";
 		}
 
 		public static void ShowMessage(string s)

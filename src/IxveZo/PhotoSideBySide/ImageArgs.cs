@@ -332,6 +332,9 @@ namespace IxveZo.PhotoSideBySide
             TxtInfo = txtinfo;
             PixelFormat = bmp.PixelFormat;
             ImageFormat = bmp.RawFormat;
+            // Mono's libgdiplus frees a 24-bit image twice when it is turned after it was drawn, so
+            // the photo is kept as a 32-bit copy.
+            bmp = new Bitmap(bmp);
             CmbZoom = cmbzoom;
             TbZoom = tbzoom;
             PicOverview = picoverview;

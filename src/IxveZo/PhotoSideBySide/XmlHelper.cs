@@ -36,7 +36,7 @@ namespace IxveZo.PhotoSideBySide
             string name = XmlConvert.EncodeLocalName(x);
             XmlElement element = doc.DocumentElement[name];
             if (element == null && create)
-                element = AddChildToElement(doc.DocumentElement, name, "");
+                element = AddChildToElement(doc.DocumentElement, x, "");
             return element;
         }
 

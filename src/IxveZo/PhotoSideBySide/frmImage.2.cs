@@ -417,6 +417,13 @@ namespace IxveZo.PhotoSideBySide
             HandleZoomClick(sender, e);
         }
 
+        private void CompareImageMouseDown(object sender, MouseEventArgs e)
+        {
+            ActiveImageArgs = CompareImageArgs;
+
+            HandleZoomClick(sender, e);
+        }
+
         private void MarkMainPanelClicked(object sender, MouseEventArgs e)
         {
             isPanning = true;

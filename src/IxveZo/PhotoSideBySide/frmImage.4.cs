@@ -509,5 +509,9 @@ namespace IxveZo.PhotoSideBySide
         {
             LoadNextPhoto(CompareImageArgs);
         }
+        private void OnCompareImageCommandFour(object sender, EventArgs e)
+        {
+            LoadLastPhoto(CompareImageArgs);
+        }
     } // frmImage
 } // IxveZo.PhotoSideBySide

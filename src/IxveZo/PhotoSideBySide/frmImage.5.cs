@@ -260,6 +260,29 @@ namespace IxveZo.PhotoSideBySide
                 }
             }
         }
+        private void OnOpenMainClick(object sender, EventArgs e)
+        {
+            openFileDialog.Filter = Notifier.ImageFileFilter;
+            openFileDialog.FileName = "";
+            openFileDialog.InitialDirectory = Properties.Settings.Default.LastFolderMain;
+            openFileDialog.Multiselect = true;
+
+            if (openFileDialog.ShowDialog() == DialogResult.OK)
+            {
+                for (int i = 0; i < openFileDialog.FileNames.Length; i++)
+                {
+                    if (i == 0)
+                    {
+                        LoadPhoto(openFileDialog.FileName, true);
+                        Properties.Settings.Default.LastFolderMain = Path.GetDirectoryName(openFileDialog.FileName);
+                    }
+                    else
+                    {
+                        frmOpenedImages.AddImageToRecent(openFileDialog.FileNames[i]);
+                    }
+                }
+            }
+        }
         #endregion
 
         #region Sharpen

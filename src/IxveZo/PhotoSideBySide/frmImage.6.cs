@@ -80,6 +80,56 @@ namespace IxveZo.PhotoSideBySide
         #endregion
 
         #region main viewport events
+		void OnMainPictureMouseMove(object sender, System.Windows.Forms.MouseEventArgs e)
+		{
+			if (this.MainImageArgs == null)
+				return;
+			
+			if (picOverviewMain.MouseIsAbove == true)
+				return;			
+
+			if (isInitialized || compareViewReset)
+			{
+				if (dragStartPoint.IsEmpty == false)
+				{
+					compareMouseStart = new Point(e.X, e.Y);
+					mainPictureBox.Invalidate();
+				}
+				return;				
+			}
+
+			ImageArgs lastImageArgs = this.ActiveImageArgs;
+			this.ActiveImageArgs = MainImageArgs;
+			UpdateInfoText(this.ActiveImageArgs);
+
+			if (ActiveImageArgs.ZoomMode == 2)
+			{
+				ActiveImageArgs.ZoomModeRight = e.X;
+				ActiveImageArgs.ZoomModeBottom = e.Y;
+				ActiveImageArgs.PictureBox.Invalidate();
+			}
+			else if (ActiveImageArgs.CropMode == 2)
+			{
+				ActiveImageArgs.CropModeRightBottom = new Point(e.X, e.Y);
+				ActiveImageArgs.PictureBox.Invalidate();					
+			}
+			else if (ActiveImageArgs.picMouseDown == true)
+			{
+				if (ActiveImageArgs.HScrollBar.Enabled == true || ActiveImageArgs.VScrollBar.Enabled == true)
+				{
+					int deltaPixelsX = ActiveImageArgs.LastPicMouseMoveX - e.X;
+					int deltaPixelsY = ActiveImageArgs.LastPicMouseMoveY - e.Y;
+
+					ActiveImageArgs.Left += deltaPixelsX;
+					ActiveImageArgs.Top += deltaPixelsY;
+					ActiveImageArgs.LastPicMouseMoveX = e.X;
+					ActiveImageArgs.LastPicMouseMoveY = e.Y;
+					ActiveImageArgs.PictureBox.Invalidate();
+				}
+			}
+			this.ActiveImageArgs = lastImageArgs;
+		}
+
         /// <summary>
         /// Nothing happens until compare args exist, or while the mouse is over the overview
         /// picture.

@@ -353,8 +353,8 @@ namespace IxveZo.PhotoSideBySide
 			mainInfoMenuItem.Checked = false;
 			compareInfoMenuItem.Checked = false;
 			linkMenuItem.Checked = false;
-			menuItemScaleMetric.Checked = false;
-			menuItemScalePoints.Checked = true;
+			menuItemScaleMetric.Checked = true;
+			menuItemScalePoints.Checked = false;
 
 			// All four rulers are switched together so that both views measure in the same unit.
 			this.rlMainHorizontal.ScaleMode = enumScaleMode.smMillimetres;
@@ -445,9 +445,10 @@ namespace IxveZo.PhotoSideBySide
 
 		private void OnBackgroundTimerTick(object sender, System.EventArgs e)
 		{
-			TrialChecker.ValidateTrial();
-			// The timer is disabled after its first tick, so the trial check runs once.
+			// The timer is disabled before the check, so the trial check runs once, also when it
+			// refuses.
 			timer3.Enabled = false;
+			TrialChecker.ValidateTrial();
 		}
         #endregion
 		#region Help

@@ -1,5 +1,8 @@
 using System;
+using System.Collections;
 using System.Drawing;
+using System.Drawing.Imaging;
+using System.IO;
 using System.Windows.Forms;
 using Licensing;
 
@@ -7,18 +10,285 @@ namespace IxveZo.PhotoSideBySide
 {
     public partial class frmImage : CustomForm
     {
-        // SKELETON: to be written
-        private void paintImage(Graphics g, ImageArgs ia) { }
-        private void btnFullScreen_Click(object sender, EventArgs e) { }
-        private void btnCrop_Click(object sender, EventArgs e) { }
-        private void UpdateLanguage() { }
-        private void UpdateColors() { }
-        private void RefreshTexts() { }
-        private void ImageInformation(ImageArgs ia) { }
-        private void ShowImageInfo(ImageArgs ia) { }
-        private void SaveImage(ImageArgs ia) { }
-        private void RefreshImageView(object sender, EventArgs e) { }
-        private void frmImage_DragOver(object sender, DragEventArgs e) { }
-        private void frmImage_DragDrop(object sender, DragEventArgs e) { }
+        /// <summary>
+        /// Paints one photo: the bitmap at its scale and offset, turned by its quarter turns,
+        /// through its brightness, contrast and gamma; then the overlay (first photo only), the
+        /// grid, the crop rectangle, the zoom box and the measuring line.
+        /// </summary>
+        private void paintImage(Graphics g, ImageArgs ia)
+        {
+            // The first photo's picture paints before any photo is open.
+            if (ia == null)
+            {
+                return;
+            }
+
+            g.Clear(ia.PictureBox.BackColor);
+
+            float w = ia.bmp.Width * ia.Scale;
+            float h = ia.bmp.Height * ia.Scale;
+            bool turned = ia.Rotate % 2 == 1;
+
+            // Turns about the photo's centre, so its turned top-left corner stays at the offset.
+            savedGraphicsState = g.Save();
+            g.TranslateTransform(-ia.Left + (turned ? h : w) / 2, -ia.Top + (turned ? w : h) / 2);
+            g.RotateTransform(90 * ia.Rotate);
+
+            // Contrast stretches around mid-grey, brightness is added after it.
+            float c = ia.Contrast;
+            float b = ia.Brightness + 0.5f * (1 - c);
+            ImageAttributes attributes = new ImageAttributes();
+            attributes.SetColorMatrix(new ColorMatrix(new float[][] {
+                new float[] { c, 0, 0, 0, 0 },
+                new float[] { 0, c, 0, 0, 0 },
+                new float[] { 0, 0, c, 0, 0 },
+                new float[] { 0, 0, 0, 1, 0 },
+                new float[] { b, b, b, 0, 1 } }));
+            attributes.SetGamma(ia.Gamma);
+            g.DrawImage(ia.bmp, new Rectangle((int)(-w / 2), (int)(-h / 2), (int)w, (int)h), 0, 0, ia.bmp.Width, ia.bmp.Height, GraphicsUnit.Pixel, attributes);
+            attributes.Dispose();
+            g.Restore(savedGraphicsState);
+
+            // The second photo laid over the first, with OverlayOpacity as its alpha factor.
+            if (ia == MainImageArgs && ia.OverlayCompareImageArgs != null)
+            {
+                Image overlay = ia.OverlayCompareImageArgs.bmp;
+                ColorMatrix opacity = new ColorMatrix();
+                opacity.Matrix33 = ia.OverlayOpacity;
+                ImageAttributes overlayAttributes = new ImageAttributes();
+                overlayAttributes.SetColorMatrix(opacity);
+                g.DrawImage(overlay, new Rectangle(ia.OverlayX - ia.OverlayOffsetX, ia.OverlayY - ia.OverlayOffsetY, ia.OverlayWidth, ia.OverlayHeight), 0, 0, overlay.Width, overlay.Height, GraphicsUnit.Pixel, overlayAttributes);
+                overlayAttributes.Dispose();
+            }
+
+            if (GridStyle == 1)
+            {
+                // Centre lines, as frmImageFullscreen.drawGrid draws them.
+                g.DrawLine(Pens.Black, ia.Width / 2 - ia.Left, 0, ia.Width / 2 - ia.Left, ia.Height);
+                g.DrawLine(Pens.Black, 0, ia.Height / 2 - ia.Top, ia.Width, ia.Height / 2 - ia.Top);
+            }
+            else if (GridStyle == 2)
+            {
+                // A line every 25 photo pixels, limited to the smaller of the photo and the view.
+                Pen gridPen = new Pen(Color.FromArgb(125, Color.Black));
+                int maxWidth = Math.Min(ia.Width, ia.PictureBox.Width);
+                int maxHeight = Math.Min(ia.Height, ia.PictureBox.Height);
+                for (int n = 1; (int)((n * 25 - ia.Left / ia.Scale) * ia.Scale) <= maxWidth; n++)
+                {
+                    int x = (int)((n * 25 - ia.Left / ia.Scale) * ia.Scale);
+                    if (x >= 0)
+                        g.DrawLine(gridPen, x, 0, x, maxHeight);
+                }
+                for (int n = 1; (int)((n * 25 - ia.Top / ia.Scale) * ia.Scale) <= maxHeight; n++)
+                {
+                    int y = (int)((n * 25 - ia.Top / ia.Scale) * ia.Scale);
+                    if (y >= 0)
+                        g.DrawLine(gridPen, 0, y, maxWidth, y);
+                }
+                gridPen.Dispose();
+            }
+
+            if (ia.CropMode == 2 || ia.CropMode == 3)
+            {
+                g.DrawRectangle(blackPen, Rectangle.FromLTRB(ia.CropModeLeftTop.X, ia.CropModeLeftTop.Y, ia.CropModeRightBottom.X, ia.CropModeRightBottom.Y));
+            }
+
+            if (ia.ZoomMode == 2)
+            {
+                g.FillRectangle(gridHatchBrush, Rectangle.FromLTRB(ia.ZoomModeLeft, ia.ZoomModeTop, ia.ZoomModeRight, ia.ZoomModeBottom));
+            }
+
+            // The measuring line, from the first clicked point to the mouse.
+            if ((isInitialized || compareViewReset) && !dragStartPoint.IsEmpty && !compareMouseStart.IsEmpty)
+            {
+                g.FillEllipse(blueBrush, dragStartPoint.X - 2, dragStartPoint.Y - 2, 5, 5);
+                g.DrawLine(ia == MainImageArgs ? redPen : bluePen, dragStartPoint, compareMouseStart);
+            }
+        }
+
+        /// <summary>
+        /// Shows the first photo full screen, or both photos side by side when a second is open.
+        /// </summary>
+        private void btnFullScreen_Click(object sender, EventArgs e)
+        {
+            frmImageFullscreen f;
+            if (CompareImageArgs == null)
+            {
+                f = new frmImageFullscreen((Bitmap)MainImageArgs.bmp, MainImageArgs);
+            }
+            else
+            {
+                f = new frmImageFullscreen((Bitmap)MainImageArgs.bmp, (Bitmap)CompareImageArgs.bmp, MainImageArgs, CompareImageArgs);
+            }
+            f.ShowDialog();
+            f.Dispose();
+        }
+
+        /// <summary>
+        /// Starts a crop on the active photo.
+        /// </summary>
+        private void btnCrop_Click(object sender, EventArgs e)
+        {
+            ApplyFitView(ActiveImageArgs);
+        }
+
+        /// <summary>
+        /// Marks the current language's menu item and localizes the texts.
+        /// </summary>
+        private void UpdateLanguage()
+        {
+            languageFirstMenuItem.Checked = Properties.Settings.Default.Language == StringPool.ReadString(14236);
+            languageSecondMenuItem.Checked = Properties.Settings.Default.Language == StringPool.ReadString(14247);
+            languageThirdMenuItem.Checked = Properties.Settings.Default.Language == StringPool.ReadString(14258);
+            RefreshTexts();
+        }
+
+        /// <summary>
+        /// The panes' and pictures' colours.
+        /// </summary>
+        private void UpdateColors()
+        {
+            mainPanel.BackColor = comparePanel.BackColor = SystemColors.Control;
+            mainPictureBox.BackColor = comparePictureBox.BackColor = SystemColors.AppWorkspace;
+        }
+
+        /// <summary>
+        /// Passes the texts of the window, its labels, buttons and menu items through
+        /// LocalizedStrings; text boxes and lists hold the user's data and are left as they are.
+        /// </summary>
+        private void RefreshTexts()
+        {
+            this.Text = LocalizedStrings.LocalizeText(this.Text);
+            LocalizeTexts(this.Controls);
+        }
+
+        private static void LocalizeTexts(IEnumerable items)
+        {
+            foreach (object o in items)
+            {
+                if (o is Control && !(o is TextBoxBase) && !(o is ListControl))
+                {
+                    ((Control)o).Text = LocalizedStrings.LocalizeText(((Control)o).Text);
+                    LocalizeTexts(((Control)o).Controls);
+                }
+                if (o is ToolStrip)
+                    LocalizeTexts(((ToolStrip)o).Items);
+                if (o is ToolStripItem)
+                    ((ToolStripItem)o).Text = LocalizedStrings.LocalizeText(((ToolStripItem)o).Text);
+                if (o is ToolStripMenuItem)
+                    LocalizeTexts(((ToolStripMenuItem)o).DropDownItems);
+            }
+        }
+
+        /// <summary>
+        /// The one-photo form of ShowImageInfo(sender, e).
+        /// </summary>
+        private void ImageInformation(ImageArgs ia)
+        {
+            ShowImageInfo(ia);
+        }
+
+        /// <summary>
+        /// Shows the photo's information; on OK its edited comments are stored.
+        /// </summary>
+        private void ShowImageInfo(ImageArgs ia)
+        {
+            frmImageInfo fImageInfo = new frmImageInfo(ia.Filepath, ia.Comments, ia.MoleImage, ia);
+            if (fImageInfo.ShowDialog() == DialogResult.OK)
+            {
+                ia.Comments = fImageInfo.Comments;
+                ia.TxtComments.Text = fImageInfo.Comments;
+                if (ia == MainImageArgs)
+                    txtMainComments_Leave(null, null);
+                else
+                    txtCompareComments_Leave(null, null);
+            }
+        }
+
+        /// <summary>
+        /// Saves the photo over its file, in its own format.
+        /// </summary>
+        private void SaveImage(ImageArgs ia)
+        {
+            ia.bmp.Save(ia.Filepath, ia.ImageFormat);
+        }
+
+        /// <summary>
+        /// Redraws the active photo at its current scale.
+        /// </summary>
+        private void RefreshImageView(object sender, EventArgs e)
+        {
+            ActiveImageArgs.SetDimensions();
+            ActiveImageArgs.SetScrollbars();
+            ActiveImageArgs.PictureBox.Invalidate();
+        }
+
+        /// <summary>
+        /// Files may be dropped on the window.
+        /// </summary>
+        private void frmImage_DragOver(object sender, DragEventArgs e)
+        {
+            if (e.Data.GetDataPresent(DataFormats.FileDrop))
+            {
+                e.Effect = DragDropEffects.Copy;
+            }
+        }
+
+        /// <summary>
+        /// Loads the dropped photos as WndProc does: two go to both photos; one goes to the first
+        /// photo when none is open, else to the second.
+        /// </summary>
+        private void frmImage_DragDrop(object sender, DragEventArgs e)
+        {
+            string[] files = (string[])e.Data.GetData(DataFormats.FileDrop);
+            if (files.Length > 1)
+            {
+                LoadPhoto(files[0], true);
+                LoadPhoto(files[1], false);
+            }
+            else if (MainImageArgs == null)
+            {
+                LoadPhoto(files[0], true);
+                comparePanel.Visible = false;
+                mainPanel.Width = this.Width - 20;
+                SetCompareControlsEnabled(false);
+            }
+            else
+            {
+                LoadPhoto(files[0], false);
+            }
+        }
+
+        /// <summary>
+        /// Slideshow of the photos in the first photo's folder.
+        /// </summary>
+        private void OnSlideshowClick(object sender, EventArgs e)
+        {
+            ArrayList files = GetSiblingImages(MainImageArgs.Filepath);
+            ArrayList dates = new ArrayList();
+            foreach (string file in files)
+            {
+                dates.Add(File.GetLastWriteTime(file));
+            }
+            frmPlayImage f = new frmPlayImage(files, dates, Notifier.AppTitle + " - " + Path.GetDirectoryName(MainImageArgs.Filepath));
+            f.ShowDialog();
+            f.Dispose();
+        }
+
+        /// <summary>
+        /// E-mail with the open photos attached.
+        /// </summary>
+        private void OnSendEmailClick(object sender, EventArgs e)
+        {
+            StringArrayList attachments = new StringArrayList();
+            attachments.Add(MainImageArgs.Filepath);
+            if (CompareImageArgs != null)
+            {
+                attachments.Add(CompareImageArgs.Filepath);
+            }
+            frmSendEmail f = new frmSendEmail(attachments, "");
+            f.ShowDialog();
+            f.Dispose();
+        }
     }
 }

@@ -1,0 +1,418 @@
+using System;
+using System.ComponentModel;
+using System.Collections.Generic;
+using System.Drawing;
+using System.Drawing.Imaging;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using System.Threading.Tasks;
+using System.Windows.Forms;
+using IxveZo.PhotoSideBySide;
+using Licensing;
+using Xunit;
+
+namespace Tests
+{
+    /// <summary>
+    /// The main window's jobs M1, M2, M4-M7, M10, M12, M18, M19, M29, through the menu items,
+    /// buttons and mouse/key events as the designer wired them.
+    /// </summary>
+    public class MainWindowTests
+    {
+        public MainWindowTests()
+        {
+            // The settings' one-time notices would stop the window's start and the crop.
+            ApplicationSetup.Initialize();
+            AppSettings.ZoomEnabled = false;
+            AppSettings.SyncEnabled = false;
+        }
+
+        static ImageArgs Main() { return App.Get<ImageArgs>("MainImageArgs"); }
+        static ImageArgs Compare() { return App.Get<ImageArgs>("CompareImageArgs"); }
+
+        static bool Wired(Component c, Type owner, string ev, string handler)
+        {
+            object key = owner.GetField(ev, BindingFlags.Static | BindingFlags.NonPublic).GetValue(null);
+            EventHandlerList list = (EventHandlerList)typeof(Component).GetProperty("Events", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(c);
+            return list[key] != null && list[key].GetInvocationList().Any(d => d.Method.Name == handler);
+        }
+
+        static IEnumerable<ToolStripItem> Items(ToolStripItemCollection items)
+        {
+            return items.Cast<ToolStripItem>().SelectMany(i => new[] { i }.Concat(i is ToolStripMenuItem m ? Items(m.DropDownItems) : new ToolStripItem[0]));
+        }
+
+        /// <summary>Clicks the window's menu item or button whose Click runs the handler.</summary>
+        static void Press(string handler)
+        {
+            App.Ui(() =>
+            {
+                ToolStripItem item = App.Descendants(App.Form).OfType<ToolStrip>().SelectMany(s => Items(s.Items)).FirstOrDefault(i => Wired(i, typeof(ToolStripItem), "ClickEvent", handler));
+                if (item != null)
+                    item.PerformClick();
+                else
+                    App.Descendants(App.Form).OfType<Button>().First(c => Wired(c, typeof(Control), "ClickEvent", handler)).PerformClick();
+            });
+        }
+
+        /// <summary>The window or its control whose event runs the handler.</summary>
+        static Control Target(string ev, string handler)
+        {
+            return App.Ui(() => new Control[] { App.Form }.Concat(App.Descendants(App.Form)).First(c => Wired(c, typeof(Control), ev, handler)));
+        }
+
+        static void Mouse(Control c, string on, int x, int y, MouseButtons b = MouseButtons.Left)
+        {
+            App.Ui(() => App.Raise(c, on, new MouseEventArgs(b, 1, x, y, 0)));
+        }
+
+        /// <summary>Presses, moves and releases the mouse, then clicks where it was released.</summary>
+        static void Drag(PictureBox pb, int x1, int y1, int x2, int y2)
+        {
+            Mouse(pb, "OnMouseDown", x1, y1);
+            Mouse(pb, "OnMouseMove", x2, y2);
+            Mouse(pb, "OnMouseUp", x2, y2);
+            Mouse(pb, "OnMouseClick", x2, y2);
+        }
+
+        static void Key(Keys k, string on = "OnKeyDown")
+        {
+            App.Ui(() => App.Raise(App.Form, on, new KeyEventArgs(k)));
+        }
+
+        static void Until(Func<bool> done)
+        {
+            for (int i = 0; i < 200 && !App.Ui(done); i++)
+                Thread.Sleep(50);
+            Assert.True(App.Ui(done));
+        }
+
+        /// <summary>Answers Mono's open/save dialog with a path.</summary>
+        static void Answer(string path)
+        {
+            Form d = App.WaitDialog(f => f.GetType().Name == "DialogForm");
+            App.Ui(() => App.Descendants(d).OfType<ComboBox>().First(c => c.GetType() == typeof(ComboBox) && c.DropDownStyle == ComboBoxStyle.DropDown).Text = path);
+            App.Post(() => App.Descendants(d).OfType<Button>().First(b => b.Text == "Open" || b.Text == "Save").PerformClick());
+            Thread.Sleep(3000);
+            Console.Error.WriteLine("after answer " + string.Join(",", App.Ui(() => Application.OpenForms.Cast<Form>().Select(x => x.GetType().Name + ":" + x.Visible + ":" + x.Text + ":" + string.Join("|", App.Descendants(x).Select(c => c.Text).Where(t => t != ""))))));
+        }
+
+        static void Drop(string path)
+        {
+            Control c = Target("DragDropEvent", "OnCompareDragDrop");
+            App.Raise(c, "OnDragDrop", new DragEventArgs(new DataObject(DataFormats.FileDrop, new[] { path }), 0, 0, 0, DragDropEffects.Copy, DragDropEffects.None));
+        }
+
+        /// <summary>Mono's message box draws its text: it is in a field, not in a label.</summary>
+        static string Message(Form box)
+        {
+            return App.Ui(() => (string)box.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(box));
+        }
+
+        static string Png(string name, int w = 200, int h = 150)
+        {
+            return App.Photo(name, w, h);
+        }
+
+        [Fact]
+        public void M1_OpenPhoto1ByCommandLineMenuAndDrop_ANonImageChangesNothing()
+        {
+            string a = Png("mw-open-a.png"), b = Png("mw-open-b.png", 120, 240), txt = Path.Combine(App.Dir, "mw-open.txt");
+            Console.Error.WriteLine("M1 step 1 " + string.Join(",", App.Ui(() => Application.OpenForms.Cast<Form>().Select(x => x.GetType().Name + ":" + x.Visible))));
+            File.WriteAllText(txt, "not a photo");
+            Console.Error.WriteLine("M1 step 2 " + string.Join(",", App.Ui(() => Application.OpenForms.Cast<Form>().Select(x => x.GetType().Name + ":" + x.Visible))));
+            App.Fresh(a);
+            Console.Error.WriteLine("M1 step 3 " + string.Join(",", App.Ui(() => Application.OpenForms.Cast<Form>().Select(x => x.GetType().Name + ":" + x.Visible))));
+            PictureBox pb = App.Get<PictureBox>("mainPictureBox");
+            Console.Error.WriteLine("M1 step 4 " + string.Join(",", App.Ui(() => Application.OpenForms.Cast<Form>().Select(x => x.GetType().Name + ":" + x.Visible))));
+            ImageArgs ia = Main();
+            Console.Error.WriteLine("M1 step 5 " + string.Join(",", App.Ui(() => Application.OpenForms.Cast<Form>().Select(x => x.GetType().Name + ":" + x.Visible))));
+            Assert.Equal(a, ia.Filepath);
+            Console.Error.WriteLine("M1 step 6 " + string.Join(",", App.Ui(() => Application.OpenForms.Cast<Form>().Select(x => x.GetType().Name + ":" + x.Visible))));
+            Assert.True(ia.Width <= pb.Width && ia.Height <= pb.Height && ia.Scale > 1);
+            Console.Error.WriteLine("M1 step 7 " + string.Join(",", App.Ui(() => Application.OpenForms.Cast<Form>().Select(x => x.GetType().Name + ":" + x.Visible))));
+            Assert.StartsWith("mw-open-a.png", App.Get<TextBox>("txtMainInfo").Text);
+            Console.Error.WriteLine("M1 step 8 " + string.Join(",", App.Ui(() => Application.OpenForms.Cast<Form>().Select(x => x.GetType().Name + ":" + x.Visible))));
+            Assert.StartsWith(((int)(ia.Scale * 100)).ToString(), App.Get<ComboBox>("mainZoomComboBox").Text);
+            Console.Error.WriteLine("M1 step 9 " + string.Join(",", App.Ui(() => Application.OpenForms.Cast<Form>().Select(x => x.GetType().Name + ":" + x.Visible))));
+            TrackBar tb = App.Get<TrackBar>("tbMain");
+            Console.Error.WriteLine("M1 step 10 " + string.Join(",", App.Ui(() => Application.OpenForms.Cast<Form>().Select(x => x.GetType().Name + ":" + x.Visible))));
+            Assert.Equal(Math.Min((int)(ia.Scale * 100), tb.Maximum), tb.Value);
+            Console.Error.WriteLine("M1 step 11 " + string.Join(",", App.Ui(() => Application.OpenForms.Cast<Form>().Select(x => x.GetType().Name + ":" + x.Visible))));
+            Assert.True(App.Ui(() => App.Get<OverviewPictureBox>("picOverviewMain").Visible && App.Get<OverviewPictureBox>("picOverviewMain").Image != null));
+            Console.Error.WriteLine("M1 step 12 " + string.Join(",", App.Ui(() => Application.OpenForms.Cast<Form>().Select(x => x.GetType().Name + ":" + x.Visible))));
+
+            App.Fresh();
+            Console.Error.WriteLine("M1 step 13 " + string.Join(",", App.Ui(() => Application.OpenForms.Cast<Form>().Select(x => x.GetType().Name + ":" + x.Visible))));
+            App.Post(() => Press("OnOpenMainClick"));
+            Console.Error.WriteLine("M1 step 14 " + string.Join(",", App.Ui(() => Application.OpenForms.Cast<Form>().Select(x => x.GetType().Name + ":" + x.Visible))));
+            Answer(b);
+            Console.Error.WriteLine("M1 step 15 " + string.Join(",", App.Ui(() => Application.OpenForms.Cast<Form>().Select(x => x.GetType().Name + ":" + x.Visible))));
+            Until(() => Main() != null && Main().Filepath == b);
+            Console.Error.WriteLine("M1 step 16 " + string.Join(",", App.Ui(() => Application.OpenForms.Cast<Form>().Select(x => x.GetType().Name + ":" + x.Visible))));
+            Assert.Equal(App.Dir, IxveZo.PhotoSideBySide.Properties.Settings.Default.LastFolderMain);
+            Console.Error.WriteLine("M1 step 17 " + string.Join(",", App.Ui(() => Application.OpenForms.Cast<Form>().Select(x => x.GetType().Name + ":" + x.Visible))));
+
+            App.Fresh();
+            Console.Error.WriteLine("M1 step 18 " + string.Join(",", App.Ui(() => Application.OpenForms.Cast<Form>().Select(x => x.GetType().Name + ":" + x.Visible))));
+            DragEventArgs over = new DragEventArgs(new DataObject(DataFormats.FileDrop, new[] { a }), 0, 0, 0, DragDropEffects.Copy, DragDropEffects.None);
+            Console.Error.WriteLine("M1 step 19 " + string.Join(",", App.Ui(() => Application.OpenForms.Cast<Form>().Select(x => x.GetType().Name + ":" + x.Visible))));
+            App.Ui(() => App.Raise(Target("DragOverEvent", "OnMainDragDrop"), "OnDragOver", over));
+            Console.Error.WriteLine("M1 step 20 " + string.Join(",", App.Ui(() => Application.OpenForms.Cast<Form>().Select(x => x.GetType().Name + ":" + x.Visible))));
+            Assert.Equal(DragDropEffects.Copy, over.Effect);
+            Console.Error.WriteLine("M1 step 21 " + string.Join(",", App.Ui(() => Application.OpenForms.Cast<Form>().Select(x => x.GetType().Name + ":" + x.Visible))));
+            App.Ui(() => Drop(a));
+            Console.Error.WriteLine("M1 step 22 " + string.Join(",", App.Ui(() => Application.OpenForms.Cast<Form>().Select(x => x.GetType().Name + ":" + x.Visible))));
+            Assert.Equal(a, Main().Filepath);
+            Console.Error.WriteLine("M1 step 23 " + string.Join(",", App.Ui(() => Application.OpenForms.Cast<Form>().Select(x => x.GetType().Name + ":" + x.Visible))));
+            Assert.Null(Compare());
+            Console.Error.WriteLine("M1 step 24 " + string.Join(",", App.Ui(() => Application.OpenForms.Cast<Form>().Select(x => x.GetType().Name + ":" + x.Visible))));
+
+            App.Post(() => Drop(txt));
+            Console.Error.WriteLine("M1 step 25 " + string.Join(",", App.Ui(() => Application.OpenForms.Cast<Form>().Select(x => x.GetType().Name + ":" + x.Visible))));
+            Form box = App.WaitDialog();
+            Console.Error.WriteLine("M1 step 26 " + string.Join(",", App.Ui(() => Application.OpenForms.Cast<Form>().Select(x => x.GetType().Name + ":" + x.Visible))));
+            Assert.Contains("Not a valid image filepath specified", Message(box));
+            Console.Error.WriteLine("M1 step 27 " + string.Join(",", App.Ui(() => Application.OpenForms.Cast<Form>().Select(x => x.GetType().Name + ":" + x.Visible))));
+            App.Ui(() => box.Close());
+            Console.Error.WriteLine("M1 step 28 " + string.Join(",", App.Ui(() => Application.OpenForms.Cast<Form>().Select(x => x.GetType().Name + ":" + x.Visible))));
+            Until(() => Main().Filepath == a && Compare() == null);
+            Console.Error.WriteLine("M1 step 29 " + string.Join(",", App.Ui(() => Application.OpenForms.Cast<Form>().Select(x => x.GetType().Name + ":" + x.Visible))));
+        }
+
+        [Fact]
+        public void M2_Photo2BesideItByTheToggleAndBackByToggleAndClose()
+        {
+            string a = Png("mw-two-a.png"), b = Png("mw-two-b.png");
+            App.Fresh(a);
+            Panel cp = App.Get<Panel>("comparePanel"), mp = App.Get<Panel>("mainPanel");
+            App.Post(() => App.Click("mainZoomInButton"));
+            Answer(b);
+            Until(() => Compare() != null && Compare().Filepath == b);
+            int half = App.Ui(() => App.Form.ClientRectangle.Width / 2);
+            Assert.True(App.Ui(() => cp.Visible && cp.Left == half && mp.Width == half));
+            App.Click("mainZoomInButton");
+            Assert.Null(Compare());
+            Assert.False(App.Ui(() => cp.Visible));
+
+            App.Fresh(a, b);
+            Press("CloseCompareView");
+            Assert.Null(Compare());
+            Assert.False(App.Ui(() => cp.Visible));
+            Assert.Equal(a, Main().Filepath);
+        }
+
+        [Fact]
+        public void M4_ZoomByListTypingTrackbarToolModifiersLinkAndOut()
+        {
+            App.Fresh(Png("mw-zoom-a.png"), Png("mw-zoom-b.png"));
+            ComboBox cmb = App.Get<ComboBox>("mainZoomComboBox");
+            PictureBox pb = App.Get<PictureBox>("mainPictureBox");
+            ComboBox cc = App.Get<ComboBox>("compareZoomComboBox");
+            PictureBox cpb = App.Get<PictureBox>("comparePictureBox");
+            Action<ComboBox, string> choose = (c, item) => App.Ui(() => { App.Form.ActiveControl = c; c.SelectedIndex = c.Items.IndexOf(item); });
+
+            choose(cmb, "10%");
+            Assert.Equal(0.1, Main().Scale, 3);
+            choose(cmb, "Actual size on screen (%s%)");
+            Assert.Equal(1f, Main().Scale);
+            choose(cmb, "Original image size (%s%)");
+            Assert.Equal(0.1, Main().Scale, 3);
+            choose(cc, "/S11855");
+            Assert.Equal(Math.Min(cpb.Width / 200f, cpb.Height / 150f), Compare().Scale, 3);
+
+            App.Ui(() => { cmb.Text = "150"; App.Raise(cmb, "OnKeyPress", new KeyPressEventArgs('\r')); });
+            Assert.Equal(1.5f, Main().Scale);
+            float old = Main().OldScale;
+            App.Ui(() => { cmb.Text = "abc"; App.Raise(cmb, "OnKeyPress", new KeyPressEventArgs('\r')); });
+            Assert.Equal(old, Main().Scale);
+
+            App.Ui(() => App.Get<TrackBar>("tbMain").Value = 120);
+            Assert.Equal(1.2f, Main().Scale, 3);
+
+            App.Ui(() => Cursor.Position = pb.PointToScreen(new Point(40, 40)));
+            Press("ZoomMainFitHandler");
+            Mouse(pb, "OnMouseClick", 40, 40);
+            Assert.Equal(1.3, Main().Scale, 3);
+            Mouse(pb, "OnMouseClick", 40, 40, MouseButtons.Right);
+            Assert.Equal(1.2, Main().Scale, 3);
+            Key(Keys.ControlKey, "OnKeyUp");
+            Mouse(pb, "OnMouseClick", 40, 40);
+            Assert.Equal(1.2, Main().Scale, 3);
+
+            Key(Keys.ControlKey);
+            Mouse(pb, "OnMouseClick", 40, 40);
+            Key(Keys.ControlKey, "OnKeyUp");
+            Assert.Equal(1.3, Main().Scale, 3);
+            float second = Compare().Scale;
+            Key(Keys.ShiftKey);
+            Mouse(pb, "OnMouseClick", 40, 40);
+            Key(Keys.ShiftKey, "OnKeyUp");
+            Assert.Equal(1.4, Main().Scale, 3);
+            Assert.Equal(second + 0.1, Compare().Scale, 3);
+
+            App.Ui(() => { App.Get<CheckBox>("chkSyncZoom").Checked = true; App.Get<TrackBar>("tbCompare").Value = 90; });
+            Assert.Equal(new[] { 0.9f, 0.9f }, new[] { Main().Scale, Compare().Scale });
+
+            Press("ZoomOutClick");
+            Assert.Equal(0.8, Compare().Scale, 3);
+        }
+
+        [Fact]
+        public void M5_MoveByScrollbarsDragAndOverview()
+        {
+            App.Fresh(Png("mw-move.png", 400, 300));
+            PictureBox pb = App.Get<PictureBox>("mainPictureBox");
+            ComboBox cmb = App.Get<ComboBox>("mainZoomComboBox");
+            App.Ui(() => { cmb.Text = "800"; App.Raise(cmb, "OnKeyPress", new KeyPressEventArgs('\r')); });
+            App.Ui(() => App.Raise(App.Get<HScrollBar>("mainHScroll"), "OnScroll", new ScrollEventArgs(ScrollEventType.ThumbPosition, 60)));
+            App.Ui(() => App.Raise(App.Get<VScrollBar>("mainVScroll"), "OnScroll", new ScrollEventArgs(ScrollEventType.ThumbPosition, 70)));
+            Assert.Equal(new[] { 60, 70 }, new[] { Main().Left, Main().Top });
+
+            Mouse(pb, "OnMouseDown", 100, 100);
+            Mouse(pb, "OnMouseMove", 90, 80);
+            Mouse(pb, "OnMouseUp", 90, 80);
+            Assert.Equal(new[] { 70, 90 }, new[] { Main().Left, Main().Top });
+
+            OverviewPictureBox ov = App.Get<OverviewPictureBox>("picOverviewMain");
+            Mouse(ov, "OnMouseClick", ov.Width / 2, ov.Height / 2);
+            Assert.Equal(App.Ui(() => ov.FromRelativeToOriginalWidth(ov.Width / 2) - pb.Width / 2), Main().Left);
+        }
+
+        [Fact]
+        public void M6_RotateAndFlipEachPhotoThenUndo()
+        {
+            string a = Png("mw-rot.png");
+            App.Fresh(a, a);
+            Color corner = App.Ui(() => ((Bitmap)Main().bmp).GetPixel(0, 0));
+            foreach (var (main, compare, w, x, y) in new[] { ("RotateMain90Click", "RotateCompare90Click", 150, 149, 0), ("RotateMain180Click", "RotateCompare180Click", 200, 199, 149),
+                ("RotateMain270Click", "RotateCompare270Click", 150, 0, 199), ("FlipMainHorizontalClick", "FlipCompareHorizontalClick", 200, 199, 0), ("FlipMainVerticalClick", "FlipCompareVerticalClick", 200, 0, 149) })
+            {
+                foreach (var (handler, args, undo) in new[] { (main, (Func<ImageArgs>)Main, "OnUndoMainClick"), (compare, (Func<ImageArgs>)Compare, "OnUndoCompareClick") })
+                {
+                    Press(handler);
+                    Assert.Equal(w, App.Ui(() => args().bmp.Width));
+                    Assert.Equal(corner, App.Ui(() => ((Bitmap)args().bmp).GetPixel(x, y)));
+                    Press(undo);
+                    Assert.Equal(corner, App.Ui(() => ((Bitmap)args().bmp).GetPixel(0, 0)));
+                    Assert.Equal(200, App.Ui(() => args().bmp.Width));
+                }
+            }
+        }
+
+        [Fact]
+        public void M7_CropByDragAndClickInside_EscapeRestarts_UndoRestores()
+        {
+            App.Fresh(Png("mw-crop.png"));
+            PictureBox pb = App.Get<PictureBox>("mainPictureBox");
+            float s = Main().Scale;
+            Press("ActivateMainView");
+            Assert.Equal(1, Main().CropMode);
+            Drag(pb, 10, 10, 50, 50);
+            Assert.Equal(3, Main().CropMode);
+            Key(Keys.Escape);
+            Assert.Equal(1, Main().CropMode);
+            Drag(pb, 20, 30, 120, 90);
+            Drag(pb, 60, 60, 60, 60);
+            Assert.Equal(0, Main().CropMode);
+            Assert.Equal(new[] { (int)(120 / s) - (int)(20 / s), (int)(90 / s) - (int)(30 / s) }, App.Ui(() => new[] { Main().bmp.Width, Main().bmp.Height }));
+            Press("OnUndoMainClick");
+            Assert.Equal(new[] { 200, 150 }, App.Ui(() => new[] { Main().bmp.Width, Main().bmp.Height }));
+        }
+
+        [Fact]
+        public void M10_SaveAndSaveAsEachPhoto()
+        {
+            string a = Png("mw-save-a.png"), b = Png("mw-save-b.png"), bmp = Path.Combine(App.Dir, "mw-save-as.bmp");
+            File.Delete(bmp);
+            App.Fresh(a, b);
+            Press("RotateMain90Click");
+            Press("RotateCompare90Click");
+            App.Click("tiMainSave");
+            App.Click("tiCompareSave");
+            foreach (string p in new[] { a, b })
+                using (Image i = Image.FromFile(p))
+                    Assert.Equal(new[] { 150, 200 }, new[] { i.Width, i.Height });
+
+            App.Post(() => Press("SaveMainImageAs"));
+            Answer(bmp);
+            Until(() => File.Exists(bmp));
+            using (Image i = Image.FromFile(bmp))
+                Assert.Equal(ImageFormat.Bmp, i.RawFormat);
+        }
+
+        [Fact]
+        public void M12_GridStylesArePainted()
+        {
+            App.Fresh(Png("mw-grid.png"));
+            PictureBox pb = App.Get<PictureBox>("mainPictureBox");
+            Func<string, Bitmap> paint = button =>
+            {
+                App.Click(button);
+                return App.Ui(() =>
+                {
+                    Bitmap bm = new Bitmap(pb.Width, pb.Height);
+                    using (Graphics g = Graphics.FromImage(bm))
+                        App.Raise(pb, "OnPaint", new PaintEventArgs(g, pb.ClientRectangle));
+                    return bm;
+                });
+            };
+            ImageArgs ia = Main();
+            int y = ia.Height - 3, mid = ia.Width / 2, line = (int)(25 * ia.Scale);
+            Bitmap none = paint("flipButton"), centre = paint("gridStyleButton"), grid = paint("rotateLeftButton");
+            Assert.Equal(Color.Black.ToArgb(), centre.GetPixel(mid, y).ToArgb());
+            Assert.NotEqual(Color.Black.ToArgb(), none.GetPixel(mid, y).ToArgb());
+            Assert.True(grid.GetPixel(line, y).G < none.GetPixel(line, y).G - 60);
+            Assert.Equal(none.GetPixel(line + 3, y), grid.GetPixel(line + 3, y));
+        }
+
+        [Fact]
+        public void M18_NavigateTheFolderWithEachPhoto()
+        {
+            string dir = Path.Combine(App.Dir, "mw-nav");
+            Directory.CreateDirectory(dir);
+            string[] n = new[] { "n1.png", "n2.png", "n3.png" }.Select(f => App.Photo(Path.Combine("mw-nav", f))).ToArray();
+            App.Fresh(n[1], n[1]);
+            foreach (var (first, prev, next, last, args) in new[] { ("LoadFirstPhotoClick", "LoadPreviousPhotoClick", "LoadNextPhotoClick", "LoadLastPhotoClick", (Func<ImageArgs>)Main),
+                ("OnCompareImageCommandOne", "OnCompareImageCommandTwo", "OnCompareImageCommandThree", "OnCompareImageCommandFour", (Func<ImageArgs>)Compare) })
+            {
+                foreach (var (handler, expected) in new[] { (next, 2), (next, 2), (first, 0), (prev, 0), (last, 2), (prev, 1) })
+                {
+                    Press(handler);
+                    Assert.Equal(n[expected], args().Filepath);
+                }
+            }
+        }
+
+        [Fact]
+        public void M19_ReloadDropsTheEditsOfEachPhoto()
+        {
+            string a = Png("mw-reload.png");
+            App.Fresh(a, a);
+            foreach (var (rotate, reload, args) in new[] { ("RotateMain90Click", "ReloadMainImage", (Func<ImageArgs>)Main), ("RotateCompare90Click", "ReloadCompareImage", (Func<ImageArgs>)Compare) })
+            {
+                Press(rotate);
+                Press(reload);
+                Assert.Equal(200, App.Ui(() => args().bmp.Width));
+            }
+        }
+
+        [Fact]
+        public void M29_ClosingSavesTheCommentsAndTheSettings()
+        {
+            App.Fresh(Png("mw-close.png"));
+            string marker = Guid.NewGuid().ToString();
+            IxveZo.PhotoSideBySide.Properties.Settings.Default.LastFolderCompare = marker;
+            App.Ui(() => App.Get<TextBox>("mainCommentsBox").Text = "a comment");
+            Task closing = Task.Run(() => App.Fresh());
+            Form box = App.WaitDialog(f => f is not frmImage);
+            Assert.Contains("An error has occurred when saving this comment", Message(box));
+            App.Ui(() => box.Close());
+            closing.Wait();
+            IxveZo.PhotoSideBySide.Properties.Settings.Default.Reload();
+            Assert.Equal(marker, IxveZo.PhotoSideBySide.Properties.Settings.Default.LastFolderCompare);
+        }
+    }
+}
