@@ -29,6 +29,8 @@ namespace Tests
             frmImage.OpenedImageFilepaths.Add(dng.ToLower());
             App.Post(() => App.Get<ToolStripItem>("mainHistoryMenuItem").PerformClick());
             Form recent = App.WaitDialog<frmOpenedImages>();
+            // No window manager runs under Xvfb to activate it.
+            App.Ui(() => App.Raise(recent, "OnActivated", System.EventArgs.Empty));
             Assert.Contains(App.Descendants(recent).OfType<PictureBox>(), p => p.Image != null && dng.Equals((string)p.Tag, System.StringComparison.OrdinalIgnoreCase));
             App.Ui(() => recent.Close());
         }

@@ -126,6 +126,7 @@ namespace Tests
                 return;
             }
 
+            _ = App.Form;
             using (Server server = new Server())
             {
                 server.Files["/version.txt"] = System.Text.Encoding.ASCII.GetBytes("99.0\n");
@@ -134,14 +135,15 @@ namespace Tests
                 UpdateHelper.VersionURL = server.Url + "version.txt";
                 Notifier.g_WebUpdateURL = server.Url + "photo_side_by_side_Setup.exe";
 
-                // The first window's start asks.
-                new Thread(() => { _ = App.Form; }) { IsBackground = true }.Start();
-                Form question = Wait(f => f.Text == Notifier.AppTitle);
+                // The window's start (Load) asks; the trial check's one tick has passed by then, so
+                // it leaves the dialogs alone.
+                App.Post(() => App.Raise(App.Form, "OnLoad", EventArgs.Empty));
+                Form question = App.WaitDialog(f => f.Text == Notifier.AppTitle);
                 Assert.Contains("99.0", Message(question));
                 App.Ui(() => App.Descendants(question).OfType<Button>().Single(b => b.Text == "Yes").PerformClick());
 
                 Form download = App.WaitDialog<frmDownloadUpdate>();
-                Form done = Wait(f => f.Text == Notifier.AppTitle && Message(f).Contains("download has completed"));
+                Form done = App.WaitDialog(f => f.Text == Notifier.AppTitle && Message(f).Contains("download has completed"));
                 ProgressBar bar = App.Ui(() => App.Descendants(download).OfType<ucTextProgressBar>().Single());
                 Assert.Equal(100, App.Ui(() => bar.Value));
                 Assert.Equal("100 %", App.Ui(() => bar.Text));
@@ -157,24 +159,6 @@ namespace Tests
         static string Message(Form box)
         {
             return App.Ui(() => (string)box.GetType().GetField("msgbox_text", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(box));
-        }
-
-        /// <summary>
-        /// App.WaitDialog, also while the first window is still starting.
-        /// </summary>
-        static Form Wait(Func<Form, bool> match)
-        {
-            for (int i = 0; ; i++)
-            {
-                try
-                {
-                    return App.WaitDialog(match, 500);
-                }
-                catch (Exception) when (i < 40)
-                {
-                    Thread.Sleep(500);
-                }
-            }
         }
 
         [Fact]

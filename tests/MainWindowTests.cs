@@ -10,6 +10,7 @@ using System.Threading;
 using System.Threading.Tasks;
 using System.Windows.Forms;
 using IxveZo.PhotoSideBySide;
+using IxveZo.PhotoSideBySide.Properties;
 using Licensing;
 using Xunit;
 
@@ -89,14 +90,23 @@ namespace Tests
             Assert.True(App.Ui(done));
         }
 
-        /// <summary>Answers Mono's open/save dialog with a path.</summary>
-        static void Answer(string path)
+        /// <summary>
+        /// Starts the action and answers its open/save dialog with a path. Mono's dialog makes
+        /// thumbnails of the folder's photos on a thread that fails when the dialog closes first,
+        /// so it is opened in an empty folder.
+        /// </summary>
+        static void Dialog(string handler, string path)
         {
+            string empty = Directory.CreateDirectory(Path.Combine(App.Dir, "mw-empty")).FullName;
+            Settings.Default.LastFolderMain = Settings.Default.LastFolderCompare = empty;
+            typeof(Form).Assembly.GetType("System.Windows.Forms.MWFConfig").GetMethod("SetValue", BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic).Invoke(null, new object[] { "FileDialog", "LastFolder", empty });
+            App.Post(() => Press(handler));
             Form d = App.WaitDialog(f => f.GetType().Name == "DialogForm");
-            App.Ui(() => App.Descendants(d).OfType<ComboBox>().First(c => c.GetType() == typeof(ComboBox) && c.DropDownStyle == ComboBoxStyle.DropDown).Text = path);
-            App.Post(() => App.Descendants(d).OfType<Button>().First(b => b.Text == "Open" || b.Text == "Save").PerformClick());
-            Thread.Sleep(3000);
-            Console.Error.WriteLine("after answer " + string.Join(",", App.Ui(() => Application.OpenForms.Cast<Form>().Select(x => x.GetType().Name + ":" + x.Visible + ":" + x.Text + ":" + string.Join("|", App.Descendants(x).Select(c => c.Text).Where(t => t != ""))))));
+            App.Ui(() =>
+            {
+                App.Descendants(d).OfType<ComboBox>().First(c => c.GetType() == typeof(ComboBox) && c.DropDownStyle == ComboBoxStyle.DropDown).Text = path;
+                App.Descendants(d).OfType<Button>().First(c => c.Text == "Open" || c.Text == "Save").PerformClick();
+            });
         }
 
         static void Drop(string path)
@@ -120,66 +130,36 @@ namespace Tests
         public void M1_OpenPhoto1ByCommandLineMenuAndDrop_ANonImageChangesNothing()
         {
             string a = Png("mw-open-a.png"), b = Png("mw-open-b.png", 120, 240), txt = Path.Combine(App.Dir, "mw-open.txt");
-            Console.Error.WriteLine("M1 step 1 " + string.Join(",", App.Ui(() => Application.OpenForms.Cast<Form>().Select(x => x.GetType().Name + ":" + x.Visible))));
             File.WriteAllText(txt, "not a photo");
-            Console.Error.WriteLine("M1 step 2 " + string.Join(",", App.Ui(() => Application.OpenForms.Cast<Form>().Select(x => x.GetType().Name + ":" + x.Visible))));
             App.Fresh(a);
-            Console.Error.WriteLine("M1 step 3 " + string.Join(",", App.Ui(() => Application.OpenForms.Cast<Form>().Select(x => x.GetType().Name + ":" + x.Visible))));
             PictureBox pb = App.Get<PictureBox>("mainPictureBox");
-            Console.Error.WriteLine("M1 step 4 " + string.Join(",", App.Ui(() => Application.OpenForms.Cast<Form>().Select(x => x.GetType().Name + ":" + x.Visible))));
             ImageArgs ia = Main();
-            Console.Error.WriteLine("M1 step 5 " + string.Join(",", App.Ui(() => Application.OpenForms.Cast<Form>().Select(x => x.GetType().Name + ":" + x.Visible))));
             Assert.Equal(a, ia.Filepath);
-            Console.Error.WriteLine("M1 step 6 " + string.Join(",", App.Ui(() => Application.OpenForms.Cast<Form>().Select(x => x.GetType().Name + ":" + x.Visible))));
             Assert.True(ia.Width <= pb.Width && ia.Height <= pb.Height && ia.Scale > 1);
-            Console.Error.WriteLine("M1 step 7 " + string.Join(",", App.Ui(() => Application.OpenForms.Cast<Form>().Select(x => x.GetType().Name + ":" + x.Visible))));
             Assert.StartsWith("mw-open-a.png", App.Get<TextBox>("txtMainInfo").Text);
-            Console.Error.WriteLine("M1 step 8 " + string.Join(",", App.Ui(() => Application.OpenForms.Cast<Form>().Select(x => x.GetType().Name + ":" + x.Visible))));
             Assert.StartsWith(((int)(ia.Scale * 100)).ToString(), App.Get<ComboBox>("mainZoomComboBox").Text);
-            Console.Error.WriteLine("M1 step 9 " + string.Join(",", App.Ui(() => Application.OpenForms.Cast<Form>().Select(x => x.GetType().Name + ":" + x.Visible))));
             TrackBar tb = App.Get<TrackBar>("tbMain");
-            Console.Error.WriteLine("M1 step 10 " + string.Join(",", App.Ui(() => Application.OpenForms.Cast<Form>().Select(x => x.GetType().Name + ":" + x.Visible))));
             Assert.Equal(Math.Min((int)(ia.Scale * 100), tb.Maximum), tb.Value);
-            Console.Error.WriteLine("M1 step 11 " + string.Join(",", App.Ui(() => Application.OpenForms.Cast<Form>().Select(x => x.GetType().Name + ":" + x.Visible))));
             Assert.True(App.Ui(() => App.Get<OverviewPictureBox>("picOverviewMain").Visible && App.Get<OverviewPictureBox>("picOverviewMain").Image != null));
-            Console.Error.WriteLine("M1 step 12 " + string.Join(",", App.Ui(() => Application.OpenForms.Cast<Form>().Select(x => x.GetType().Name + ":" + x.Visible))));
 
             App.Fresh();
-            Console.Error.WriteLine("M1 step 13 " + string.Join(",", App.Ui(() => Application.OpenForms.Cast<Form>().Select(x => x.GetType().Name + ":" + x.Visible))));
-            App.Post(() => Press("OnOpenMainClick"));
-            Console.Error.WriteLine("M1 step 14 " + string.Join(",", App.Ui(() => Application.OpenForms.Cast<Form>().Select(x => x.GetType().Name + ":" + x.Visible))));
-            Answer(b);
-            Console.Error.WriteLine("M1 step 15 " + string.Join(",", App.Ui(() => Application.OpenForms.Cast<Form>().Select(x => x.GetType().Name + ":" + x.Visible))));
+            Dialog("OnOpenMainClick", b);
             Until(() => Main() != null && Main().Filepath == b);
-            Console.Error.WriteLine("M1 step 16 " + string.Join(",", App.Ui(() => Application.OpenForms.Cast<Form>().Select(x => x.GetType().Name + ":" + x.Visible))));
-            Assert.Equal(App.Dir, IxveZo.PhotoSideBySide.Properties.Settings.Default.LastFolderMain);
-            Console.Error.WriteLine("M1 step 17 " + string.Join(",", App.Ui(() => Application.OpenForms.Cast<Form>().Select(x => x.GetType().Name + ":" + x.Visible))));
+            Assert.Equal(App.Dir, Settings.Default.LastFolderMain);
 
             App.Fresh();
-            Console.Error.WriteLine("M1 step 18 " + string.Join(",", App.Ui(() => Application.OpenForms.Cast<Form>().Select(x => x.GetType().Name + ":" + x.Visible))));
             DragEventArgs over = new DragEventArgs(new DataObject(DataFormats.FileDrop, new[] { a }), 0, 0, 0, DragDropEffects.Copy, DragDropEffects.None);
-            Console.Error.WriteLine("M1 step 19 " + string.Join(",", App.Ui(() => Application.OpenForms.Cast<Form>().Select(x => x.GetType().Name + ":" + x.Visible))));
             App.Ui(() => App.Raise(Target("DragOverEvent", "OnMainDragDrop"), "OnDragOver", over));
-            Console.Error.WriteLine("M1 step 20 " + string.Join(",", App.Ui(() => Application.OpenForms.Cast<Form>().Select(x => x.GetType().Name + ":" + x.Visible))));
             Assert.Equal(DragDropEffects.Copy, over.Effect);
-            Console.Error.WriteLine("M1 step 21 " + string.Join(",", App.Ui(() => Application.OpenForms.Cast<Form>().Select(x => x.GetType().Name + ":" + x.Visible))));
             App.Ui(() => Drop(a));
-            Console.Error.WriteLine("M1 step 22 " + string.Join(",", App.Ui(() => Application.OpenForms.Cast<Form>().Select(x => x.GetType().Name + ":" + x.Visible))));
             Assert.Equal(a, Main().Filepath);
-            Console.Error.WriteLine("M1 step 23 " + string.Join(",", App.Ui(() => Application.OpenForms.Cast<Form>().Select(x => x.GetType().Name + ":" + x.Visible))));
             Assert.Null(Compare());
-            Console.Error.WriteLine("M1 step 24 " + string.Join(",", App.Ui(() => Application.OpenForms.Cast<Form>().Select(x => x.GetType().Name + ":" + x.Visible))));
 
             App.Post(() => Drop(txt));
-            Console.Error.WriteLine("M1 step 25 " + string.Join(",", App.Ui(() => Application.OpenForms.Cast<Form>().Select(x => x.GetType().Name + ":" + x.Visible))));
             Form box = App.WaitDialog();
-            Console.Error.WriteLine("M1 step 26 " + string.Join(",", App.Ui(() => Application.OpenForms.Cast<Form>().Select(x => x.GetType().Name + ":" + x.Visible))));
             Assert.Contains("Not a valid image filepath specified", Message(box));
-            Console.Error.WriteLine("M1 step 27 " + string.Join(",", App.Ui(() => Application.OpenForms.Cast<Form>().Select(x => x.GetType().Name + ":" + x.Visible))));
             App.Ui(() => box.Close());
-            Console.Error.WriteLine("M1 step 28 " + string.Join(",", App.Ui(() => Application.OpenForms.Cast<Form>().Select(x => x.GetType().Name + ":" + x.Visible))));
             Until(() => Main().Filepath == a && Compare() == null);
-            Console.Error.WriteLine("M1 step 29 " + string.Join(",", App.Ui(() => Application.OpenForms.Cast<Form>().Select(x => x.GetType().Name + ":" + x.Visible))));
         }
 
         [Fact]
@@ -188,8 +168,7 @@ namespace Tests
             string a = Png("mw-two-a.png"), b = Png("mw-two-b.png");
             App.Fresh(a);
             Panel cp = App.Get<Panel>("comparePanel"), mp = App.Get<Panel>("mainPanel");
-            App.Post(() => App.Click("mainZoomInButton"));
-            Answer(b);
+            Dialog("ToggleCommentsVisibility", b);
             Until(() => Compare() != null && Compare().Filepath == b);
             int half = App.Ui(() => App.Form.ClientRectangle.Width / 2);
             Assert.True(App.Ui(() => cp.Visible && cp.Left == half && mp.Width == half));
@@ -336,8 +315,7 @@ namespace Tests
                 using (Image i = Image.FromFile(p))
                     Assert.Equal(new[] { 150, 200 }, new[] { i.Width, i.Height });
 
-            App.Post(() => Press("SaveMainImageAs"));
-            Answer(bmp);
+            Dialog("SaveMainImageAs", bmp);
             Until(() => File.Exists(bmp));
             using (Image i = Image.FromFile(bmp))
                 Assert.Equal(ImageFormat.Bmp, i.RawFormat);
@@ -404,15 +382,15 @@ namespace Tests
         {
             App.Fresh(Png("mw-close.png"));
             string marker = Guid.NewGuid().ToString();
-            IxveZo.PhotoSideBySide.Properties.Settings.Default.LastFolderCompare = marker;
+            Settings.Default.LastFolderCompare = marker;
             App.Ui(() => App.Get<TextBox>("mainCommentsBox").Text = "a comment");
             Task closing = Task.Run(() => App.Fresh());
             Form box = App.WaitDialog(f => f is not frmImage);
             Assert.Contains("An error has occurred when saving this comment", Message(box));
             App.Ui(() => box.Close());
             closing.Wait();
-            IxveZo.PhotoSideBySide.Properties.Settings.Default.Reload();
-            Assert.Equal(marker, IxveZo.PhotoSideBySide.Properties.Settings.Default.LastFolderCompare);
+            Settings.Default.Reload();
+            Assert.Equal(marker, Settings.Default.LastFolderCompare);
         }
     }
 }

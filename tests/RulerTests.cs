@@ -66,10 +66,6 @@ namespace Tests
             Form box = App.WaitDialog();
             Assert.Contains("2.50 CM", App.MessageText(box));
             App.Ui(() => box.Close());
-            App.Post(() => App.Form.Close());
-            Form e2 = App.WaitDialog();
-            Console.WriteLine("DIAG " + App.MessageText(e2));
-            App.Ui(() => e2.Close());
         }
 
         [Fact]
