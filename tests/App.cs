@@ -104,9 +104,30 @@ namespace Tests
             NextFirst = first;
             NextSecond = second;
             CloseDialogs();
+            // Closing saves a changed comment or ruler scale again, which the database (no OLE DB
+            // on Mono) refuses with a message box: a test's leftovers are dropped first.
+            foreach (string name in new[] { "MainImageArgs", "CompareImageArgs" })
+            {
+                ImageArgs ia = Get<ImageArgs>(name);
+                if (ia != null && ia.MoleImage != null)
+                    Ui(() => { ia.RulerScaleWasSet = false; ia.TxtComments.Text = ia.MoleImage.Comments; });
+            }
             old.BeginInvoke(new Action(old.Close));
-            if (!started.WaitOne(30000))
-                throw new TimeoutException("the window did not open again");
+            DateTime end = DateTime.Now.AddSeconds(30);
+            while (!started.WaitOne(200))
+            {
+                if (DateTime.Now > end)
+                    throw new TimeoutException("the window did not open again");
+                // Closing saves a changed comment or ruler scale again: the database's error box
+                // (Mono has no OLE DB) is answered here.
+                try
+                {
+                    CloseDialogs();
+                }
+                catch (Exception)
+                {
+                }
+            }
             WaitForTrialCheck();
             Ui(() => { });
             return form;

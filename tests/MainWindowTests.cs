@@ -28,6 +28,14 @@ namespace Tests
             ApplicationSetup.Initialize();
             AppSettings.ZoomEnabled = false;
             AppSettings.SyncEnabled = false;
+            // The zoom cursors are opened beside the program: under the runner, its folder.
+            string bin = AppDomain.CurrentDomain.BaseDirectory;
+            if (Path.GetFullPath(Application.StartupPath + "/") != Path.GetFullPath(bin + "/"))
+            {
+                Directory.CreateDirectory(Path.Combine(Application.StartupPath, "img"));
+                foreach (string f in new[] { "S12617", "img/zoom.cur" })
+                    File.Copy(Path.Combine(bin, f), Path.Combine(Application.StartupPath, f), true);
+            }
         }
 
         static ImageArgs Main() { return App.Get<ImageArgs>("MainImageArgs"); }
@@ -121,15 +129,10 @@ namespace Tests
             return App.Ui(() => (string)box.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(box));
         }
 
-        static string Png(string name, int w = 200, int h = 150)
-        {
-            return App.Photo(name, w, h);
-        }
-
         [Fact]
         public void M1_OpenPhoto1ByCommandLineMenuAndDrop_ANonImageChangesNothing()
         {
-            string a = Png("mw-open-a.png"), b = Png("mw-open-b.png", 120, 240), txt = Path.Combine(App.Dir, "mw-open.txt");
+            string a = App.Photo("mw-open-a.png"), b = App.Photo("mw-open-b.png", 120, 240), txt = Path.Combine(App.Dir, "mw-open.txt");
             File.WriteAllText(txt, "not a photo");
             App.Fresh(a);
             PictureBox pb = App.Get<PictureBox>("mainPictureBox");
@@ -165,7 +168,7 @@ namespace Tests
         [Fact]
         public void M2_Photo2BesideItByTheToggleAndBackByToggleAndClose()
         {
-            string a = Png("mw-two-a.png"), b = Png("mw-two-b.png");
+            string a = App.Photo("mw-two-a.png"), b = App.Photo("mw-two-b.png");
             App.Fresh(a);
             Panel cp = App.Get<Panel>("comparePanel"), mp = App.Get<Panel>("mainPanel");
             Dialog("ToggleCommentsVisibility", b);
@@ -186,7 +189,7 @@ namespace Tests
         [Fact]
         public void M4_ZoomByListTypingTrackbarToolModifiersLinkAndOut()
         {
-            App.Fresh(Png("mw-zoom-a.png"), Png("mw-zoom-b.png"));
+            App.Fresh(App.Photo("mw-zoom-a.png"), App.Photo("mw-zoom-b.png"));
             ComboBox cmb = App.Get<ComboBox>("mainZoomComboBox");
             PictureBox pb = App.Get<PictureBox>("mainPictureBox");
             ComboBox cc = App.Get<ComboBox>("compareZoomComboBox");
@@ -242,7 +245,7 @@ namespace Tests
         [Fact]
         public void M5_MoveByScrollbarsDragAndOverview()
         {
-            App.Fresh(Png("mw-move.png", 400, 300));
+            App.Fresh(App.Photo("mw-move.png", 400, 300));
             PictureBox pb = App.Get<PictureBox>("mainPictureBox");
             ComboBox cmb = App.Get<ComboBox>("mainZoomComboBox");
             App.Ui(() => { cmb.Text = "800"; App.Raise(cmb, "OnKeyPress", new KeyPressEventArgs('\r')); });
@@ -263,7 +266,7 @@ namespace Tests
         [Fact]
         public void M6_RotateAndFlipEachPhotoThenUndo()
         {
-            string a = Png("mw-rot.png");
+            string a = App.Photo("mw-rot.png");
             App.Fresh(a, a);
             Color corner = App.Ui(() => ((Bitmap)Main().bmp).GetPixel(0, 0));
             foreach (var (main, compare, w, x, y) in new[] { ("RotateMain90Click", "RotateCompare90Click", 150, 149, 0), ("RotateMain180Click", "RotateCompare180Click", 200, 199, 149),
@@ -284,7 +287,7 @@ namespace Tests
         [Fact]
         public void M7_CropByDragAndClickInside_EscapeRestarts_UndoRestores()
         {
-            App.Fresh(Png("mw-crop.png"));
+            App.Fresh(App.Photo("mw-crop.png"));
             PictureBox pb = App.Get<PictureBox>("mainPictureBox");
             float s = Main().Scale;
             Press("ActivateMainView");
@@ -304,7 +307,7 @@ namespace Tests
         [Fact]
         public void M10_SaveAndSaveAsEachPhoto()
         {
-            string a = Png("mw-save-a.png"), b = Png("mw-save-b.png"), bmp = Path.Combine(App.Dir, "mw-save-as.bmp");
+            string a = App.Photo("mw-save-a.png"), b = App.Photo("mw-save-b.png"), bmp = Path.Combine(App.Dir, "mw-save-as.bmp");
             File.Delete(bmp);
             App.Fresh(a, b);
             Press("RotateMain90Click");
@@ -324,7 +327,7 @@ namespace Tests
         [Fact]
         public void M12_GridStylesArePainted()
         {
-            App.Fresh(Png("mw-grid.png"));
+            App.Fresh(App.Photo("mw-grid.png"));
             PictureBox pb = App.Get<PictureBox>("mainPictureBox");
             Func<string, Bitmap> paint = button =>
             {
@@ -367,7 +370,7 @@ namespace Tests
         [Fact]
         public void M19_ReloadDropsTheEditsOfEachPhoto()
         {
-            string a = Png("mw-reload.png");
+            string a = App.Photo("mw-reload.png");
             App.Fresh(a, a);
             foreach (var (rotate, reload, args) in new[] { ("RotateMain90Click", "ReloadMainImage", (Func<ImageArgs>)Main), ("RotateCompare90Click", "ReloadCompareImage", (Func<ImageArgs>)Compare) })
             {
@@ -380,7 +383,7 @@ namespace Tests
         [Fact]
         public void M29_ClosingSavesTheCommentsAndTheSettings()
         {
-            App.Fresh(Png("mw-close.png"));
+            App.Fresh(App.Photo("mw-close.png"));
             string marker = Guid.NewGuid().ToString();
             Settings.Default.LastFolderCompare = marker;
             App.Ui(() => App.Get<TextBox>("mainCommentsBox").Text = "a comment");

@@ -32,8 +32,7 @@ namespace Licensing
 				using (StreamReader reader = new StreamReader(response.GetResponseStream()))
 					newest = reader.ReadToEnd().Trim();
 
-				// ProductVersion may carry "+<source revision>" after the version.
-				if (new Version(newest) <= new Version(Application.ProductVersion.Split('+')[0]))
+				if (new Version(newest) <= new Version(Application.ProductVersion))
 					return;
 			}
 			catch
