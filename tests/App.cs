@@ -98,7 +98,7 @@ namespace Tests
         /// Closes the window (FormClosing and FormClosed run) and opens a new one, with the given
         /// photos handed to it as ArgumentHandler does.
         /// </summary>
-        public static frmImage Fresh(string first = "", string second = "")
+        public static frmImage Fresh(string first = "", string second = "", bool keepEdits = false)
         {
             frmImage old = Form;
             NextFirst = first;
@@ -106,7 +106,7 @@ namespace Tests
             CloseDialogs();
             // Closing saves a changed comment or ruler scale again, which the database (no OLE DB
             // on Mono) refuses with a message box: a test's leftovers are dropped first.
-            foreach (string name in new[] { "MainImageArgs", "CompareImageArgs" })
+            foreach (string name in keepEdits ? new string[0] : new[] { "MainImageArgs", "CompareImageArgs" })
             {
                 ImageArgs ia = Get<ImageArgs>(name);
                 if (ia != null && ia.MoleImage != null)
@@ -122,7 +122,8 @@ namespace Tests
                 // (Mono has no OLE DB) is answered here.
                 try
                 {
-                    CloseDialogs();
+                    if (!keepEdits)
+                        CloseDialogs();
                 }
                 catch (Exception)
                 {

@@ -7,7 +7,6 @@ using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Threading;
-using System.Threading.Tasks;
 using System.Windows.Forms;
 using IxveZo.PhotoSideBySide;
 using IxveZo.PhotoSideBySide.Properties;
@@ -383,15 +382,17 @@ namespace Tests
         [Fact]
         public void M29_ClosingSavesTheCommentsAndTheSettings()
         {
-            App.Fresh(App.Photo("mw-close.png"));
+            frmImage f = App.Fresh(App.Photo("mw-close.png"));
             string marker = Guid.NewGuid().ToString();
             Settings.Default.LastFolderCompare = marker;
             App.Ui(() => App.Get<TextBox>("mainCommentsBox").Text = "a comment");
-            Task closing = Task.Run(() => App.Fresh());
-            Form box = App.WaitDialog(f => f is not frmImage);
+            // The window's own closing events, as Close raises them; the window stays for the
+            // next test. The comment goes to the database, which Mono's missing OLE DB refuses.
+            App.Post(() => App.Raise(f, "OnFormClosing", new FormClosingEventArgs(CloseReason.UserClosing, false)));
+            Form box = App.WaitDialog();
             Assert.Contains("An error has occurred when saving this comment", Message(box));
             App.Ui(() => box.Close());
-            closing.Wait();
+            App.Ui(() => App.Raise(f, "OnFormClosed", new FormClosedEventArgs(CloseReason.UserClosing)));
             Settings.Default.Reload();
             Assert.Equal(marker, Settings.Default.LastFolderCompare);
         }

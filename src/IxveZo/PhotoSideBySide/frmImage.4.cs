@@ -495,6 +495,7 @@ namespace IxveZo.PhotoSideBySide
                 comparePictureBox.Image.Dispose();
             }
             comparePictureBox.Image = gdi.Image.FromFile(CompareImageArgs.Filepath);
+            CompareImageArgs.bmp = comparePictureBox.Image;
             FitImageToWindow(null, null);
         }
         private void OnCompareImageCommandOne(object sender, EventArgs e)
