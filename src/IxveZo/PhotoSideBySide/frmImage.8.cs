@@ -73,18 +73,13 @@ namespace IxveZo.PhotoSideBySide
                 Pen gridPen = new Pen(Color.FromArgb(125, Color.Black));
                 int maxWidth = Math.Min(ia.Width, ia.PictureBox.Width);
                 int maxHeight = Math.Min(ia.Height, ia.PictureBox.Height);
-                for (int n = 1; (int)((n * 25 - ia.Left / ia.Scale) * ia.Scale) <= maxWidth; n++)
-                {
-                    int x = (int)((n * 25 - ia.Left / ia.Scale) * ia.Scale);
+                float step = 25 * ia.Scale;
+                for (float x = step - ia.Left; x <= maxWidth; x += step)
                     if (x >= 0)
-                        g.DrawLine(gridPen, x, 0, x, maxHeight);
-                }
-                for (int n = 1; (int)((n * 25 - ia.Top / ia.Scale) * ia.Scale) <= maxHeight; n++)
-                {
-                    int y = (int)((n * 25 - ia.Top / ia.Scale) * ia.Scale);
+                        g.DrawLine(gridPen, (int)x, 0, (int)x, maxHeight);
+                for (float y = step - ia.Top; y <= maxHeight; y += step)
                     if (y >= 0)
-                        g.DrawLine(gridPen, 0, y, maxWidth, y);
-                }
+                        g.DrawLine(gridPen, 0, (int)y, maxWidth, (int)y);
                 gridPen.Dispose();
             }
 
