@@ -122,12 +122,6 @@ namespace Tests
             App.Raise(c, "OnDragDrop", new DragEventArgs(new DataObject(DataFormats.FileDrop, new[] { path }), 0, 0, 0, DragDropEffects.Copy, DragDropEffects.None));
         }
 
-        /// <summary>Mono's message box draws its text: it is in a field, not in a label.</summary>
-        static string Message(Form box)
-        {
-            return App.Ui(() => (string)box.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(box));
-        }
-
         [Fact]
         public void M1_OpenPhoto1ByCommandLineMenuAndDrop_ANonImageChangesNothing()
         {
@@ -159,7 +153,7 @@ namespace Tests
 
             App.Post(() => Drop(txt));
             Form box = App.WaitDialog();
-            Assert.Contains("Not a valid image filepath specified", Message(box));
+            Assert.Contains("Not a valid image filepath specified", App.MessageText(box));
             App.Ui(() => box.Close());
             Until(() => Main().Filepath == a && Compare() == null);
         }
@@ -390,7 +384,7 @@ namespace Tests
             // next test. The comment goes to the database, which Mono's missing OLE DB refuses.
             App.Post(() => App.Raise(f, "OnFormClosing", new FormClosingEventArgs(CloseReason.UserClosing, false)));
             Form box = App.WaitDialog();
-            Assert.Contains("An error has occurred when saving this comment", Message(box));
+            Assert.Contains("An error has occurred when saving this comment", App.MessageText(box));
             App.Ui(() => box.Close());
             App.Ui(() => App.Raise(f, "OnFormClosed", new FormClosedEventArgs(CloseReason.UserClosing)));
             Settings.Default.Reload();
