@@ -157,7 +157,8 @@ namespace Tests
             AppSettings.ZoomEnabled = true;
             foreach (bool tick in new[] { false, true })
             {
-                Task start = Task.Run(() => App.Fresh());
+                // keepEdits: the restart leaves the hint (shown before the window) to the test.
+                Task start = Task.Run(() => App.Fresh(keepEdits: true));
                 AnswerHint(tick);
                 Assert.True(start.Wait(10000));
             }
