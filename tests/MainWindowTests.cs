@@ -363,13 +363,16 @@ namespace Tests
         [Fact]
         public void M19_ReloadDropsTheEditsOfEachPhoto()
         {
-            string a = App.Photo("mw-reload.png");
+            string a = App.Photo("mw-reload.jpg");
             App.Fresh(a, a);
             foreach (var (rotate, reload, args) in new[] { ("RotateMain90Click", "ReloadMainImage", (Func<ImageArgs>)Main), ("RotateCompare90Click", "ReloadCompareImage", (Func<ImageArgs>)Compare) })
             {
                 Press(rotate);
                 Press(reload);
                 Assert.Equal(200, App.Ui(() => args().bmp.Width));
+                // A reloaded JPEG turns again (libgdiplus aborted on a 24-bit one).
+                Press(rotate);
+                Assert.NotEqual(200, App.Ui(() => args().bmp.Width));
             }
         }
 

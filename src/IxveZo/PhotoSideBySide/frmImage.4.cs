@@ -482,7 +482,8 @@ namespace IxveZo.PhotoSideBySide
                 // holds a disposed image and a new one at once.
                 mainPictureBox.Image.Dispose();
             }
-            mainPictureBox.Image = gdi.Image.FromFile(MainImageArgs.Filepath);
+            // A 32-bit copy, as ImageArgs keeps (libgdiplus frees a turned 24-bit image twice).
+            mainPictureBox.Image = new Bitmap(gdi.Image.FromFile(MainImageArgs.Filepath));
             // bmp is pointed at the new image so scaling and printing use the reloaded pixels.
             MainImageArgs.bmp = mainPictureBox.Image;
             FitImageToWindow(null, null);
@@ -494,7 +495,8 @@ namespace IxveZo.PhotoSideBySide
             {
                 comparePictureBox.Image.Dispose();
             }
-            comparePictureBox.Image = gdi.Image.FromFile(CompareImageArgs.Filepath);
+            // A 32-bit copy, as ImageArgs keeps (libgdiplus frees a turned 24-bit image twice).
+            comparePictureBox.Image = new Bitmap(gdi.Image.FromFile(CompareImageArgs.Filepath));
             CompareImageArgs.bmp = comparePictureBox.Image;
             FitImageToWindow(null, null);
         }
