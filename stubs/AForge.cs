@@ -18,10 +18,6 @@ namespace AForge.Imaging
         /// </summary>
         public static void FormatImage(ref Bitmap image)
         {
-            if (image == null)
-            {
-                throw new ArgumentNullException("image");
-            }
             if (Filters.GaussianSharpen.IsSupported(image.PixelFormat))
             {
                 return;
@@ -54,16 +50,11 @@ namespace AForge.Imaging.Filters
         private readonly double sigma;
         private readonly int size;
 
-        /// <param name="sigma">Standard deviation of the Gaussian, kept within 0.5..5.</param>
-        /// <param name="size">Kernel width, made odd and kept within 3..21.</param>
+        /// <param name="sigma">Standard deviation of the Gaussian.</param>
+        /// <param name="size">Kernel width, odd.</param>
         public GaussianSharpen(double sigma, int size)
         {
-            this.sigma = Math.Max(0.5, Math.Min(5.0, sigma));
-            size = Math.Max(3, Math.Min(21, size));
-            if (size % 2 == 0)
-            {
-                size++;
-            }
+            this.sigma = sigma;
             this.size = size;
         }
 
@@ -74,14 +65,6 @@ namespace AForge.Imaging.Filters
 
         public void ApplyInPlace(Bitmap image)
         {
-            if (image == null)
-            {
-                throw new ArgumentNullException("image");
-            }
-            if (!IsSupported(image.PixelFormat))
-            {
-                throw new ArgumentException("Unsupported pixel format of the source image: " + image.PixelFormat + ".");
-            }
             int width = image.Width;
             int height = image.Height;
             int pixelSize = image.PixelFormat == PixelFormat.Format24bppRgb ? 3 : 4;

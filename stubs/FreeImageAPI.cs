@@ -12,51 +12,13 @@ namespace FreeImageAPI
     public enum FREE_IMAGE_FORMAT
     {
         FIF_UNKNOWN = -1,
-        FIF_BMP = 0,
-        FIF_ICO = 1,
         FIF_JPEG = 2,
-        FIF_JNG = 3,
-        FIF_KOALA = 4,
-        FIF_LBM = 5,
-        FIF_IFF = 5,
-        FIF_MNG = 6,
-        FIF_PBM = 7,
-        FIF_PBMRAW = 8,
-        FIF_PCD = 9,
-        FIF_PCX = 10,
-        FIF_PGM = 11,
-        FIF_PGMRAW = 12,
-        FIF_PNG = 13,
-        FIF_PPM = 14,
-        FIF_PPMRAW = 15,
-        FIF_RAS = 16,
-        FIF_TARGA = 17,
-        FIF_TIFF = 18,
-        FIF_WBMP = 19,
-        FIF_PSD = 20,
-        FIF_CUT = 21,
-        FIF_XBM = 22,
-        FIF_XPM = 23,
-        FIF_DDS = 24,
-        FIF_GIF = 25,
-        FIF_HDR = 26,
-        FIF_FAXG3 = 27,
-        FIF_SGI = 28,
-        FIF_EXR = 29,
-        FIF_J2K = 30,
-        FIF_JP2 = 31,
-        FIF_PFM = 32,
-        FIF_PICT = 33,
-        FIF_RAW = 34,
-        FIF_WEBP = 35,
-        FIF_JXR = 36
+        FIF_RAW = 34
     }
 
     public enum FREE_IMAGE_LOAD_FLAGS
     {
         DEFAULT = 0,
-        RAW_DEFAULT = 0,
-        RAW_PREVIEW = 1,
         RAW_DISPLAY = 2
     }
 
@@ -67,29 +29,11 @@ namespace FreeImageAPI
 
     public enum FREE_IMAGE_TYPE
     {
-        FIT_UNKNOWN = 0,
-        FIT_BITMAP = 1,
-        FIT_UINT16 = 2,
-        FIT_INT16 = 3,
-        FIT_UINT32 = 4,
-        FIT_INT32 = 5,
-        FIT_FLOAT = 6,
-        FIT_DOUBLE = 7,
-        FIT_COMPLEX = 8,
-        FIT_RGB16 = 9,
-        FIT_RGBA16 = 10,
-        FIT_RGBF = 11,
-        FIT_RGBAF = 12
     }
 
     public enum FREE_IMAGE_COLOR_TYPE
     {
-        FIC_MINISWHITE = 0,
-        FIC_MINISBLACK = 1,
-        FIC_RGB = 2,
-        FIC_PALETTE = 3,
-        FIC_RGBALPHA = 4,
-        FIC_CMYK = 5
+        FIC_MINISWHITE = 0
     }
 
     [StructLayout(LayoutKind.Sequential)]
@@ -188,18 +132,10 @@ namespace FreeImageAPI
         /// </summary>
         public static FIBITMAP LoadEx(string filename)
         {
-            if (!System.IO.File.Exists(filename))
-            {
-                return new FIBITMAP();
-            }
             FREE_IMAGE_FORMAT fif = GetFileType(filename, 0);
             if (fif == FREE_IMAGE_FORMAT.FIF_UNKNOWN)
             {
                 fif = GetFIFFromFilename(filename);
-            }
-            if (fif == FREE_IMAGE_FORMAT.FIF_UNKNOWN || !NativeMethods.FreeImage_FIFSupportsReading(fif))
-            {
-                return new FIBITMAP();
             }
             return Load(fif, filename, FREE_IMAGE_LOAD_FLAGS.DEFAULT);
         }
@@ -231,40 +167,13 @@ namespace FreeImageAPI
             return NativeMethods.FreeImage_GetFIFFromFilename(filename);
         }
 
-        /// <summary>
-        /// Saves the bitmap as it is; when the format cannot store it that way, a 24-bit copy is
-        /// saved instead.
-        /// </summary>
         public static bool Save(FREE_IMAGE_FORMAT fif, FIBITMAP dib, string filename, FREE_IMAGE_SAVE_FLAGS flags)
         {
             if (dib.IsNull)
             {
                 return false;
             }
-            FREE_IMAGE_TYPE type = NativeMethods.FreeImage_GetImageType(dib.ptr);
-            int bpp = (int)NativeMethods.FreeImage_GetBPP(dib.ptr);
-            if (NativeMethods.FreeImage_FIFSupportsExportType(fif, type) && NativeMethods.FreeImage_FIFSupportsExportBPP(fif, bpp)
-                && NativeMethods.FreeImage_Save(fif, dib.ptr, filename, (int)flags))
-            {
-                return true;
-            }
-            if (type == FREE_IMAGE_TYPE.FIT_BITMAP && bpp == 24)
-            {
-                return false;
-            }
-            IntPtr copy = ToStandard(dib.ptr, false);
-            if (copy == IntPtr.Zero)
-            {
-                return false;
-            }
-            try
-            {
-                return NativeMethods.FreeImage_Save(fif, copy, filename, (int)flags);
-            }
-            finally
-            {
-                NativeMethods.FreeImage_Unload(copy);
-            }
+            return NativeMethods.FreeImage_Save(fif, dib.ptr, filename, (int)flags);
         }
 
         /// <summary>
@@ -273,10 +182,6 @@ namespace FreeImageAPI
         /// </summary>
         public static bool SaveBitmap(Bitmap bitmap, string filename, FREE_IMAGE_FORMAT format, FREE_IMAGE_SAVE_FLAGS flags)
         {
-            if (bitmap == null)
-            {
-                throw new ArgumentNullException("bitmap");
-            }
             if (format == FREE_IMAGE_FORMAT.FIF_UNKNOWN)
             {
                 format = GetFIFFromFilename(filename);
@@ -306,14 +211,8 @@ namespace FreeImageAPI
         /// </summary>
         public static Bitmap GetBitmap(FIBITMAP dib)
         {
-            if (dib.IsNull)
-            {
-                throw new ArgumentNullException("dib");
-            }
-            bool alpha = NativeMethods.FreeImage_IsTransparent(dib.ptr)
-                || (GetImageType(dib) == FREE_IMAGE_TYPE.FIT_BITMAP && GetBPP(dib) == 32 && GetColorType(dib) == FREE_IMAGE_COLOR_TYPE.FIC_RGBALPHA)
-                || GetImageType(dib) == FREE_IMAGE_TYPE.FIT_RGBA16;
-            IntPtr conv = ToStandard(dib.ptr, alpha);
+            bool alpha = NativeMethods.FreeImage_IsTransparent(dib.ptr);
+            IntPtr conv = alpha ? NativeMethods.FreeImage_ConvertTo32Bits(dib.ptr) : NativeMethods.FreeImage_ConvertTo24Bits(dib.ptr);
             if (conv == IntPtr.Zero)
             {
                 throw new ArgumentException("The bitmap cannot be converted.");
@@ -406,35 +305,6 @@ namespace FreeImageAPI
         }
 
         /// <summary>
-        /// A new 24-bit (or 32-bit when alpha is wanted) standard bitmap made from any image
-        /// type; the caller unloads it. Zero when FreeImage cannot convert it.
-        /// </summary>
-        private static IntPtr ToStandard(IntPtr dib, bool alpha)
-        {
-            FREE_IMAGE_TYPE type = NativeMethods.FreeImage_GetImageType(dib);
-            IntPtr source = dib;
-            if (type == FREE_IMAGE_TYPE.FIT_RGBF || type == FREE_IMAGE_TYPE.FIT_RGBAF)
-            {
-                // Floating-point colour: tone-map to 24 bits (Drago 2003, default parameters).
-                source = NativeMethods.FreeImage_ToneMapping(dib, 0, 0, 0);
-            }
-            else if (type != FREE_IMAGE_TYPE.FIT_BITMAP && type != FREE_IMAGE_TYPE.FIT_RGB16 && type != FREE_IMAGE_TYPE.FIT_RGBA16)
-            {
-                source = NativeMethods.FreeImage_ConvertToStandardType(dib, true);
-            }
-            if (source == IntPtr.Zero)
-            {
-                return IntPtr.Zero;
-            }
-            IntPtr result = alpha ? NativeMethods.FreeImage_ConvertTo32Bits(source) : NativeMethods.FreeImage_ConvertTo24Bits(source);
-            if (source != dib)
-            {
-                NativeMethods.FreeImage_Unload(source);
-            }
-            return result;
-        }
-
-        /// <summary>
         /// A new FreeImage bitmap holding a copy of the managed bitmap's pixels: 32-bit when the
         /// bitmap has alpha, 24-bit otherwise.
         /// </summary>
@@ -492,18 +362,6 @@ namespace FreeImageAPI
         internal static extern FREE_IMAGE_FORMAT FreeImage_GetFIFFromFilename([MarshalAs(UnmanagedType.LPStr)] string filename);
 
         [DllImport(Lib)]
-        [return: MarshalAs(UnmanagedType.Bool)]
-        internal static extern bool FreeImage_FIFSupportsReading(FREE_IMAGE_FORMAT fif);
-
-        [DllImport(Lib)]
-        [return: MarshalAs(UnmanagedType.Bool)]
-        internal static extern bool FreeImage_FIFSupportsExportType(FREE_IMAGE_FORMAT fif, FREE_IMAGE_TYPE type);
-
-        [DllImport(Lib)]
-        [return: MarshalAs(UnmanagedType.Bool)]
-        internal static extern bool FreeImage_FIFSupportsExportBPP(FREE_IMAGE_FORMAT fif, int bpp);
-
-        [DllImport(Lib)]
         internal static extern IntPtr FreeImage_AllocateT(FREE_IMAGE_TYPE type, int width, int height, int bpp, uint red_mask, uint green_mask, uint blue_mask);
 
         [DllImport(Lib)]
@@ -514,12 +372,6 @@ namespace FreeImageAPI
 
         [DllImport(Lib)]
         internal static extern IntPtr FreeImage_ConvertTo32Bits(IntPtr dib);
-
-        [DllImport(Lib)]
-        internal static extern IntPtr FreeImage_ConvertToStandardType(IntPtr dib, [MarshalAs(UnmanagedType.Bool)] bool scale_linear);
-
-        [DllImport(Lib)]
-        internal static extern IntPtr FreeImage_ToneMapping(IntPtr dib, int tmo, double first_param, double second_param);
 
         [DllImport(Lib)]
         internal static extern uint FreeImage_GetWidth(IntPtr dib);

@@ -32,7 +32,6 @@ namespace Lyquidity.UtilityLibrary.Controls
         Orientation orientation = Orientation.Horizontal;
         double startValue;
         double zoomFactor = 1.0;
-        bool mouseTrackingOn;
         float dpi = -1;          // read from the control's Graphics; -1 until then
         int trackPos = -1;       // mouse position along the ruler, -1 when not shown
         MouseFilter filter;
@@ -80,21 +79,12 @@ namespace Lyquidity.UtilityLibrary.Controls
 
         public bool MouseTrackingOn
         {
-            get { return mouseTrackingOn; }
             set
             {
-                if (value == mouseTrackingOn) return;
-                mouseTrackingOn = value;
-                if (value)
+                if (value && filter == null)
                 {
                     filter = new MouseFilter(this);
                     Application.AddMessageFilter(filter);
-                }
-                else
-                {
-                    RemoveFilter();
-                    trackPos = -1;
-                    Invalidate();
                 }
             }
         }
@@ -137,7 +127,6 @@ namespace Lyquidity.UtilityLibrary.Controls
         {
             base.OnPaint(e);
             Graphics g = e.Graphics;
-            if (dpi <= 0) dpi = g.DpiX;
             bool horiz = orientation == Orientation.Horizontal;
             int len = Length, thick = Thickness;
             double ppu = PixelsPerUnit;
@@ -198,12 +187,6 @@ namespace Lyquidity.UtilityLibrary.Controls
                 if (horiz) g.DrawLine(Pens.Red, trackPos, 0, trackPos, thick);
                 else g.DrawLine(Pens.Red, 0, trackPos, thick, trackPos);
             }
-        }
-
-        protected override void OnHandleCreated(EventArgs e)
-        {
-            dpi = -1;
-            base.OnHandleCreated(e);
         }
 
         protected override void Dispose(bool disposing)

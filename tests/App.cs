@@ -1,6 +1,5 @@
 using System;
 using System.Drawing;
-using System.Drawing.Imaging;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -23,7 +22,6 @@ namespace Tests
         static Thread uiThread;
         static frmImage form;
         static readonly AutoResetEvent started = new AutoResetEvent(false);
-        public static Exception LastUiException;
         public static readonly string Dir = Path.Combine(Path.GetTempPath(), "psbs-tests");
 
         public static frmImage Form
@@ -52,7 +50,8 @@ namespace Tests
             frmLanguage.SetLanguage();
             // The start-up zoom hint would wait for an answer before the window shows.
             AppSettings.ZoomEnabled = false;
-            Application.ThreadException += (s, e) => LastUiException = e.Exception;
+            // Without a handler an exception in a UI event would end the thread.
+            Application.ThreadException += (s, e) => { };
             while (true)
             {
                 frmImage.SELECTED_FIRST_IMAGE_FILEPATH = NextFirst;
@@ -71,7 +70,7 @@ namespace Tests
                     }
                     catch (Exception e)
                     {
-                        LastUiException = TrialRefusal = e;
+                        TrialRefusal = e;
                     }
                 }
             }
@@ -96,9 +95,10 @@ namespace Tests
 
         /// <summary>
         /// Closes the window (FormClosing and FormClosed run) and opens a new one, with the given
-        /// photos handed to it as ArgumentHandler does.
+        /// photos handed to it as ArgumentHandler does. keepDialogs leaves a dialog that opens before
+        /// the new window shows (the zoom hint) to the test.
         /// </summary>
-        public static frmImage Fresh(string first = "", string second = "", bool keepEdits = false)
+        public static frmImage Fresh(string first = "", string second = "", bool keepDialogs = false)
         {
             frmImage old = Form;
             NextFirst = first;
@@ -106,7 +106,7 @@ namespace Tests
             CloseDialogs();
             // Closing saves a changed comment or ruler scale again, which the database (no OLE DB
             // on Mono) refuses with a message box: a test's leftovers are dropped first.
-            foreach (string name in keepEdits ? new string[0] : new[] { "MainImageArgs", "CompareImageArgs" })
+            foreach (string name in new[] { "MainImageArgs", "CompareImageArgs" })
             {
                 ImageArgs ia = Get<ImageArgs>(name);
                 if (ia != null && ia.MoleImage != null)
@@ -118,11 +118,10 @@ namespace Tests
             {
                 if (DateTime.Now > end)
                     throw new TimeoutException("the window did not open again");
-                // Closing saves a changed comment or ruler scale again: the database's error box
-                // (Mono has no OLE DB) is answered here.
+                // A dialog left open or opened by the closing is closed here.
                 try
                 {
-                    if (!keepEdits)
+                    if (!keepDialogs)
                         CloseDialogs();
                 }
                 catch (Exception)
@@ -194,18 +193,59 @@ namespace Tests
             throw new TimeoutException("no dialog opened");
         }
 
+        /// <summary>
+        /// Waits until the condition, checked on the UI thread, holds.
+        /// </summary>
+        public static void Until(Func<bool> done)
+        {
+            for (int i = 0; i < 200 && !Ui(done); i++)
+                Thread.Sleep(50);
+            Xunit.Assert.True(Ui(done));
+        }
+
         public static T WaitDialog<T>() where T : Form
         {
             return (T)WaitDialog(x => x is T);
         }
 
         /// <summary>
-        /// The text of a message box: its labels' texts joined.
+        /// The text of a dialog: its labels' texts joined, its title and the text Mono's message
+        /// box draws itself (msgbox_text).
         /// </summary>
         public static string MessageText(Form f)
         {
-            // Mono's message box draws its text itself (msgbox_text); other dialogs have labels.
             return Ui(() => string.Join("\n", Descendants(f).Where(c => c is Label).Select(c => c.Text)) + f.Text + f.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance)?.GetValue(f));
+        }
+
+        /// <summary>
+        /// A field of any object by its name (of the given type when it is declared in a base class).
+        /// </summary>
+        public static T Field<T>(object o, string name, Type type = null)
+        {
+            return (T)(type ?? o.GetType()).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(o);
+        }
+
+        /// <summary>
+        /// The control as it paints now, through its Paint handlers.
+        /// </summary>
+        public static Bitmap Snap(Control c)
+        {
+            return Ui(() => { Bitmap b = new Bitmap(c.Width, c.Height); c.DrawToBitmap(b, new Rectangle(Point.Empty, c.Size)); return b; });
+        }
+
+        /// <summary>
+        /// Copies files the program opens beside itself (Application.StartupPath) from the tests'
+        /// folder; under the test runner the program's folder is the runner's.
+        /// </summary>
+        public static void CopyBesideProgram(params string[] files)
+        {
+            string bin = AppDomain.CurrentDomain.BaseDirectory;
+            if (Path.GetFullPath(Application.StartupPath + "/") != Path.GetFullPath(bin + "/"))
+                foreach (string f in files)
+                {
+                    Directory.CreateDirectory(Path.GetDirectoryName(Path.Combine(Application.StartupPath, f)));
+                    File.Copy(Path.Combine(bin, f), Path.Combine(Application.StartupPath, f), true);
+                }
         }
 
         public static System.Collections.Generic.IEnumerable<Control> Descendants(Control c)

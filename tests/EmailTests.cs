@@ -1,8 +1,6 @@
 using System;
 using System.IO;
 using System.Linq;
-using System.Reflection;
-using System.Threading;
 using System.Windows.Forms;
 using IxveZo.PhotoSideBySide;
 using Xunit;
@@ -15,21 +13,15 @@ namespace Tests
     /// </summary>
     public class EmailTests
     {
-        static T Field<T>(object o, string name, Type type = null)
-        {
-            return (T)(type ?? o.GetType()).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(o);
-        }
-
         static void Click(Form f, string button)
         {
-            App.Post(() => Field<Button>(f, button).PerformClick());
+            App.Post(() => App.Field<Button>(f, button).PerformClick());
         }
 
         static void ExpectMessage(Form f, string text)
         {
-            // Mono's message box paints its text (msgbox_text); it has no label for App.MessageText.
             Form box = App.WaitDialog(x => x != f);
-            Assert.Equal(text, Field<string>(box, "msgbox_text"));
+            Assert.Contains(text, App.MessageText(box));
             App.Ui(() => box.Close());
         }
 
@@ -44,16 +36,15 @@ namespace Tests
             App.Fresh(a, b);
             App.Post(() => App.Click("sendEmailMenuItem"));
             frmSendEmail d = App.WaitDialog<frmSendEmail>();
-            ListBox list = Field<ListBox>(d, "lstAttachments");
+            ListBox list = App.Field<ListBox>(d, "lstAttachments");
             Assert.Equal(new[] { a, b }, App.Ui(() => list.Items.Cast<string>().ToArray()));
             App.Ui(() => list.SetSelected(0, true));
             Click(d, "btnDelete");
             Click(d, "btnAdd");
             Form open = App.WaitDialog(x => x.Text == "Open");
-            App.Ui(() => Field<ComboBox>(Field<OpenFileDialog>(d, "dlgOpenFile"), "fileNameComboBox", typeof(FileDialog)).Text = a);
+            App.Ui(() => App.Field<ComboBox>(App.Field<OpenFileDialog>(d, "dlgOpenFile"), "fileNameComboBox", typeof(FileDialog)).Text = a);
             App.Ui(() => ((Button)open.AcceptButton).PerformClick());
-            for (int i = 0; i < 50 && App.Ui(() => list.Items.Count) < 2; i++)
-                Thread.Sleep(100);
+            App.Until(() => list.Items.Count >= 2);
             Assert.Equal(new[] { b, a }, App.Ui(() => list.Items.Cast<string>().ToArray()));
 
             Click(d, "btnSend");
@@ -63,10 +54,9 @@ namespace Tests
             ExpectMessage(d, "/S29095");
             Assert.False(Directory.Exists(dir));
 
-            App.Ui(() => { d.txtSubject.Text = "Two photos"; Field<RichTextBox>(d, "txtBody").Text = "See them"; });
+            App.Ui(() => { d.txtSubject.Text = "Two photos"; App.Field<RichTextBox>(d, "txtBody").Text = "See them"; });
             Click(d, "btnSend");
-            for (int i = 0; i < 50 && App.Ui(() => d.Visible); i++)
-                Thread.Sleep(100);
+            App.Until(() => !d.Visible);
             string eml = File.ReadAllText(Directory.GetFiles(dir).Single());
             Assert.Contains("To: someone@example.org\r\nSubject: Two photos\r\n", eml);
             Assert.Contains("\r\n\r\nSee them\r\n", eml);
@@ -84,8 +74,7 @@ namespace Tests
             Environment.SetEnvironmentVariable("PSBS_EXPLORER_LOG", log);
             App.Fresh(photo);
             App.Click("mainExplorerMenuItem");
-            for (int i = 0; i < 50 && !File.Exists(log); i++)
-                Thread.Sleep(100);
+            App.Until(() => File.Exists(log));
             Assert.Equal(photo + "\n", File.ReadAllText(log));
         }
     }

@@ -86,8 +86,6 @@ namespace Tests
             App.Ui(() => error.Close());
             App.Click("rotateRightMenuItem");
             Assert.Equal(new Size(150, 200), App.Ui(() => App.Get<ImageArgs>("MainImageArgs").bmp.Size));
-            // Closing the window would save the comment again.
-            App.Ui(() => comments.Text = "");
         }
     }
 }

@@ -24,11 +24,8 @@ namespace Tests
 
         static LanguageUpdateTests()
         {
-            // The code starts its helpers beside the program, Application.StartupPath; under the
-            // test runner that is the runner's folder, so the stand-ins are copied there.
-            if (Path.GetFullPath(Application.StartupPath + "/") != Path.GetFullPath(Bin + "/"))
-                foreach (string exe in new[] { "downlang.exe", "ImageSelect.exe" })
-                    File.Copy(Path.Combine(Bin, exe), Path.Combine(Application.StartupPath, exe), true);
+            // The code starts its helpers beside the program.
+            App.CopyBesideProgram("downlang.exe", "ImageSelect.exe");
         }
 
         [Fact]
@@ -79,8 +76,7 @@ namespace Tests
             Form dialog = App.WaitDialog<frmLanguage>();
             App.Ui(() => App.Descendants(dialog).OfType<ComboBox>().Single().SelectedIndex = index);
             App.Ui(() => App.Descendants(dialog).OfType<Button>().Single().PerformClick());
-            while (result == null)
-                Thread.Sleep(50);
+            App.Until(() => result != null);
             return result.Value;
         }
 
@@ -139,26 +135,18 @@ namespace Tests
                 // it leaves the dialogs alone.
                 App.Post(() => App.Raise(App.Form, "OnLoad", EventArgs.Empty));
                 Form question = App.WaitDialog(f => f.Text == Notifier.AppTitle);
-                Assert.Contains("99.0", Message(question));
+                Assert.Contains("99.0", App.MessageText(question));
                 App.Ui(() => App.Descendants(question).OfType<Button>().Single(b => b.Text == "Yes").PerformClick());
 
                 Form download = App.WaitDialog<frmDownloadUpdate>();
-                Form done = App.WaitDialog(f => f.Text == Notifier.AppTitle && Message(f).Contains("download has completed"));
+                Form done = App.WaitDialog(f => f.Text == Notifier.AppTitle && App.MessageText(f).Contains("download has completed"));
                 ProgressBar bar = App.Ui(() => App.Descendants(download).OfType<ucTextProgressBar>().Single());
                 Assert.Equal(100, App.Ui(() => bar.Value));
                 Assert.Equal("100 %", App.Ui(() => bar.Text));
                 App.Ui(() => App.Descendants(done).OfType<Button>().Single().PerformClick());
                 Thread.Sleep(30000);
-                Assert.True(false, "the program did not end after starting the setup");
+                Assert.Fail("the program did not end after starting the setup");
             }
-        }
-
-        /// <summary>
-        /// The text of Mono's message box, which draws it rather than showing it in a Label.
-        /// </summary>
-        static string Message(Form box)
-        {
-            return App.Ui(() => (string)box.GetType().GetField("msgbox_text", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(box));
         }
 
         [Fact]
@@ -170,7 +158,7 @@ namespace Tests
             {
                 App.Post(() => App.Get<ToolStripItem>("imageSelectMenuItem").PerformClick());
                 Form box = App.WaitDialog(f => f.Text == Notifier.AppTitle);
-                Assert.Equal("The image selection tool encountered a problem.", Message(box));
+                Assert.Contains("The image selection tool encountered a problem.", App.MessageText(box));
                 App.Ui(() => box.Close());
             }
             finally

@@ -6,7 +6,6 @@ using System.Drawing.Imaging;
 using System.IO;
 using System.Linq;
 using System.Reflection;
-using System.Threading;
 using System.Windows.Forms;
 using IxveZo.PhotoSideBySide;
 using IxveZo.PhotoSideBySide.Properties;
@@ -27,14 +26,8 @@ namespace Tests
             ApplicationSetup.Initialize();
             AppSettings.ZoomEnabled = false;
             AppSettings.SyncEnabled = false;
-            // The zoom cursors are opened beside the program: under the runner, its folder.
-            string bin = AppDomain.CurrentDomain.BaseDirectory;
-            if (Path.GetFullPath(Application.StartupPath + "/") != Path.GetFullPath(bin + "/"))
-            {
-                Directory.CreateDirectory(Path.Combine(Application.StartupPath, "img"));
-                foreach (string f in new[] { "S12617", "img/zoom.cur" })
-                    File.Copy(Path.Combine(bin, f), Path.Combine(Application.StartupPath, f), true);
-            }
+            // The zoom cursors are opened beside the program.
+            App.CopyBesideProgram("S12617", "img/zoom.cur");
         }
 
         static ImageArgs Main() { return App.Get<ImageArgs>("MainImageArgs"); }
@@ -90,13 +83,6 @@ namespace Tests
             App.Ui(() => App.Raise(App.Form, on, new KeyEventArgs(k)));
         }
 
-        static void Until(Func<bool> done)
-        {
-            for (int i = 0; i < 200 && !App.Ui(done); i++)
-                Thread.Sleep(50);
-            Assert.True(App.Ui(done));
-        }
-
         /// <summary>
         /// Starts the action and answers its open/save dialog with a path. Mono's dialog makes
         /// thumbnails of the folder's photos on a thread that fails when the dialog closes first,
@@ -140,7 +126,7 @@ namespace Tests
 
             App.Fresh();
             Dialog("OnOpenMainClick", b);
-            Until(() => Main() != null && Main().Filepath == b);
+            App.Until(() => Main() != null && Main().Filepath == b);
             Assert.Equal(App.Dir, Settings.Default.LastFolderMain);
 
             App.Fresh();
@@ -155,7 +141,7 @@ namespace Tests
             Form box = App.WaitDialog();
             Assert.Contains("Not a valid image filepath specified", App.MessageText(box));
             App.Ui(() => box.Close());
-            Until(() => Main().Filepath == a && Compare() == null);
+            App.Until(() => Main().Filepath == a && Compare() == null);
         }
 
         [Fact]
@@ -165,7 +151,7 @@ namespace Tests
             App.Fresh(a);
             Panel cp = App.Get<Panel>("comparePanel"), mp = App.Get<Panel>("mainPanel");
             Dialog("ToggleCommentsVisibility", b);
-            Until(() => Compare() != null && Compare().Filepath == b);
+            App.Until(() => Compare() != null && Compare().Filepath == b);
             int half = App.Ui(() => App.Form.ClientRectangle.Width / 2);
             Assert.True(App.Ui(() => cp.Visible && cp.Left == half && mp.Width == half));
             App.Click("mainZoomInButton");
@@ -312,7 +298,7 @@ namespace Tests
                     Assert.Equal(new[] { 150, 200 }, new[] { i.Width, i.Height });
 
             Dialog("SaveMainImageAs", bmp);
-            Until(() => File.Exists(bmp));
+            App.Until(() => File.Exists(bmp));
             using (Image i = Image.FromFile(bmp))
                 Assert.Equal(ImageFormat.Bmp, i.RawFormat);
         }
@@ -322,17 +308,7 @@ namespace Tests
         {
             App.Fresh(App.Photo("mw-grid.png"));
             PictureBox pb = App.Get<PictureBox>("mainPictureBox");
-            Func<string, Bitmap> paint = button =>
-            {
-                App.Click(button);
-                return App.Ui(() =>
-                {
-                    Bitmap bm = new Bitmap(pb.Width, pb.Height);
-                    using (Graphics g = Graphics.FromImage(bm))
-                        App.Raise(pb, "OnPaint", new PaintEventArgs(g, pb.ClientRectangle));
-                    return bm;
-                });
-            };
+            Func<string, Bitmap> paint = button => { App.Click(button); return App.Snap(pb); };
             ImageArgs ia = Main();
             int y = ia.Height - 3, mid = ia.Width / 2, line = (int)(25 * ia.Scale);
             Bitmap none = paint("flipButton"), centre = paint("gridStyleButton"), grid = paint("rotateLeftButton");
@@ -348,6 +324,8 @@ namespace Tests
             string dir = Path.Combine(App.Dir, "mw-nav");
             Directory.CreateDirectory(dir);
             string[] n = new[] { "n1.png", "n2.png", "n3.png" }.Select(f => App.Photo(Path.Combine("mw-nav", f))).ToArray();
+            // A file that is not a photo is passed over.
+            File.WriteAllText(Path.Combine(dir, "n4.txt"), "notes");
             App.Fresh(n[1], n[1]);
             foreach (var (first, prev, next, last, args) in new[] { ("LoadFirstPhotoClick", "LoadPreviousPhotoClick", "LoadNextPhotoClick", "LoadLastPhotoClick", (Func<ImageArgs>)Main),
                 ("OnCompareImageCommandOne", "OnCompareImageCommandTwo", "OnCompareImageCommandThree", "OnCompareImageCommandFour", (Func<ImageArgs>)Compare) })

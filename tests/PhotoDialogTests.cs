@@ -13,19 +13,6 @@ namespace Tests
     /// </summary>
     public class PhotoDialogTests
     {
-        static T Field<T>(object o, string name)
-        {
-            return (T)o.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(o);
-        }
-
-        /// <summary>
-        /// The control as it paints now, through its Paint handlers.
-        /// </summary>
-        static Bitmap Snap(Control c)
-        {
-            return App.Ui(() => { Bitmap b = new Bitmap(c.Width, c.Height); c.DrawToBitmap(b, new Rectangle(Point.Empty, c.Size)); return b; });
-        }
-
         static bool Same(Bitmap a, Bitmap b)
         {
             for (int y = 0; y < a.Height; y += 3)
@@ -41,7 +28,7 @@ namespace Tests
         static void Shift(bool down)
         {
             object kb = typeof(Form).Assembly.GetType("System.Windows.Forms.XplatUIX11").GetField("Keyboard", BindingFlags.Static | BindingFlags.NonPublic).GetValue(null);
-            Field<byte[]>(kb, "key_state_table")[0x10] = (byte)(down ? 0x80 : 0);
+            App.Field<byte[]>(kb, "key_state_table")[0x10] = (byte)(down ? 0x80 : 0);
         }
 
         /// <summary>
@@ -53,28 +40,21 @@ namespace Tests
             typeof(Control).GetMethod("WndProc", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(c, new object[] { Message.Create(c.Handle, 0x100, (IntPtr)key, IntPtr.Zero) });
         }
 
-        static void WaitClosed(Form f)
-        {
-            for (int i = 0; i < 200 && App.Ui(() => f.Visible); i++)
-                System.Threading.Thread.Sleep(50);
-            Assert.False(App.Ui(() => f.Visible));
-        }
-
         [Fact]
         public void BrightnessIsPaintedAtOnceAndCancelRestoresIt()
         {
             App.Fresh(App.Photo("pd-bright.png"));
             ImageArgs ia = App.Get<ImageArgs>("MainImageArgs");
-            Bitmap before = Snap(ia.PictureBox);
+            Bitmap before = App.Snap(ia.PictureBox);
             App.Post(() => App.Click("brightnessMenuItem"));
             Form f = App.WaitDialog<frmImageBrightnessContrast>();
-            App.Ui(() => { Field<TrackBar>(f, "tbBrightness").Value = 40; Field<TrackBar>(f, "tbGamma").Value = 200; });
+            App.Ui(() => { App.Field<TrackBar>(f, "tbBrightness").Value = 40; App.Field<TrackBar>(f, "tbGamma").Value = 200; });
             Assert.Equal(0.4f, ia.Brightness);
-            Assert.False(Same(before, Snap(ia.PictureBox)));
-            App.Ui(() => Field<Button>(f, "btnCancel").PerformClick());
-            WaitClosed(f);
+            Assert.False(Same(before, App.Snap(ia.PictureBox)));
+            App.Ui(() => App.Field<Button>(f, "btnCancel").PerformClick());
+            App.Until(() => !f.Visible);
             Assert.Equal(new[] { 0f, 1f, 1f }, new[] { ia.Brightness, ia.Contrast, ia.Gamma });
-            Assert.True(Same(before, Snap(ia.PictureBox)));
+            Assert.True(Same(before, App.Snap(ia.PictureBox)));
         }
 
         [Fact]
@@ -86,15 +66,13 @@ namespace Tests
             string text = App.MessageText(f);
             Assert.Contains("pd-info.png", text);
             Assert.Contains("200 x 150", text);
-            App.Ui(() => { Field<TextBox>(f, "txtComments").Text = "edited here"; Field<Button>(f, "btnOK").PerformClick(); });
+            App.Ui(() => { App.Field<TextBox>(f, "txtComments").Text = "edited here"; App.Field<Button>(f, "btnOK").PerformClick(); });
             // Storing the comments needs the database, which Mono lacks: its error is shown.
             Form error = App.WaitDialog(x => !(x is frmImageInfo));
             Assert.Contains("saving this comment", App.MessageText(error));
             App.Ui(() => error.Close());
             TextBox box = App.Get<TextBox>("mainCommentsBox");
             Assert.Equal("edited here", App.Ui(() => box.Text));
-            // Closing the window would try to store them again.
-            App.Ui(() => box.Text = "");
         }
 
         [Fact]
@@ -109,11 +87,11 @@ namespace Tests
             // Moves the middle of the second photo's dark square (45, 33 of 120 x 90) to the top
             // left corner, and shows it fully opaque.
             Point p = new Point(45 * ia.OverlayWidth / 120, 33 * ia.OverlayHeight / 90);
-            Bitmap before = Snap(ia.PictureBox);
-            App.Ui(() => { Field<TrackBar>(f, "tbOpacity").Value = 100; Field<NumericUpDown>(f, "numX").Value = -p.X; Field<NumericUpDown>(f, "numY").Value = -p.Y; });
+            Bitmap before = App.Snap(ia.PictureBox);
+            App.Ui(() => { App.Field<TrackBar>(f, "tbOpacity").Value = 100; App.Field<NumericUpDown>(f, "numX").Value = -p.X; App.Field<NumericUpDown>(f, "numY").Value = -p.Y; });
             Assert.Equal(new[] { 1f, -p.X, -p.Y }, new[] { ia.OverlayOpacity, ia.OverlayX, ia.OverlayY });
             Assert.NotEqual(Color.Black.ToArgb(), before.GetPixel(2, 2).ToArgb());
-            Assert.Equal(Color.Black.ToArgb(), Snap(ia.PictureBox).GetPixel(2, 2).ToArgb());
+            Assert.Equal(Color.Black.ToArgb(), App.Snap(ia.PictureBox).GetPixel(2, 2).ToArgb());
 
             App.Ui(() => f.Close());
             Assert.Null(frmOverlayProperties.Instance);
@@ -128,14 +106,14 @@ namespace Tests
             App.Fresh(App.Photo("pd-full1.png"));
             App.Post(() => App.Click("syncButton"));
             Form f = App.WaitDialog<frmImageFullscreen>();
-            PictureBox main = Field<PictureBox>(f, "picMain");
-            Assert.False(App.Ui(() => Field<PictureBox>(f, "picCompare").Visible));
-            float scale = Field<float>(f, "coeffMain");
+            PictureBox main = App.Field<PictureBox>(f, "picMain");
+            Assert.False(App.Ui(() => App.Field<PictureBox>(f, "picCompare").Visible));
+            float scale = App.Field<float>(f, "coeffMain");
             App.Ui(() => App.Raise(main, "OnMouseClick", new MouseEventArgs(MouseButtons.Left, 1, 10, 10, 0)));
-            Assert.Equal(scale + 0.15f, Field<float>(f, "coeffMain"), 3);
+            Assert.Equal(scale + 0.15f, App.Field<float>(f, "coeffMain"), 3);
             // Entering the photo gives the focus to its scroll bar; Escape there closes the window.
             App.Ui(() => { App.Raise(main, "OnMouseEnter", EventArgs.Empty); Press(f, Keys.Escape); });
-            WaitClosed(f);
+            App.Until(() => !f.Visible);
 
             // Both photos, with no grid and then the 25-pixel grid; Shift links the panes' zoom.
             App.Fresh(App.Photo("pd-full2.png"), App.Photo("pd-full3.png"));
@@ -145,14 +123,14 @@ namespace Tests
                 App.Click(i == 0 ? "flipButton" : "rotateLeftButton");
                 App.Post(() => App.Click("syncButton"));
                 f = App.WaitDialog<frmImageFullscreen>();
-                main = Field<PictureBox>(f, "picMain");
-                Assert.True(App.Ui(() => Field<PictureBox>(f, "picCompare").Visible));
-                shots[i] = Snap(main);
-                float[] scales = { Field<float>(f, "coeffMain"), Field<float>(f, "coeffCompare") };
+                main = App.Field<PictureBox>(f, "picMain");
+                Assert.True(App.Ui(() => App.Field<PictureBox>(f, "picCompare").Visible));
+                shots[i] = App.Snap(main);
+                float[] scales = { App.Field<float>(f, "coeffMain"), App.Field<float>(f, "coeffCompare") };
                 App.Ui(() => { Shift(true); App.Raise(main, "OnMouseClick", new MouseEventArgs(MouseButtons.Left, 1, 10, 10, 0)); Shift(false); });
-                Assert.Equal(new[] { scales[0] + 0.15f, scales[1] + 0.15f }, new[] { Field<float>(f, "coeffMain"), Field<float>(f, "coeffCompare") });
+                Assert.Equal(new[] { scales[0] + 0.15f, scales[1] + 0.15f }, new[] { App.Field<float>(f, "coeffMain"), App.Field<float>(f, "coeffCompare") });
                 App.Ui(() => Press(f, Keys.Escape));
-                WaitClosed(f);
+                App.Until(() => !f.Visible);
             }
             Assert.False(Same(shots[0], shots[1]));
         }
@@ -165,20 +143,18 @@ namespace Tests
             App.Fresh(App.Photo("pd-show/a.png"));
             App.Post(() => App.Click("slideshowMenuItem"));
             Form f = App.WaitDialog<frmPlayImage>();
-            Timer fade = Field<Timer>(f, "tmrFade");
+            Timer fade = App.Field<Timer>(f, "tmrFade");
             // Playing: the fade advances.
-            for (int i = 0; i < 100 && Field<int>(f, "fadeProgress") == 0; i++)
-                System.Threading.Thread.Sleep(50);
-            Assert.NotEqual(0, Field<int>(f, "fadeProgress"));
-            App.Ui(() => Field<Button>(f, "btnPause").PerformClick());
+            App.Until(() => App.Field<int>(f, "fadeProgress") != 0);
+            App.Ui(() => App.Field<Button>(f, "btnPause").PerformClick());
             Assert.False(App.Ui(() => fade.Enabled));
-            App.Ui(() => Field<Button>(f, "btnPlay").PerformClick());
+            App.Ui(() => App.Field<Button>(f, "btnPlay").PerformClick());
             Assert.True(App.Ui(() => fade.Enabled));
-            App.Ui(() => Field<Button>(f, "btnBeginning").PerformClick());
+            App.Ui(() => App.Field<Button>(f, "btnBeginning").PerformClick());
             Assert.False(App.Ui(() => fade.Enabled));
-            Assert.Equal(new[] { 0, 1 }, new[] { Field<int>(f, "fadeProgress"), Field<int>(f, "currentIndex") });
-            App.Ui(() => Field<Button>(f, "btnExit").PerformClick());
-            WaitClosed(f);
+            Assert.Equal(new[] { 0, 1 }, new[] { App.Field<int>(f, "fadeProgress"), App.Field<int>(f, "currentIndex") });
+            App.Ui(() => App.Field<Button>(f, "btnExit").PerformClick());
+            App.Until(() => !f.Visible);
 
             Directory.CreateDirectory(Path.Combine(App.Dir, "pd-lone"));
             App.Fresh(App.Photo("pd-lone/a.png"));
@@ -187,7 +163,7 @@ namespace Tests
             Assert.Contains("/S24447", App.MessageText(message));
             f = App.WaitDialog<frmPlayImage>();
             App.Ui(() => message.Close());
-            WaitClosed(f);
+            App.Until(() => !f.Visible);
         }
     }
 }

@@ -52,10 +52,8 @@ namespace Tests
             App.Fresh(App.Photo("ruler-size.jpg"));
             App.Click("mainInfoMenuItem");
             Form dlg = ClickTwoPoints();
-            App.Ui(() => { Field<TextBox>(dlg, "txtDistance").Text = "5"; Field<Button>(dlg, "okBtn").PerformClick(); });
-            for (int i = 0; i < 100 && App.Ui(() => dlg.Visible || Field<bool>(App.Form, "isInitialized")); i++)
-                System.Threading.Thread.Sleep(50);
-            Assert.False(App.Ui(() => dlg.Visible));
+            App.Ui(() => { App.Field<TextBox>(dlg, "txtDistance").Text = "5"; App.Field<Button>(dlg, "okBtn").PerformClick(); });
+            App.Until(() => !dlg.Visible && !App.Field<bool>(App.Form, "isInitialized"));
             Assert.True(App.Get<ImageArgs>("MainImageArgs").RulerScaleWasSet);
 
             // Half the distance set (100 pixels for 5 cm) measures 2.5 cm.
@@ -75,8 +73,8 @@ namespace Tests
             Form dlg = ClickTwoPoints();
             foreach (string entry in new[] { "0", "five" })
             {
-                App.Ui(() => Field<TextBox>(dlg, "txtDistance").Text = entry);
-                App.Post(() => Field<Button>(dlg, "okBtn").PerformClick());
+                App.Ui(() => App.Field<TextBox>(dlg, "txtDistance").Text = entry);
+                App.Post(() => App.Field<Button>(dlg, "okBtn").PerformClick());
                 Form box = App.WaitDialog(f => f != dlg);
                 Assert.Contains("positive number", App.MessageText(box));
                 App.Ui(() => box.Close());
@@ -98,17 +96,12 @@ namespace Tests
             if (notice)
             {
                 Form n = App.WaitDialog<frmMessageCheckbox>();
-                App.Ui(() => Field<Button>(n, "okBtn").PerformClick());
+                App.Ui(() => App.Field<Button>(n, "okBtn").PerformClick());
             }
             PictureBox pb = App.Get<PictureBox>("mainPictureBox");
             App.Ui(() => App.Raise(pb, "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, 20, 30, 0)));
             App.Post(() => App.Raise(pb, "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, 120, 30, 0)));
             return App.WaitDialog<frmActualSizeScale>();
-        }
-
-        static T Field<T>(object o, string name)
-        {
-            return (T)o.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(o);
         }
 
         /// <summary>

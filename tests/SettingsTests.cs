@@ -157,8 +157,7 @@ namespace Tests
             AppSettings.ZoomEnabled = true;
             foreach (bool tick in new[] { false, true })
             {
-                // keepEdits: the restart leaves the hint (shown before the window) to the test.
-                Task start = Task.Run(() => App.Fresh(keepEdits: true));
+                Task start = Task.Run(() => App.Fresh(keepDialogs: true));
                 AnswerHint(tick);
                 Assert.True(start.Wait(10000));
             }

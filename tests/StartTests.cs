@@ -35,15 +35,13 @@ namespace Tests
             Directory.CreateDirectory(dir);
             File.WriteAllText(Path.Combine(dir, "user.config"), "<?xml version=\"1.0\" encoding=\"utf-8\"?><configuration><configSections><sectionGroup name=\"userSettings\" type=\"System.Configuration.UserSettingsGroup, System, Version=4.0.0.0, Culture=neutral, PublicKeyToken=b77a5c561934e089\"><section name=\"IxveZo.PhotoSideBySide.Properties.Settings\" type=\"System.Configuration.ClientSettingsSection, System, Version=4.0.0.0, Culture=neutral, PublicKeyToken=b77a5c561934e089\" /></sectionGroup></configSections><userSettings><IxveZo.PhotoSideBySide.Properties.Settings><setting name=\"Language\" serializeAs=\"String\"><value>en-GB</value></setting></IxveZo.PhotoSideBySide.Properties.Settings></userSettings></configuration>");
             ProcessStartInfo psi = new ProcessStartInfo("mono", "\"" + Exe + "\" " + args) { UseShellExecute = false, RedirectStandardError = true, RedirectStandardOutput = true };
-            psi.EnvironmentVariables["MONO_IOMAP"] = "all";
-            psi.EnvironmentVariables["DISPLAY"] = ":99";
             psi.EnvironmentVariables["XDG_DATA_HOME"] = data;
             using (Process p = Process.Start(psi))
             {
                 var err = p.StandardError.ReadToEndAsync();
                 p.StandardOutput.ReadToEndAsync();
                 DateTime end = DateTime.Now.AddSeconds(30);
-                while (!p.HasExited && DateTime.Now < end && !whileRunning(p, Shell("xwininfo", "-root -tree -display :99")))
+                while (!p.HasExited && DateTime.Now < end && !whileRunning(p, Shell("xwininfo", "-root -tree")))
                     Thread.Sleep(100);
                 if (!p.WaitForExit(30000))
                     p.Kill();
@@ -54,9 +52,7 @@ namespace Tests
 
         static string Shell(string file, string args)
         {
-            ProcessStartInfo psi = new ProcessStartInfo(file, args) { UseShellExecute = false, RedirectStandardOutput = true };
-            psi.EnvironmentVariables["DISPLAY"] = ":99";
-            using (Process p = Process.Start(psi))
+            using (Process p = Process.Start(new ProcessStartInfo(file, args) { UseShellExecute = false, RedirectStandardOutput = true }))
             {
                 string s = p.StandardOutput.ReadToEnd();
                 p.WaitForExit();
@@ -92,7 +88,7 @@ namespace Tests
             string stderr;
             int code = Run("belbenex_photo_side_by_side_uninstall", (p, tree) =>
             {
-                string id = Window(tree, "370x270");
+                string id = Window(tree, "370x170");
                 if (id != null)
                 {
                     seen = true;
@@ -152,33 +148,19 @@ namespace Tests
             Assert.Equal(a, App.Ui(() => f.CompareImageArgs.Filepath));
         }
 
-        /// <summary>
-        /// The menu item the designer wired to that handler of the main window.
-        /// </summary>
-        static ToolStripItem ItemFor(frmImage f, string handler)
-        {
-            object key = typeof(ToolStripItem).GetField("ClickEvent", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
-            PropertyInfo events = typeof(System.ComponentModel.Component).GetProperty("Events", BindingFlags.NonPublic | BindingFlags.Instance);
-            return typeof(frmImage).GetFields(BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance)
-                .Select(x => x.GetValue(f) as ToolStripItem).Where(x => x != null)
-                .First(x => ((System.ComponentModel.EventHandlerList)events.GetValue(x))[key]?.GetInvocationList().Any(d => d.Method.Name == handler) == true);
-        }
-
         [Fact]
         public void HelpShowsAboutLicenceAndQuestionnaire()
         {
-            frmImage f = App.Fresh();
+            App.Fresh();
             frmAbout.LDT = "20240102030405";
-            foreach (var step in new[] { Tuple.Create("ShowAboutDialog", typeof(frmAbout), "Licence date: 20240102030405"), Tuple.Create("OnAboutClick2", typeof(frmAdeia), "Activated: No"), Tuple.Create("ShowUninstallQuestionnaire", typeof(frmUninstallQuestionnaire), "What would make you uninstall") })
+            foreach (var step in new[] { Tuple.Create("aboutMenuItem", typeof(frmAbout), "Licence date: 20240102030405"), Tuple.Create("registerMenuItem", typeof(frmAdeia), "Activated: No"), Tuple.Create("uninstallMenuItem", typeof(frmUninstallQuestionnaire), "What would make you uninstall") })
             {
-                ToolStripItem item = ItemFor(f, step.Item1);
+                ToolStripItem item = App.Get<ToolStripItem>(step.Item1);
                 App.Post(() => item.PerformClick());
                 Form d = App.WaitDialog(x => x.GetType() == step.Item2);
                 Assert.Contains(step.Item3, App.MessageText(d));
                 App.Ui(() => App.Descendants(d).OfType<Button>().First(b => b.DialogResult != DialogResult.None).PerformClick());
-                for (int i = 0; i < 100 && App.Ui(() => d.Visible); i++)
-                    Thread.Sleep(50);
-                Assert.False(App.Ui(() => d.Visible));
+                App.Until(() => !d.Visible);
             }
         }
     }

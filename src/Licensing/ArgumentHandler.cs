@@ -1,4 +1,3 @@
-using System;
 using System.Collections.Generic;
 using IxveZo.PhotoSideBySide;
 
@@ -15,7 +14,7 @@ namespace Licensing
 			List<string> files = new List<string>();
 			foreach (string arg in args)
 			{
-				foreach (string part in arg.Split(new char[] { '|' }, StringSplitOptions.RemoveEmptyEntries))
+				foreach (string part in arg.Split('|'))
 				{
 					if (part.Trim() != "")
 						files.Add(part.Trim());

@@ -27,7 +27,8 @@ namespace Licensing
 		public static string g_WebUpdateURL = ConfigurationManager.AppSettings["WebUpdateURL"] ?? "";
 
 		/// <summary>
-		/// Open and save filter; ImageFormatToIndex counts its entries from 1.
+		/// Open and save filter; ImageFormatToIndex counts its entries from 1. Its last entry, "All
+		/// files", is not an image format (CheckImageExtension).
 		/// </summary>
 		public static string ImageFileFilter = "JPEG (*.jpg;*.jpeg)|*.jpg;*.jpeg|Bitmap (*.bmp)|*.bmp|PNG (*.png)|*.png|GIF (*.gif)|*.gif|TIFF (*.tif;*.tiff)|*.tif;*.tiff|Camera raw (*.dng;*.nef;*.cr2;*.crw;*.arw;*.orf;*.raf;*.pef;*.rw2)|*.dng;*.nef;*.cr2;*.crw;*.arw;*.orf;*.raf;*.pef;*.rw2|All files (*.*)|*.*";
 
@@ -39,7 +40,8 @@ namespace Licensing
 				if (Array.IndexOf(parts[i].ToLower().Split(';'), "*." + ext.ToLower()) >= 0)
 					return i / 2 + 1;
 			}
-			return 1;
+			// Any other extension: the last entry, "All files".
+			return parts.Length / 2;
 		}
 
 		public static ImageFormat FilenameToImageFormat(string name)
@@ -90,9 +92,9 @@ namespace Licensing
 		public static string RetrieveIptcFromImage(string path)
 		{
 			byte[] data = File.ReadAllBytes(path);
-			int pos = 2;
+			int pos = data.Length > 1 && data[0] == 0xFF && data[1] == 0xD8 ? 2 : data.Length;
 			// JPEG segments: FF, marker, big-endian length that counts itself.
-			while (data.Length > 1 && data[0] == 0xFF && data[1] == 0xD8 && pos + 4 <= data.Length && data[pos] == 0xFF && data[pos + 1] != 0xDA)
+			while (pos + 4 <= data.Length && data[pos] == 0xFF && data[pos + 1] != 0xDA)
 			{
 				int length = (data[pos + 2] << 8) | data[pos + 3];
 				if (data[pos + 1] == 0xED)

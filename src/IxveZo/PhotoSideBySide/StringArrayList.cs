@@ -15,7 +15,6 @@ namespace IxveZo.PhotoSideBySide
         public string this[int index]
         {
             get { return (string)List[index]; }
-            set { List[index] = value; }
         }
     }
 }

@@ -11,7 +11,7 @@ namespace IxveZo.PhotoSideBySide
     {
         public string FilePath;
 
-        public XmlDocument doc = new XmlDocument();
+        public XmlDocument doc;
 
         /// <summary>
         /// A missing file starts an empty document.
@@ -27,7 +27,6 @@ namespace IxveZo.PhotoSideBySide
 
         public void Save()
         {
-            Directory.CreateDirectory(Path.GetDirectoryName(FilePath));
             doc.Save(FilePath);
         }
 

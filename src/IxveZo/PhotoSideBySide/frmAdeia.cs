@@ -1,4 +1,3 @@
-using System;
 using System.Windows.Forms;
 using Licensing;
 
@@ -6,7 +5,7 @@ namespace IxveZo.PhotoSideBySide
 {
     /// <summary>
     /// Help's licence information: the licence key, whether it is activated and the licence date,
-    /// as the licence code keeps them.
+    /// from LicenseManager's fields (no code assigns the key or activation) and frmAbout.LDT.
     /// </summary>
     public class frmAdeia : CustomForm
     {

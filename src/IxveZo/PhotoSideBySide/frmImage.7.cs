@@ -6,7 +6,6 @@ using IxveZo.PhotoSideBySide.Properties;
 using Licensing;
 
 using Lyquidity.UtilityLibrary;
-
 using Lyquidity.UtilityLibrary.Controls;
 
 namespace IxveZo.PhotoSideBySide

@@ -139,11 +139,10 @@ namespace IxveZo.PhotoSideBySide
         }
 
         /// <summary>
-        /// The panes' and pictures' colours.
+        /// The pictures' colour.
         /// </summary>
         private void UpdateColors()
         {
-            mainPanel.BackColor = comparePanel.BackColor = SystemColors.Control;
             mainPictureBox.BackColor = comparePictureBox.BackColor = SystemColors.AppWorkspace;
         }
 
@@ -176,7 +175,7 @@ namespace IxveZo.PhotoSideBySide
         }
 
         /// <summary>
-        /// The one-photo form of ShowImageInfo(sender, e).
+        /// Shows the photo's information (ShowImageInfo).
         /// </summary>
         private void ImageInformation(ImageArgs ia)
         {
@@ -236,22 +235,14 @@ namespace IxveZo.PhotoSideBySide
         private void frmImage_DragDrop(object sender, DragEventArgs e)
         {
             string[] files = (string[])e.Data.GetData(DataFormats.FileDrop);
-            if (files.Length > 1)
-            {
-                LoadPhoto(files[0], true);
-                LoadPhoto(files[1], false);
-            }
-            else if (MainImageArgs == null)
-            {
-                LoadPhoto(files[0], true);
-                comparePanel.Visible = false;
-                mainPanel.Width = this.Width - 20;
-                SetCompareControlsEnabled(false);
-            }
-            else
+            if (files.Length == 1 && MainImageArgs != null)
             {
                 LoadPhoto(files[0], false);
+                return;
             }
+            SELECTED_FIRST_IMAGE_FILEPATH = files[0];
+            SELECTED_SECOND_IMAGE_FILEPATH = files.Length > 1 ? files[1] : "";
+            LoadSelectedImages();
         }
 
         /// <summary>

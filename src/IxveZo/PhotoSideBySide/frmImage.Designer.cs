@@ -122,7 +122,6 @@ namespace IxveZo.PhotoSideBySide
             this.zoomInMenuItem = new IxveZo.PhotoSideBySide.CustomMainMenuItem();
             this.zoomOutMenuItem = new IxveZo.PhotoSideBySide.CustomMainMenuItem();
             this.fitToWindowMenuItem = new IxveZo.PhotoSideBySide.CustomMainMenuItem();
-            this.refreshMenuItem = new IxveZo.PhotoSideBySide.CustomMainMenuItem();
             this.selectionMenuItem = new IxveZo.PhotoSideBySide.CustomMainMenuItem();
             this.rotateMenuItem = new IxveZo.PhotoSideBySide.CustomMainMenuItem();
             this.viewSeparator1 = new System.Windows.Forms.ToolStripSeparator();
@@ -479,9 +478,9 @@ namespace IxveZo.PhotoSideBySide
                 "300%",
                 "400%",
                 "----------",
-                "Original image size (%s%)",
-                "Actual size on screen (%s%)",
-                "Stretch to fill the view"});
+                Licensing.LocalizedStrings.LocalizeText("Original image size (%s%)"),
+                Licensing.LocalizedStrings.LocalizeText("Actual size on screen (%s%)"),
+                Licensing.LocalizedStrings.LocalizeText("Stretch to fill the view")});
             this.mainZoomComboBox.Location = new System.Drawing.Point(6, 92);
             this.mainZoomComboBox.Name = "mainZoomComboBox";
             this.mainZoomComboBox.Size = new System.Drawing.Size(96, 22);
@@ -696,6 +695,8 @@ namespace IxveZo.PhotoSideBySide
                 this.editSeparator3,
                 this.mainImageInfoMenuItem,
                 this.mainExplorerMenuItem,
+                this.slideshowMenuItem,
+                this.sendEmailMenuItem,
                 this.rulerSeparator2,
                 this.rulerResetMenuItem,
                 this.tiViewRulerMeasureDistance});
@@ -1088,7 +1089,6 @@ namespace IxveZo.PhotoSideBySide
                 this.zoomInMenuItem,
                 this.zoomOutMenuItem,
                 this.fitToWindowMenuItem,
-                this.refreshMenuItem,
                 this.selectionMenuItem,
                 this.rotateMenuItem,
                 this.viewSeparator1,
@@ -1117,12 +1117,6 @@ namespace IxveZo.PhotoSideBySide
             this.fitToWindowMenuItem.Name = "fitToWindowMenuItem";
             this.fitToWindowMenuItem.Text = "Fit to window";
             this.fitToWindowMenuItem.Click += new System.EventHandler(this.FitImageToWindow);
-            // 
-            // refreshMenuItem
-            // 
-            this.refreshMenuItem.Name = "refreshMenuItem";
-            this.refreshMenuItem.Text = "Refresh";
-            this.refreshMenuItem.Click += new System.EventHandler(this.RefreshImageView);
             // 
             // selectionMenuItem
             // 
@@ -1214,8 +1208,6 @@ namespace IxveZo.PhotoSideBySide
                 this.languageMenuItem,
                 this.optionsSeparator1,
                 this.imageSelectMenuItem,
-                this.slideshowMenuItem,
-                this.sendEmailMenuItem,
                 this.optionsSeparator2,
                 this.exitMenuItem});
             this.toolsMenuItem.Name = "toolsMenuItem";
@@ -1444,7 +1436,6 @@ namespace IxveZo.PhotoSideBySide
         private CustomMainMenuItem compareCropMenuItem;
         private CustomMainMenuItem compareImageInfoMenuItem;
         private CustomMainMenuItem compareExplorerMenuItem;
-        private CustomMainMenuItem refreshMenuItem;
         private CustomMainMenuItem selectionMenuItem;
         private CustomMainMenuItem toolsMenuItem;
         private CustomMainMenuItem settingsMenuItem;

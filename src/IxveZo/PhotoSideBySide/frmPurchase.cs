@@ -1,14 +1,11 @@
-using System;
-using System.Globalization;
 using System.Windows.Forms;
 using Licensing;
 
 namespace IxveZo.PhotoSideBySide
 {
     /// <summary>
-    /// The licence's message: expired, or the days left until Datelast (a yyyyMMddHHmmss
-    /// timestamp). The statics keep the last message for the main window, which shows the
-    /// days-remaining message again when it closes.
+    /// The licence's message: expired, or ending soon. The statics keep the last message and what
+    /// it was given for the main window, which shows the days-remaining message again when it closes.
     /// </summary>
     public class frmPurchase : CustomForm
     {
@@ -33,13 +30,7 @@ namespace IxveZo.PhotoSideBySide
             Datelast = datelast;
             RenMove = msg == DisplayMessageType1.License_N_Days_Remaining;
             this.Text = Notifier.AppTitle;
-            DateTime last;
-            if (msg == DisplayMessageType1.License_Expired)
-                this.lblMessage.Text = LocalizedStrings.LocalizeText("Your licence has expired.");
-            else if (DateTime.TryParseExact(datelast, "yyyyMMddHHmmss", CultureInfo.InvariantCulture, DateTimeStyles.None, out last))
-                this.lblMessage.Text = string.Format(LocalizedStrings.LocalizeText("Your licence ends in {0} days."), Math.Max(0, (last - DateTime.Now).Days));
-            else
-                this.lblMessage.Text = LocalizedStrings.LocalizeText("Your licence ends soon.");
+            this.lblMessage.Text = LocalizedStrings.LocalizeText(msg == DisplayMessageType1.License_Expired ? "Your licence has expired." : "Your licence ends soon.");
         }
 
         protected override void Dispose(bool disposing)

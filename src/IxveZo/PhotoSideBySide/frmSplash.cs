@@ -17,7 +17,7 @@ namespace IxveZo.PhotoSideBySide
         public frmSplash()
         {
             this.InitializeComponent();
-            this.Text = this.lblTitle.Text = Notifier.AppTitle;
+            this.lblTitle.Text = Notifier.AppTitle;
         }
 
         private void tmrClose_Tick(object sender, EventArgs e)

@@ -1,21 +1,16 @@
-using System;
 using System.Windows.Forms;
 using Licensing;
 
 namespace IxveZo.PhotoSideBySide
 {
     /// <summary>
-    /// Asks why the program is uninstalled: a few reasons to tick and a comment. Nothing is sent
-    /// or stored; OK and Cancel close it.
+    /// Asks why the program is uninstalled, with a box for the answer. Nothing is sent or stored;
+    /// OK and Cancel close it.
     /// </summary>
     public class frmUninstallQuestionnaire : CustomForm
     {
         private System.ComponentModel.IContainer components = null;
         private Label lblQuestion;
-        private CheckBox chkHardToUse;
-        private CheckBox chkMissingFeature;
-        private CheckBox chkTooSlow;
-        private CheckBox chkOtherProgram;
         private TextBox txtComment;
         private CustomButton okBtn;
         private CustomButton cancelBtn;
@@ -35,10 +30,6 @@ namespace IxveZo.PhotoSideBySide
             this.InitializeComponent();
             this.Text = Notifier.AppTitle;
             this.lblQuestion.Text = LocalizedStrings.LocalizeText(uninstall ? "Why do you uninstall the program?" : "What would make you uninstall the program?");
-            this.chkHardToUse.Text = LocalizedStrings.LocalizeText("It is hard to use");
-            this.chkMissingFeature.Text = LocalizedStrings.LocalizeText("It lacks a feature I need");
-            this.chkTooSlow.Text = LocalizedStrings.LocalizeText("It is too slow");
-            this.chkOtherProgram.Text = LocalizedStrings.LocalizeText("I use another program");
             this.cancelBtn.Text = LocalizedStrings.LocalizeText("Cancel");
         }
 
@@ -54,10 +45,6 @@ namespace IxveZo.PhotoSideBySide
         private void InitializeComponent()
         {
             this.lblQuestion = new Label();
-            this.chkHardToUse = new CheckBox();
-            this.chkMissingFeature = new CheckBox();
-            this.chkTooSlow = new CheckBox();
-            this.chkOtherProgram = new CheckBox();
             this.txtComment = new TextBox();
             this.okBtn = new CustomButton();
             this.cancelBtn = new CustomButton();
@@ -69,33 +56,9 @@ namespace IxveZo.PhotoSideBySide
             this.lblQuestion.Location = new System.Drawing.Point(20, 15);
             this.lblQuestion.Name = "lblQuestion";
             // 
-            // chkHardToUse
-            // 
-            this.chkHardToUse.AutoSize = true;
-            this.chkHardToUse.Location = new System.Drawing.Point(25, 40);
-            this.chkHardToUse.Name = "chkHardToUse";
-            // 
-            // chkMissingFeature
-            // 
-            this.chkMissingFeature.AutoSize = true;
-            this.chkMissingFeature.Location = new System.Drawing.Point(25, 63);
-            this.chkMissingFeature.Name = "chkMissingFeature";
-            // 
-            // chkTooSlow
-            // 
-            this.chkTooSlow.AutoSize = true;
-            this.chkTooSlow.Location = new System.Drawing.Point(25, 86);
-            this.chkTooSlow.Name = "chkTooSlow";
-            // 
-            // chkOtherProgram
-            // 
-            this.chkOtherProgram.AutoSize = true;
-            this.chkOtherProgram.Location = new System.Drawing.Point(25, 109);
-            this.chkOtherProgram.Name = "chkOtherProgram";
-            // 
             // txtComment
             // 
-            this.txtComment.Location = new System.Drawing.Point(20, 140);
+            this.txtComment.Location = new System.Drawing.Point(20, 40);
             this.txtComment.Multiline = true;
             this.txtComment.Name = "txtComment";
             this.txtComment.ScrollBars = ScrollBars.Vertical;
@@ -106,7 +69,7 @@ namespace IxveZo.PhotoSideBySide
             this.okBtn.DialogResult = DialogResult.OK;
             this.okBtn.Image = ImageResources.check;
             this.okBtn.ImageAlign = System.Drawing.ContentAlignment.MiddleLeft;
-            this.okBtn.Location = new System.Drawing.Point(80, 225);
+            this.okBtn.Location = new System.Drawing.Point(80, 125);
             this.okBtn.Name = "okBtn";
             this.okBtn.Size = new System.Drawing.Size(100, 29);
             this.okBtn.Text = "OK";
@@ -115,7 +78,7 @@ namespace IxveZo.PhotoSideBySide
             // cancelBtn
             // 
             this.cancelBtn.DialogResult = DialogResult.Cancel;
-            this.cancelBtn.Location = new System.Drawing.Point(190, 225);
+            this.cancelBtn.Location = new System.Drawing.Point(190, 125);
             this.cancelBtn.Name = "cancelBtn";
             this.cancelBtn.Size = new System.Drawing.Size(100, 29);
             this.cancelBtn.UseVisualStyleBackColor = true;
@@ -125,14 +88,10 @@ namespace IxveZo.PhotoSideBySide
             base.AcceptButton = this.okBtn;
             base.CancelButton = this.cancelBtn;
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
-            this.ClientSize = new System.Drawing.Size(370, 270);
+            this.ClientSize = new System.Drawing.Size(370, 170);
             base.Controls.Add(this.cancelBtn);
             base.Controls.Add(this.okBtn);
             base.Controls.Add(this.txtComment);
-            base.Controls.Add(this.chkOtherProgram);
-            base.Controls.Add(this.chkTooSlow);
-            base.Controls.Add(this.chkMissingFeature);
-            base.Controls.Add(this.chkHardToUse);
             base.Controls.Add(this.lblQuestion);
             base.FormBorderStyle = FormBorderStyle.FixedDialog;
             base.MaximizeBox = false;
