@@ -22,7 +22,7 @@ namespace Tests
         static Thread uiThread;
         static frmImage form;
         static readonly AutoResetEvent started = new AutoResetEvent(false);
-        public static readonly string Dir = Path.Combine(Path.GetTempPath(), "psbs-tests");
+        public static readonly string Dir = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "psbs-tests")).FullName;
 
         public static frmImage Form
         {
@@ -30,7 +30,6 @@ namespace Tests
             {
                 if (uiThread == null)
                 {
-                    Directory.CreateDirectory(Dir);
                     uiThread = new Thread(Run);
                     uiThread.SetApartmentState(ApartmentState.STA);
                     uiThread.IsBackground = true;

@@ -88,13 +88,14 @@ namespace Tests
             string stderr;
             int code = Run("belbenex_photo_side_by_side_uninstall", (p, tree) =>
             {
+                // Escape is sent again while the questionnaire shows: one key press can be lost.
                 string id = Window(tree, "370x170");
                 if (id != null)
                 {
                     seen = true;
                     Shell("xdotool", "windowfocus --sync " + id + " key Escape");
                 }
-                return seen;
+                return false;
             }, out stderr);
             Assert.True(seen, "the questionnaire was not seen");
             Assert.Equal(0, code);
