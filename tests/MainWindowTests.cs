@@ -111,7 +111,7 @@ namespace Tests
         [Fact]
         public void M1_OpenPhoto1ByCommandLineMenuAndDrop_ANonImageChangesNothing()
         {
-            string a = App.Photo("mw-open-a.png"), b = App.Photo("mw-open-b.png", 120, 240), txt = Path.Combine(App.Dir, "mw-open.txt");
+            string a = App.Photo("mw-open-a.png"), txt = Path.Combine(App.Dir, "mw-open.txt");
             File.WriteAllText(txt, "not a photo");
             App.Fresh(a);
             PictureBox pb = App.Get<PictureBox>("mainPictureBox");
@@ -124,10 +124,14 @@ namespace Tests
             Assert.Equal(Math.Min((int)(ia.Scale * 100), tb.Maximum), tb.Value);
             Assert.True(App.Ui(() => App.Get<OverviewPictureBox>("picOverviewMain").Visible && App.Get<OverviewPictureBox>("picOverviewMain").Image != null));
 
+            // Opened from the menu, the same photo is fitted to the same view; the second photo's
+            // controls stay hidden.
             App.Fresh();
-            Dialog("OnOpenMainClick", b);
-            App.Until(() => Main() != null && Main().Filepath == b);
+            Dialog("OnOpenMainClick", a);
+            App.Until(() => Main() != null && Main().Filepath == a);
+            Assert.Equal(ia.Scale, Main().Scale);
             Assert.Equal(App.Dir, Settings.Default.LastFolderMain);
+            Assert.False(App.Ui(() => App.Get<GroupBox>("toolsGroupBox").Visible || App.Get<Button>("syncZoomButton").Visible || App.Get<CheckBox>("chkSyncZoom").Visible));
 
             App.Fresh();
             DragEventArgs over = new DragEventArgs(new DataObject(DataFormats.FileDrop, new[] { a }), 0, 0, 0, DragDropEffects.Copy, DragDropEffects.None);
@@ -183,6 +187,11 @@ namespace Tests
             Assert.Equal(0.1, Main().Scale, 3);
             choose(cc, "/S11855");
             Assert.Equal(Math.Min(cpb.Width / 200f, cpb.Height / 150f), Compare().Scale, 3);
+            // The first list's fit, with the second photo active, fits the first photo.
+            float compareFit = Compare().Scale;
+            choose(cmb, "Stretch to fill the view");
+            Assert.Equal(Math.Min(pb.Width / 200f, pb.Height / 150f), Main().Scale, 3);
+            Assert.Equal(compareFit, Compare().Scale);
 
             App.Ui(() => { cmb.Text = "150"; App.Raise(cmb, "OnKeyPress", new KeyPressEventArgs('\r')); });
             Assert.Equal(1.5f, Main().Scale);

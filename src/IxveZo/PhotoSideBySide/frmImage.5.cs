@@ -365,9 +365,9 @@ namespace IxveZo.PhotoSideBySide
                 {
                     // With a single image the compare panel is hidden and the main panel takes the
                     // form width minus 20.
-                    LoadPhoto(SELECTED_FIRST_IMAGE_FILEPATH, true);
                     comparePanel.Visible = false;
                     mainPanel.Width = this.Width - 20;
+                    LoadPhoto(SELECTED_FIRST_IMAGE_FILEPATH, true);
                     SetCompareControlsEnabled(false);
                 }
             }

@@ -136,6 +136,8 @@ namespace IxveZo.PhotoSideBySide
 			// Reacts only while the combo box itself has focus, so selection changes that do not
 			// come from the user are ignored.
 			if (this.ActiveControl != sender) return;
+			// Mono clears the selection when FitImageToWindow selects an entry this list lacks.
+			if (this.mainZoomComboBox.SelectedIndex < 0) return;
 			float newScale = -1;
 
 			//number
@@ -162,6 +164,7 @@ namespace IxveZo.PhotoSideBySide
 				if (this.mainZoomComboBox.SelectedItem.ToString() == LocalizedStrings.LocalizeText("Stretch to fill the view"))
 			{
 				// Stretching is handled elsewhere and skips ZoomMainImage.
+				ActiveImageArgs = MainImageArgs;
 				FitImageToWindow(null, null);
 				return;				
 			}

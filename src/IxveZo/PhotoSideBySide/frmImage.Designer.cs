@@ -24,6 +24,7 @@ namespace IxveZo.PhotoSideBySide
             this.compareVScroll = new System.Windows.Forms.VScrollBar();
             this.compareHScroll = new System.Windows.Forms.HScrollBar();
             this.bottomPanel = new System.Windows.Forms.Panel();
+            this.compareToolsPanel = new System.Windows.Forms.Panel();
             this.mainZoomInButton = new IxveZo.PhotoSideBySide.CustomButton();
             this.flipButton = new IxveZo.PhotoSideBySide.CustomButton();
             this.gridStyleButton = new IxveZo.PhotoSideBySide.CustomButton();
@@ -322,11 +323,9 @@ namespace IxveZo.PhotoSideBySide
             this.bottomPanel.Controls.Add(this.swapButton);
             this.bottomPanel.Controls.Add(this.syncButton);
             this.bottomPanel.Controls.Add(this.rulerButton);
-            this.bottomPanel.Controls.Add(this.syncZoomButton);
-            this.bottomPanel.Controls.Add(this.chkSyncZoom);
             this.bottomPanel.Controls.Add(this.rulerLabel);
             this.bottomPanel.Controls.Add(this.mainGroupBox);
-            this.bottomPanel.Controls.Add(this.toolsGroupBox);
+            this.bottomPanel.Controls.Add(this.compareToolsPanel);
             this.bottomPanel.Dock = System.Windows.Forms.DockStyle.Bottom;
             this.bottomPanel.Location = new System.Drawing.Point(0, 548);
             this.bottomPanel.Name = "bottomPanel";
@@ -399,7 +398,7 @@ namespace IxveZo.PhotoSideBySide
             // 
             // syncZoomButton
             // 
-            this.syncZoomButton.Location = new System.Drawing.Point(708, 4);
+            this.syncZoomButton.Location = new System.Drawing.Point(448, 16);
             this.syncZoomButton.Name = "syncZoomButton";
             this.syncZoomButton.Size = new System.Drawing.Size(84, 24);
             this.syncZoomButton.Text = "Overlay";
@@ -407,7 +406,7 @@ namespace IxveZo.PhotoSideBySide
             // 
             // chkSyncZoom
             // 
-            this.chkSyncZoom.Location = new System.Drawing.Point(796, 6);
+            this.chkSyncZoom.Location = new System.Drawing.Point(448, 46);
             this.chkSyncZoom.Name = "chkSyncZoom";
             this.chkSyncZoom.Size = new System.Drawing.Size(90, 20);
             this.chkSyncZoom.Text = "Link zoom";
@@ -539,9 +538,17 @@ namespace IxveZo.PhotoSideBySide
             this.mainCropButton.Text = "Crop";
             this.mainCropButton.Click += new System.EventHandler(this.ActivateMainView);
             // 
+            // compareToolsPanel: holds the second photo's controls, so that SetMainControlsEnabled,
+            // which shows every control of bottomPanel, leaves them as SetCompareControlsEnabled set them.
+            // 
+            this.compareToolsPanel.Anchor = ((System.Windows.Forms.AnchorStyles)(System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right));
+            this.compareToolsPanel.Controls.Add(this.toolsGroupBox);
+            this.compareToolsPanel.Location = new System.Drawing.Point(456, 30);
+            this.compareToolsPanel.Name = "compareToolsPanel";
+            this.compareToolsPanel.Size = new System.Drawing.Size(542, 120);
+            // 
             // toolsGroupBox
             // 
-            this.toolsGroupBox.Anchor = ((System.Windows.Forms.AnchorStyles)(System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right));
             this.toolsGroupBox.Controls.Add(this.txtCompareInfo);
             this.toolsGroupBox.Controls.Add(this.compareCommentsBox);
             this.toolsGroupBox.Controls.Add(this.picOverviewCompare);
@@ -552,9 +559,11 @@ namespace IxveZo.PhotoSideBySide
             this.toolsGroupBox.Controls.Add(this.toolsButton3);
             this.toolsGroupBox.Controls.Add(this.toolsButton4);
             this.toolsGroupBox.Controls.Add(this.compareSaveButton);
-            this.toolsGroupBox.Location = new System.Drawing.Point(546, 30);
+            this.toolsGroupBox.Controls.Add(this.syncZoomButton);
+            this.toolsGroupBox.Controls.Add(this.chkSyncZoom);
+            this.toolsGroupBox.Location = new System.Drawing.Point(0, 0);
             this.toolsGroupBox.Name = "toolsGroupBox";
-            this.toolsGroupBox.Size = new System.Drawing.Size(452, 120);
+            this.toolsGroupBox.Size = new System.Drawing.Size(542, 120);
             this.toolsGroupBox.TabStop = false;
             this.toolsGroupBox.Text = "Second photo";
             // 
@@ -1413,6 +1422,7 @@ namespace IxveZo.PhotoSideBySide
 
         #endregion
 
+        private System.Windows.Forms.Panel compareToolsPanel;
         private CustomMainMenuItem mainPrintSetupMenuItem;
         private CustomMainMenuItem mainReloadMenuItem;
         private CustomMainMenuItem mainRotate180MenuItem;
