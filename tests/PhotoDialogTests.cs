@@ -48,9 +48,16 @@ namespace Tests
             Bitmap before = App.Snap(ia.PictureBox);
             App.Post(() => App.Click("brightnessMenuItem"));
             Form f = App.WaitDialog<frmImageBrightnessContrast>();
-            App.Ui(() => { App.Field<TrackBar>(f, "tbBrightness").Value = 40; App.Field<TrackBar>(f, "tbGamma").Value = 200; });
-            Assert.Equal(0.4f, ia.Brightness);
-            Assert.False(Same(before, App.Snap(ia.PictureBox)));
+            // Darker brightness makes no pixel lighter: a channel stops at 0.
+            App.Ui(() => App.Field<TrackBar>(f, "tbBrightness").Value = -50);
+            Assert.Equal(-0.5f, ia.Brightness);
+            Bitmap darker = App.Snap(ia.PictureBox);
+            Assert.False(Same(before, darker));
+            for (int y = 0; y < before.Height; y += 3)
+                for (int x = 0; x < before.Width; x += 3)
+                    Assert.True(darker.GetPixel(x, y).GetBrightness() <= before.GetPixel(x, y).GetBrightness(), x + "," + y);
+            App.Ui(() => App.Field<TrackBar>(f, "tbGamma").Value = 200);
+            Assert.False(Same(darker, App.Snap(ia.PictureBox)));
             App.Ui(() => App.Field<Button>(f, "btnCancel").PerformClick());
             App.Until(() => !f.Visible);
             Assert.Equal(new[] { 0f, 1f, 1f }, new[] { ia.Brightness, ia.Contrast, ia.Gamma });

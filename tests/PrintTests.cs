@@ -23,23 +23,35 @@ namespace Tests
             return p.ExitCode == 0 ? output : null;
         }
 
+        static readonly string Folder = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.UserProfile), "PDF");
+
+        /// <summary>
+        /// Answers the open print dialog with Print, then waits for the PDF written after start and
+        /// gives its path and pdfinfo's output.
+        /// </summary>
+        static string PrintedPdf(DateTime start, out string info)
+        {
+            Form dialog = App.WaitDialog(f => f.Text == "Print" && f.AcceptButton != null);
+            App.Ui(() => ((Button)dialog.AcceptButton).PerformClick());
+            string pdf = null;
+            info = null;
+            for (int i = 0; i < 300 && info == null; i++, Thread.Sleep(200))
+            {
+                pdf = Directory.Exists(Folder) ? Directory.GetFiles(Folder, "*.pdf").FirstOrDefault(x => File.GetLastWriteTime(x) > start) : null;
+                info = pdf == null ? null : Run("pdfinfo", "\"" + pdf + "\"");
+            }
+            return pdf;
+        }
+
         [Fact]
         public void PrintBothGivesTwoPagesWithNoteAndPhoto()
         {
             App.Fresh(App.Photo("print-a.jpg"), App.Photo("print-b.jpg"));
-            string folder = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.UserProfile), "PDF");
             DateTime start = DateTime.Now.AddSeconds(-1);
             string note = "note" + DateTime.Now.Ticks;
             AppSettings.Note = note;
             App.Post(() => App.Click("mainSaveMenuItem"));
-            Form dialog = App.WaitDialog(f => f.Text == "Print" && f.AcceptButton != null);
-            App.Ui(() => ((Button)dialog.AcceptButton).PerformClick());
-            string info = null, pdf = null;
-            for (int i = 0; i < 300 && info == null; i++, Thread.Sleep(200))
-            {
-                pdf = Directory.Exists(folder) ? Directory.GetFiles(folder, "*.pdf").FirstOrDefault(x => File.GetLastWriteTime(x) > start) : null;
-                info = pdf == null ? null : Run("pdfinfo", "\"" + pdf + "\"");
-            }
+            string info, pdf = PrintedPdf(start, out info);
             Assert.Contains("Pages:           2", info);
             string[] pages = Run("pdftotext", "\"" + pdf + "\" -").Split('\f');
             Assert.All(pages.Take(2), page => Assert.Contains(note, page));
@@ -47,10 +59,8 @@ namespace Tests
             File.Delete(pdf);
         }
 
-        [Fact]
-        public void PreviewShowsThePage()
+        static void PreviewShowsOnePage()
         {
-            App.Fresh(App.Photo("print-c.jpg"));
             App.Post(() => App.Click("printPreviewMenuItem"));
             PrintPreviewControl control = App.WaitDialog<PrintPreviewDialog>().PrintPreviewControl;
             FieldInfo pages = typeof(PrintPreviewControl).GetField("page_infos", BindingFlags.NonPublic | BindingFlags.Instance);
@@ -58,6 +68,19 @@ namespace Tests
                 Thread.Sleep(100);
             Assert.Single((Array)pages.GetValue(control));
             App.CloseDialogs();
+        }
+
+        [Fact]
+        public void PreviewAndPrintWorkInAnyOrder()
+        {
+            App.Fresh(App.Photo("print-c.jpg"));
+            PreviewShowsOnePage();
+            DateTime start = DateTime.Now.AddSeconds(-1);
+            App.Post(() => App.Click("printMenuItem"));
+            string info, pdf = PrintedPdf(start, out info);
+            Assert.Contains("Pages:           1", info);
+            File.Delete(pdf);
+            PreviewShowsOnePage();
         }
     }
 }

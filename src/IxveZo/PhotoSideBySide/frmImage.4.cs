@@ -46,6 +46,8 @@ namespace IxveZo.PhotoSideBySide
         {
             PrintDialog dialog;
             dialog = new PrintDialog();
+            // Mono's print and preview dialogs leave their own print controller on the document.
+            docMain.PrintController = new StandardPrintController();
             dialog.Document = docMain;
             // The document is printed only when the dialog returns OK.
             if (dialog.ShowDialog() == DialogResult.OK)
@@ -57,6 +59,7 @@ namespace IxveZo.PhotoSideBySide
         {
             PrintDialog dialog;
             dialog = new PrintDialog();
+            docCompare.PrintController = new StandardPrintController();
             dialog.Document = docCompare;
             if (dialog.ShowDialog() == DialogResult.OK)
             {
@@ -144,6 +147,7 @@ namespace IxveZo.PhotoSideBySide
             PrintPreviewDialog preview;
             DialogResult result;
             preview = new PrintPreviewDialog();
+            docMain.PrintController = new StandardPrintController();
             preview.Document = docMain;
             result = preview.ShowDialog();
         }
@@ -160,6 +164,7 @@ namespace IxveZo.PhotoSideBySide
             PrintPreviewDialog preview;
             DialogResult result;
             preview = new PrintPreviewDialog();
+            docCompare.PrintController = new StandardPrintController();
             preview.Document = docCompare;
             result = preview.ShowDialog();
         }

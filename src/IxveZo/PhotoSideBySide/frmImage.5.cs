@@ -491,6 +491,7 @@ namespace IxveZo.PhotoSideBySide
             // The dialog is bound to docBoth, so the printer chosen here is the one used for the
             // print.
             docPrintDialog.Document = docBoth;
+            docBoth.PrintController = new System.Drawing.Printing.StandardPrintController();
 
             if (docPrintDialog.ShowDialog() == DialogResult.OK)
             {             

@@ -3,6 +3,7 @@ using System.Collections;
 using System.Drawing;
 using System.Drawing.Imaging;
 using System.IO;
+using System.Runtime.InteropServices;
 using System.Windows.Forms;
 using Licensing;
 
@@ -29,25 +30,39 @@ namespace IxveZo.PhotoSideBySide
             float h = ia.bmp.Height * ia.Scale;
             bool turned = ia.Rotate % 2 == 1;
 
-            // Turns about the photo's centre, so its turned top-left corner stays at the offset.
-            savedGraphicsState = g.Save();
-            g.TranslateTransform(-ia.Left + (turned ? h : w) / 2, -ia.Top + (turned ? w : h) / 2);
-            g.RotateTransform(90 * ia.Rotate);
+            // The photo is drawn into a copy of the view, turned about its centre, so its turned
+            // top-left corner stays at the offset.
+            Rectangle view = new Rectangle(Point.Empty, ia.PictureBox.Size);
+            Bitmap drawn = new Bitmap(Math.Max(1, view.Width), Math.Max(1, view.Height), PixelFormat.Format32bppArgb);
+            Graphics dg = Graphics.FromImage(drawn);
+            dg.TranslateTransform(-ia.Left + (turned ? h : w) / 2, -ia.Top + (turned ? w : h) / 2);
+            dg.RotateTransform(90 * ia.Rotate);
+            dg.DrawImage(ia.bmp, new Rectangle((int)(-w / 2), (int)(-h / 2), (int)w, (int)h), 0, 0, ia.bmp.Width, ia.bmp.Height, GraphicsUnit.Pixel);
+            dg.Dispose();
 
-            // Contrast stretches around mid-grey, brightness is added after it.
+            // Contrast stretches around mid-grey, brightness is added after it, and a channel
+            // stays within 0..255 (a colour matrix would do this on Windows, but libgdiplus wraps
+            // the channel round instead).
             float c = ia.Contrast;
             float b = ia.Brightness + 0.5f * (1 - c);
+            byte[] table = new byte[256];
+            for (int i = 0; i < 256; i++)
+                table[i] = (byte)Math.Max(0, Math.Min(255, c * i + 255 * b));
+            BitmapData data = drawn.LockBits(new Rectangle(Point.Empty, drawn.Size), ImageLockMode.ReadWrite, PixelFormat.Format32bppArgb);
+            byte[] pixels = new byte[data.Stride * data.Height];
+            Marshal.Copy(data.Scan0, pixels, 0, pixels.Length);
+            // Each pixel is blue, green, red, alpha; alpha stays.
+            for (int i = 0; i < pixels.Length; i++)
+                if (i % 4 != 3)
+                    pixels[i] = table[pixels[i]];
+            Marshal.Copy(pixels, 0, data.Scan0, pixels.Length);
+            drawn.UnlockBits(data);
+
             ImageAttributes attributes = new ImageAttributes();
-            attributes.SetColorMatrix(new ColorMatrix(new float[][] {
-                new float[] { c, 0, 0, 0, 0 },
-                new float[] { 0, c, 0, 0, 0 },
-                new float[] { 0, 0, c, 0, 0 },
-                new float[] { 0, 0, 0, 1, 0 },
-                new float[] { b, b, b, 0, 1 } }));
             attributes.SetGamma(ia.Gamma);
-            g.DrawImage(ia.bmp, new Rectangle((int)(-w / 2), (int)(-h / 2), (int)w, (int)h), 0, 0, ia.bmp.Width, ia.bmp.Height, GraphicsUnit.Pixel, attributes);
+            g.DrawImage(drawn, view, 0, 0, view.Width, view.Height, GraphicsUnit.Pixel, attributes);
             attributes.Dispose();
-            g.Restore(savedGraphicsState);
+            drawn.Dispose();
 
             // The second photo laid over the first, with OverlayOpacity as its alpha factor.
             if (ia == MainImageArgs && ia.OverlayCompareImageArgs != null)
