@@ -37,7 +37,10 @@ namespace IxveZo.PhotoSideBySide
             Graphics dg = Graphics.FromImage(drawn);
             dg.TranslateTransform(-ia.Left + (turned ? h : w) / 2, -ia.Top + (turned ? w : h) / 2);
             dg.RotateTransform(90 * ia.Rotate);
-            dg.DrawImage(ia.bmp, new Rectangle((int)(-w / 2), (int)(-h / 2), (int)w, (int)h), 0, 0, ia.bmp.Width, ia.bmp.Height, GraphicsUnit.Pixel);
+            // A clone is drawn: libgdiplus keeps a drawn bitmap's pixels in a surface of its own, and
+            // a flip made in place afterwards (RotateFlip without a turn) would not show.
+            using (Image copy = (Image)ia.bmp.Clone())
+                dg.DrawImage(copy, new Rectangle((int)(-w / 2), (int)(-h / 2), (int)w, (int)h), 0, 0, ia.bmp.Width, ia.bmp.Height, GraphicsUnit.Pixel);
             dg.Dispose();
 
             // Contrast stretches around mid-grey, brightness is added after it, and a channel
