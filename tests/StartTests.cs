@@ -42,7 +42,7 @@ namespace Tests
                 p.StandardOutput.ReadToEndAsync();
                 DateTime end = DateTime.Now.AddSeconds(30);
                 while (!p.HasExited && DateTime.Now < end && !whileRunning(p, Shell("xwininfo", "-root -tree")))
-                    Thread.Sleep(100);
+                    Thread.Sleep(25);
                 if (!p.WaitForExit(30000))
                     p.Kill();
                 stderr = err.Result;
