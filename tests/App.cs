@@ -49,9 +49,9 @@ namespace Tests
             frmLanguage.SetLanguage();
             // The start-up zoom hint would wait for an answer before the window shows.
             AppSettings.ZoomEnabled = false;
-            // Without a handler an exception in a UI event would end the thread. The runner ends by
-            // unloading the tests' domain, which aborts this thread: an abort that lands in a UI event
-            // goes on, or the thread, and the runner with it, would never end.
+            // Without a handler an exception in a UI event would end the thread. An abort is thrown on:
+            // the runner ends by unloading the tests' domain, which aborts this thread, and a swallowed
+            // abort would keep the thread, and the runner, from ending.
             Application.ThreadException += (s, e) => { if (e.Exception is ThreadAbortException) throw e.Exception; };
             while (true)
             {
