@@ -23,7 +23,7 @@ namespace Tests
         public MainWindowTests()
         {
             // The settings' one-time notices would stop the window's start and the crop.
-            ApplicationSetup.Initialize();
+            AppSettings.LoadSettings();
             AppSettings.ZoomEnabled = false;
             AppSettings.SyncEnabled = false;
             // The zoom cursors are opened beside the program.

@@ -117,29 +117,42 @@ namespace Tests
             Assert.Equal(App.Dir + "/S22231", AppSettings.LastFolder);
         }
 
-        [Fact]
-        public void RecentListShowsThumbnailsOpensClearsAndKeepsTheMaximum()
+        /// <summary>
+        /// Shows the recent list and returns the paths of the thumbnails it shows. The pointer goes
+        /// to the menu, off the photo (its MouseEnter hides the list). No window manager runs under
+        /// Xvfb, so the list's activation is raised.
+        /// </summary>
+        static string[] ShowRecentList()
         {
-            string a = App.Photo("recent-a.jpg"), b = App.Photo("recent-b.jpg"), c = App.Photo("recent-c.jpg");
-            Settings.Default.MaxRecentImages = 2;
-            Settings.Default.RecentImages = c + "||";
-            App.Fresh(a, b);
-            Assert.Equal(b + "||" + a + "||", Settings.Default.RecentImages);
-
-            // The pointer goes to the menu, off the photo (its MouseEnter hides the list). No window
-            // manager runs under Xvfb, so the list's activation is raised.
             App.Ui(() => Cursor.Position = App.Form.PointToScreen(new System.Drawing.Point(5, 5)));
             App.Idle();
             App.Click("mainHistoryMenuItem");
             Form list = App.WaitDialog<frmOpenedImages>();
             App.Ui(() => App.Raise(list, "OnActivated", EventArgs.Empty));
             App.Idle();
-            Assert.True(App.Ui(() => list.Visible));
-            PictureBox[] thumbs = App.Ui(() => App.Descendants(list).OfType<PictureBox>().Where(p => p.Image != null).ToArray());
-            Assert.Contains(thumbs, p => (string)p.Tag == a);
-            Assert.Contains(thumbs, p => (string)p.Tag == b);
+            return App.Ui(() => App.Descendants(list).OfType<PictureBox>().Where(p => p.Image != null).Select(p => (string)p.Tag).ToArray());
+        }
 
-            App.Ui(() => App.Raise(thumbs.First(p => (string)p.Tag == a), "OnDoubleClick", EventArgs.Empty));
+        [Fact]
+        public void RecentListShowsThumbnailsOpensClearsAndKeepsTheMaximum()
+        {
+            string a = App.Photo("recent-a.jpg"), b = App.Photo("recent-b.jpg"), c = App.Photo("recent-c.jpg");
+            Settings.Default.MaxRecentImages = 2;
+            Settings.Default.RecentImages = c + "||";
+            // A restart: the start reads the photos stored before it.
+            frmImage.OpenedImageFilepaths.Clear();
+            ApplicationSetup.Initialize();
+            App.Fresh();
+            Assert.Contains(c, ShowRecentList());
+
+            App.Fresh(a, b);
+            Assert.Equal(b + "||" + a + "||", Settings.Default.RecentImages);
+            string[] listed = ShowRecentList();
+            Assert.Contains(a, listed);
+            Assert.Contains(b, listed);
+
+            Form list = App.WaitDialog<frmOpenedImages>();
+            App.Ui(() => App.Raise(App.Descendants(list).OfType<PictureBox>().First(p => (string)p.Tag == a), "OnDoubleClick", EventArgs.Empty));
             Assert.False(App.Ui(() => list.Visible));
             Assert.Equal(a, App.Get<ImageArgs>("CompareImageArgs").Filepath);
             Assert.Equal(a + "||" + b + "||", Settings.Default.RecentImages);
@@ -149,6 +162,10 @@ namespace Tests
             Assert.Empty(App.Ui(() => App.Descendants(list).OfType<PictureBox>().ToArray()));
             Assert.Equal("", Settings.Default.RecentImages);
             Assert.Empty(frmImage.OpenedImageFilepaths);
+
+            // A photo opened after the clear is listed again.
+            App.Fresh(a);
+            Assert.Contains(a, ShowRecentList());
         }
 
         [Fact]

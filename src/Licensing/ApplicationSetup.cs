@@ -3,7 +3,8 @@ using System.IO;
 namespace Licensing
 {
 	/// <summary>
-	/// What the start needs before the first window: the data folder and the settings.
+	/// What the start needs before the first window: the data folder, the settings and the stored
+	/// recent photos.
 	/// </summary>
 	internal static class ApplicationSetup
 	{
@@ -11,6 +12,7 @@ namespace Licensing
 		{
 			Directory.CreateDirectory(AppSettings.DataFolder);
 			AppSettings.LoadSettings();
+			IxveZo.PhotoSideBySide.frmOpenedImages.GetRecentImages();
 		}
 	}
 }

@@ -291,6 +291,7 @@ namespace IxveZo.PhotoSideBySide
             this.flow.Controls.Clear();
             Properties.Settings.Default.RecentImages = "";
             frmImage.OpenedImageFilepaths.Clear();
+            tmp_OpenedImages.Clear();
         }
 
         /// <summary>
