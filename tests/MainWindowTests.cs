@@ -361,6 +361,15 @@ namespace Tests
                 Press(rotate);
                 Assert.NotEqual(200, App.Ui(() => args().bmp.Width));
             }
+
+            // A camera raw photo reloads through FreeImage, as it opened.
+            string dng = Path.Combine(App.Dir, "mw-reload.dng");
+            DngMaker.Write(dng, 48, 32);
+            App.Fresh(dng, dng);
+            Press("RotateMain90Click");
+            Press("ReloadMainImage");
+            Press("ReloadCompareImage");
+            Assert.Equal((48, 48), App.Ui(() => (Main().bmp.Width, Compare().bmp.Width)));
         }
 
         [Fact]

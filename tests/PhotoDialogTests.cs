@@ -147,9 +147,12 @@ namespace Tests
         {
             Directory.CreateDirectory(Path.Combine(App.Dir, "pd-show"));
             App.Photo("pd-show/b.png");
+            // A camera raw photo plays too, read through FreeImage.
+            DngMaker.Write(Path.Combine(App.Dir, "pd-show", "c.dng"));
             App.Fresh(App.Photo("pd-show/a.png"));
             App.Post(() => App.Click("slideshowMenuItem"));
             Form f = App.WaitDialog<frmPlayImage>();
+            Assert.Equal(3, App.Field<System.Collections.ArrayList>(f, "alImages").Count);
             Timer fade = App.Field<Timer>(f, "tmrFade");
             // Playing: the fade advances.
             App.Until(() => App.Field<int>(f, "fadeProgress") != 0);

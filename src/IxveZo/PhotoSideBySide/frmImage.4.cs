@@ -487,8 +487,9 @@ namespace IxveZo.PhotoSideBySide
                 // holds a disposed image and a new one at once.
                 mainPictureBox.Image.Dispose();
             }
-            // A 32-bit copy, as ImageArgs keeps (libgdiplus frees a turned 24-bit image twice).
-            mainPictureBox.Image = new Bitmap(gdi.Image.FromFile(MainImageArgs.Filepath));
+            // A 32-bit copy, as ImageArgs keeps (libgdiplus frees a turned 24-bit image twice), read
+            // through FreeImage when the photo was opened through it.
+            mainPictureBox.Image = new Bitmap(MainImageArgs.OpenedWithFreeImage ? FreeImageLoader.LoadRawBitmap(MainImageArgs.Filepath) : gdi.Image.FromFile(MainImageArgs.Filepath));
             // bmp is pointed at the new image so scaling and printing use the reloaded pixels.
             MainImageArgs.bmp = mainPictureBox.Image;
             FitImageToWindow(null, null);
@@ -500,8 +501,9 @@ namespace IxveZo.PhotoSideBySide
             {
                 comparePictureBox.Image.Dispose();
             }
-            // A 32-bit copy, as ImageArgs keeps (libgdiplus frees a turned 24-bit image twice).
-            comparePictureBox.Image = new Bitmap(gdi.Image.FromFile(CompareImageArgs.Filepath));
+            // A 32-bit copy, as ImageArgs keeps (libgdiplus frees a turned 24-bit image twice), read
+            // through FreeImage when the photo was opened through it.
+            comparePictureBox.Image = new Bitmap(CompareImageArgs.OpenedWithFreeImage ? FreeImageLoader.LoadRawBitmap(CompareImageArgs.Filepath) : gdi.Image.FromFile(CompareImageArgs.Filepath));
             CompareImageArgs.bmp = comparePictureBox.Image;
             FitImageToWindow(null, null);
         }

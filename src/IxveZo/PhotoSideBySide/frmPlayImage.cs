@@ -103,7 +103,16 @@ namespace IxveZo.PhotoSideBySide
 			
 			for (int i = 0; i < alFilePaths.Count; i++)
 			{
-				Image img = Image.FromFile(alFilePaths[i].ToString());
+				Image img;
+				try
+				{
+					img = Image.FromFile(alFilePaths[i].ToString());
+				}
+				catch
+				{
+					// Formats GDI+ cannot decode (camera raw) fall back to FreeImage.
+					img = FreeImageLoader.LoadRawBitmap(alFilePaths[i].ToString());
+				}
 				
 				// Uses the smaller ratio so the whole photo fits the picture box. For an 800x600
 				// box and a 4000x2000 photo, ratioX is 0.2 and ratioY is 0.3, so the photo becomes
