@@ -3,12 +3,14 @@ using System.Configuration;
 using System.Data;
 using System.Data.OleDb;
 using System.IO;
+using System.Reflection;
 
 namespace Licensing
 {
 	/// <summary>
 	/// The comments database: an OLE DB (Access) file in the data folder, named by the
-	/// connection string "PhotoDatabase" in app.config. Its tables are made by Database.sql.
+	/// connection string "PhotoDatabase" in app.config. A missing file is created, and its tables
+	/// are made by Database.sql.
 	/// </summary>
 	internal static class Database
 	{
@@ -29,7 +31,16 @@ namespace Licensing
 					{
 						throw new NotSupportedException("The comments database needs OLE DB, which this platform does not have.");
 					}
-					connection = new OleDbConnection(ConfigurationManager.ConnectionStrings["PhotoDatabase"].ConnectionString.Replace("|DataFolder|", AppSettings.DataFolder));
+					string connectionString = ConfigurationManager.ConnectionStrings["PhotoDatabase"].ConnectionString.Replace("|DataFolder|", AppSettings.DataFolder);
+					if (!File.Exists(new OleDbConnectionStringBuilder(connectionString).DataSource))
+					{
+						// OLE DB opens no file that is missing: ADOX's catalog creates it, and its
+						// connection is closed so that the file can be opened here.
+						object catalog = Activator.CreateInstance(Type.GetTypeFromProgID("ADOX.Catalog", true));
+						object created = catalog.GetType().InvokeMember("Create", BindingFlags.InvokeMethod, null, catalog, new object[] { connectionString });
+						created.GetType().InvokeMember("Close", BindingFlags.InvokeMethod, null, created, null);
+					}
+					connection = new OleDbConnection(connectionString);
 					connection.Open();
 					if (connection.GetOleDbSchemaTable(OleDbSchemaGuid.Tables, new object[] { null, null, "Images", null }).Rows.Count == 0)
 					{
