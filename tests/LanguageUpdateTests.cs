@@ -168,21 +168,26 @@ namespace Tests
         }
 
         /// <summary>
-        /// Serves the given files on 127.0.0.1 (404 for others) and notes the paths asked for.
+        /// Serves the given files on 127.0.0.1 (404 for others), on a free port or at the given
+        /// address, and notes the paths asked for.
         /// </summary>
-        sealed class Server : IDisposable
+        internal sealed class Server : IDisposable
         {
             readonly HttpListener listener = new HttpListener();
             public readonly Dictionary<string, byte[]> Files = new Dictionary<string, byte[]>();
             public readonly List<string> Requests = new List<string>();
             public readonly string Url;
 
-            public Server()
+            public Server(string url = null)
             {
-                TcpListener free = new TcpListener(IPAddress.Loopback, 0);
-                free.Start();
-                Url = "http://127.0.0.1:" + ((IPEndPoint)free.LocalEndpoint).Port + "/";
-                free.Stop();
+                Url = url;
+                if (Url == null)
+                {
+                    TcpListener free = new TcpListener(IPAddress.Loopback, 0);
+                    free.Start();
+                    Url = "http://127.0.0.1:" + ((IPEndPoint)free.LocalEndpoint).Port + "/";
+                    free.Stop();
+                }
                 listener.Prefixes.Add(Url);
                 listener.Start();
                 new Thread(() =>

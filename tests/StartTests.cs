@@ -23,17 +23,17 @@ namespace Tests
         static readonly string Exe = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../../src/bin/Debug/net48/photo_side_by_side.exe"));
 
         /// <summary>
-        /// Starts the program with the language en-GB stored where Mono keeps its user settings
-        /// (XDG_DATA_HOME/company/exe_Url_sha1(codebase)/user.config), so no language dialog waits.
+        /// Starts the program with the language (en-GB: no language dialog waits) stored where Mono
+        /// keeps its user settings (XDG_DATA_HOME/company/exe_Url_sha1(codebase)/user.config).
         /// whileRunning gets the process and the output of xwininfo, until it returns true.
         /// </summary>
-        static int Run(string args, Func<Process, string, bool> whileRunning, out string stderr)
+        static int Run(string args, Func<Process, string, bool> whileRunning, out string stderr, string language = "en-GB")
         {
             string data = Path.Combine(App.Dir, "start-data");
             string hash = string.Concat(SHA1.Create().ComputeHash(Encoding.UTF8.GetBytes(new Uri(Exe).AbsoluteUri)).Select(x => x.ToString("x2")));
             string dir = Path.Combine(data, "photo_side_by_side", "photo_side_by_side.exe_Url_" + hash);
             Directory.CreateDirectory(dir);
-            File.WriteAllText(Path.Combine(dir, "user.config"), "<?xml version=\"1.0\" encoding=\"utf-8\"?><configuration><configSections><sectionGroup name=\"userSettings\" type=\"System.Configuration.UserSettingsGroup, System, Version=4.0.0.0, Culture=neutral, PublicKeyToken=b77a5c561934e089\"><section name=\"IxveZo.PhotoSideBySide.Properties.Settings\" type=\"System.Configuration.ClientSettingsSection, System, Version=4.0.0.0, Culture=neutral, PublicKeyToken=b77a5c561934e089\" /></sectionGroup></configSections><userSettings><IxveZo.PhotoSideBySide.Properties.Settings><setting name=\"Language\" serializeAs=\"String\"><value>en-GB</value></setting></IxveZo.PhotoSideBySide.Properties.Settings></userSettings></configuration>");
+            File.WriteAllText(Path.Combine(dir, "user.config"), "<?xml version=\"1.0\" encoding=\"utf-8\"?><configuration><configSections><sectionGroup name=\"userSettings\" type=\"System.Configuration.UserSettingsGroup, System, Version=4.0.0.0, Culture=neutral, PublicKeyToken=b77a5c561934e089\"><section name=\"IxveZo.PhotoSideBySide.Properties.Settings\" type=\"System.Configuration.ClientSettingsSection, System, Version=4.0.0.0, Culture=neutral, PublicKeyToken=b77a5c561934e089\" /></sectionGroup></configSections><userSettings><IxveZo.PhotoSideBySide.Properties.Settings><setting name=\"Language\" serializeAs=\"String\"><value>" + language + "</value></setting></IxveZo.PhotoSideBySide.Properties.Settings></userSettings></configuration>");
             ProcessStartInfo psi = new ProcessStartInfo("mono", "\"" + Exe + "\" " + args) { UseShellExecute = false, RedirectStandardError = true, RedirectStandardOutput = true };
             psi.EnvironmentVariables["XDG_DATA_HOME"] = data;
             using (Process p = Process.Start(psi))
@@ -79,6 +79,41 @@ namespace Tests
             Assert.NotEqual(0, code);
             Assert.Contains("/S672/S687", stderr);
             Assert.Contains("LicenseManager.CheckLicense", stderr);
+        }
+
+        [Fact]
+        public void FirstRunDownloadsGermanFromTheLanguageServerInTheConfig()
+        {
+            // The language server that the config file beside the program names.
+            string url = System.Configuration.ConfigurationManager.OpenExeConfiguration(Exe).AppSettings.Settings["LangURL"].Value;
+            string file = Path.Combine(Path.GetDirectoryName(Exe), "de-DE", "photo_side_by_side.resources.dll");
+            using (LanguageUpdateTests.Server server = new LanguageUpdateTests.Server(new Uri(url).GetLeftPart(UriPartial.Authority) + "/"))
+            {
+                server.Files[new Uri(url).AbsolutePath + "de-DE/photo_side_by_side.resources.dll"] = new byte[] { 1, 2, 3 };
+                bool chosen = false;
+                try
+                {
+                    string stderr;
+                    // German is the second language: the list has the focus, then OK.
+                    Run("", (p, tree) =>
+                    {
+                        string line = tree.Split('\n').FirstOrDefault(l => l.Contains("\"Choose a language"));
+                        if (line != null && !chosen)
+                        {
+                            chosen = true;
+                            Shell("xdotool", "windowfocus --sync " + line.Trim().Split(' ')[0] + " key Down Tab space");
+                        }
+                        return File.Exists(file);
+                    }, out stderr, "");
+                    Assert.True(chosen, "the language dialog was not seen");
+                    Assert.Equal(new byte[] { 1, 2, 3 }, File.ReadAllBytes(file));
+                }
+                finally
+                {
+                    if (Directory.Exists(Path.GetDirectoryName(file)))
+                        Directory.Delete(Path.GetDirectoryName(file), true);
+                }
+            }
         }
 
         [Fact]
@@ -152,6 +187,8 @@ namespace Tests
         [Fact]
         public void HelpShowsAboutLicenceAndQuestionnaire()
         {
+            // The help file ships beside the program (Mono cannot hand it to a browser).
+            Assert.True(File.Exists(Path.Combine(Path.GetDirectoryName(Exe), "License-English.htm")));
             App.Fresh();
             frmAbout.LDT = "20240102030405";
             foreach (var step in new[] { Tuple.Create("aboutMenuItem", typeof(frmAbout), "Licence date: 20240102030405"), Tuple.Create("registerMenuItem", typeof(frmAdeia), "Activated: No"), Tuple.Create("uninstallMenuItem", typeof(frmUninstallQuestionnaire), "What would make you uninstall") })

@@ -30,7 +30,7 @@ namespace IxveZo.PhotoSideBySide
         public static List<string> LangDesc = new List<string>();
         public static List<Image> LangImg = new List<Image>();
         public static string SelectedLanguageCode = "";
-        public static string LangURL = "http://downloads.example/Languages/";
+        public static string LangURL = System.Configuration.ConfigurationManager.AppSettings["LangURL"] ?? "http://downloads.example/Languages/";
         public static string RegKeyName = @"HKEY_LOCAL_MACHINE\Software\Brightleaf Apps\" + Path.GetFileNameWithoutExtension(Application.ExecutablePath);
 
         private void btnOK_Click(object sender, EventArgs e)
