@@ -152,6 +152,7 @@ namespace Tests
             Assert.Contains(b, listed);
 
             Form list = App.WaitDialog<frmOpenedImages>();
+            Assert.True(App.Ui(() => list.Visible));
             App.Ui(() => App.Raise(App.Descendants(list).OfType<PictureBox>().First(p => (string)p.Tag == a), "OnDoubleClick", EventArgs.Empty));
             Assert.False(App.Ui(() => list.Visible));
             Assert.Equal(a, App.Get<ImageArgs>("CompareImageArgs").Filepath);

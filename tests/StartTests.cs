@@ -85,11 +85,11 @@ namespace Tests
         public void FirstRunDownloadsGermanFromTheLanguageServerInTheConfig()
         {
             // The language server that the config file beside the program names.
-            string url = System.Configuration.ConfigurationManager.OpenExeConfiguration(Exe).AppSettings.Settings["LangURL"].Value;
+            Uri url = new Uri(System.Configuration.ConfigurationManager.OpenExeConfiguration(Exe).AppSettings.Settings["LangURL"].Value);
             string file = Path.Combine(Path.GetDirectoryName(Exe), "de-DE", "photo_side_by_side.resources.dll");
-            using (LanguageUpdateTests.Server server = new LanguageUpdateTests.Server(new Uri(url).GetLeftPart(UriPartial.Authority) + "/"))
+            using (LanguageUpdateTests.Server server = new LanguageUpdateTests.Server(url.GetLeftPart(UriPartial.Authority) + "/"))
             {
-                server.Files[new Uri(url).AbsolutePath + "de-DE/photo_side_by_side.resources.dll"] = new byte[] { 1, 2, 3 };
+                server.Files[url.AbsolutePath + "de-DE/photo_side_by_side.resources.dll"] = new byte[] { 1, 2, 3 };
                 bool chosen = false;
                 try
                 {

@@ -1,4 +1,5 @@
 using System.IO;
+using IxveZo.PhotoSideBySide;
 
 namespace Licensing
 {
@@ -12,7 +13,7 @@ namespace Licensing
 		{
 			Directory.CreateDirectory(AppSettings.DataFolder);
 			AppSettings.LoadSettings();
-			IxveZo.PhotoSideBySide.frmOpenedImages.GetRecentImages();
+			frmOpenedImages.GetRecentImages();
 		}
 	}
 }

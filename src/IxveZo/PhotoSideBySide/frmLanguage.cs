@@ -10,6 +10,7 @@ using Microsoft.Win32;
 using System.Threading;
 using System.Resources;
 using System.Globalization;
+using System.Configuration;
 using Licensing;
 
 namespace IxveZo.PhotoSideBySide
@@ -30,7 +31,7 @@ namespace IxveZo.PhotoSideBySide
         public static List<string> LangDesc = new List<string>();
         public static List<Image> LangImg = new List<Image>();
         public static string SelectedLanguageCode = "";
-        public static string LangURL = System.Configuration.ConfigurationManager.AppSettings["LangURL"] ?? "http://downloads.example/Languages/";
+        public static string LangURL = ConfigurationManager.AppSettings["LangURL"] ?? "http://downloads.example/Languages/";
         public static string RegKeyName = @"HKEY_LOCAL_MACHINE\Software\Brightleaf Apps\" + Path.GetFileNameWithoutExtension(Application.ExecutablePath);
 
         private void btnOK_Click(object sender, EventArgs e)
