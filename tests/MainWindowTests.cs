@@ -170,6 +170,30 @@ namespace Tests
         }
 
         [Fact]
+        public void M2_Photo2AloneShowsItsToolsAndThoseForBothWaitForPhoto1_ARawOneIsNotSaved()
+        {
+            string a = App.Photo("mw-alone-a.png"), b = App.Photo("mw-alone-b.png");
+            App.Fresh();
+            Dialog("OnOpenCompareClick", b);
+            App.Until(() => Compare() != null && Compare().Filepath == b);
+            Func<string, bool> shown = name => App.Ui(() => App.Get<Control>(name).Visible);
+            Assert.True(shown("compareZoomComboBox") && shown("tbCompare") && shown("compareSaveButton"));
+            Assert.False(shown("syncZoomButton") || shown("chkSyncZoom"));
+            App.Ui(() => App.Get<TrackBar>("tbCompare").Value = 50);
+            Assert.Equal(0.5f, Compare().Scale, 3);
+            Dialog("OnOpenMainClick", a);
+            App.Until(() => Main() != null);
+            Assert.True(shown("syncZoomButton") && shown("chkSyncZoom") && shown("tbCompare"));
+
+            string dng = Path.Combine(App.Dir, "mw-alone.dng");
+            DngMaker.Write(dng);
+            App.Fresh(a, dng);
+            Assert.False(App.Ui(() => App.Get<Button>("compareSaveButton").Enabled || App.Get<ToolStripItem>("tiCompareSave").Enabled));
+            Press("RotateCompare90Click");
+            Assert.True(App.Ui(() => App.Get<Button>("compareSaveButton").Enabled && App.Get<ToolStripItem>("tiCompareSave").Enabled));
+        }
+
+        [Fact]
         public void M4_ZoomByListTypingTrackbarToolModifiersLinkAndOut()
         {
             App.Fresh(App.Photo("mw-zoom-a.png"), App.Photo("mw-zoom-b.png"));

@@ -226,6 +226,7 @@ namespace IxveZo.PhotoSideBySide
                 tiViewRulerMeasureDistanceCompare.Enabled = enabled && CompareImageArgs.RulerScaleWasSet;
             toolsGroupBox.Visible = enabled;
             syncZoomButton.Visible = enabled;
+            chkSyncZoom.Visible = enabled;
             picOverviewCompare.Visible = enabled;
             // Both save items start disabled and are turned back on only when both panes hold an
             // image.
@@ -336,6 +337,10 @@ namespace IxveZo.PhotoSideBySide
         private void SaveCompareImage2(object sender, EventArgs e)
         {
             SaveImage(CompareImageArgs);
+        }
+        private void OnCompareSaveEnabledChanged(object sender, EventArgs e)
+        {
+            compareSaveButton.Enabled = tiCompareSave.Enabled;
         }
         private void ActivateCompareImage(object sender, EventArgs e)
         {

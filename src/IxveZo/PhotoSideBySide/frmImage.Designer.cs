@@ -398,7 +398,7 @@ namespace IxveZo.PhotoSideBySide
             // 
             // syncZoomButton
             // 
-            this.syncZoomButton.Location = new System.Drawing.Point(448, 16);
+            this.syncZoomButton.Location = new System.Drawing.Point(0, 4);
             this.syncZoomButton.Name = "syncZoomButton";
             this.syncZoomButton.Size = new System.Drawing.Size(84, 24);
             this.syncZoomButton.Text = "Overlay";
@@ -406,7 +406,7 @@ namespace IxveZo.PhotoSideBySide
             // 
             // chkSyncZoom
             // 
-            this.chkSyncZoom.Location = new System.Drawing.Point(448, 46);
+            this.chkSyncZoom.Location = new System.Drawing.Point(88, 6);
             this.chkSyncZoom.Name = "chkSyncZoom";
             this.chkSyncZoom.Size = new System.Drawing.Size(90, 20);
             this.chkSyncZoom.Text = "Link zoom";
@@ -538,17 +538,19 @@ namespace IxveZo.PhotoSideBySide
             this.mainCropButton.Text = "Crop";
             this.mainCropButton.Click += new System.EventHandler(this.ActivateMainView);
             // 
-            // compareToolsPanel: holds the second photo's controls, so that SetMainControlsEnabled,
-            // which shows every control of bottomPanel, leaves them as SetCompareControlsEnabled set them.
+            // compareToolsPanel: holds the tools that act on both photos. SetMainControlsEnabled
+            // shows it with the first photo and SetCompareControlsEnabled shows them with the second.
             // 
-            this.compareToolsPanel.Anchor = ((System.Windows.Forms.AnchorStyles)(System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right));
-            this.compareToolsPanel.Controls.Add(this.toolsGroupBox);
-            this.compareToolsPanel.Location = new System.Drawing.Point(456, 30);
+            this.compareToolsPanel.Controls.Add(this.syncZoomButton);
+            this.compareToolsPanel.Controls.Add(this.chkSyncZoom);
+            this.compareToolsPanel.Location = new System.Drawing.Point(708, 0);
             this.compareToolsPanel.Name = "compareToolsPanel";
-            this.compareToolsPanel.Size = new System.Drawing.Size(542, 120);
+            this.compareToolsPanel.Size = new System.Drawing.Size(180, 30);
             // 
-            // toolsGroupBox
+            // toolsGroupBox: on the form over bottomPanel, so that it shows with the second photo
+            // while SetMainControlsEnabled hides bottomPanel's controls.
             // 
+            this.toolsGroupBox.Anchor = ((System.Windows.Forms.AnchorStyles)(System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right));
             this.toolsGroupBox.Controls.Add(this.txtCompareInfo);
             this.toolsGroupBox.Controls.Add(this.compareCommentsBox);
             this.toolsGroupBox.Controls.Add(this.picOverviewCompare);
@@ -559,11 +561,9 @@ namespace IxveZo.PhotoSideBySide
             this.toolsGroupBox.Controls.Add(this.toolsButton3);
             this.toolsGroupBox.Controls.Add(this.toolsButton4);
             this.toolsGroupBox.Controls.Add(this.compareSaveButton);
-            this.toolsGroupBox.Controls.Add(this.syncZoomButton);
-            this.toolsGroupBox.Controls.Add(this.chkSyncZoom);
-            this.toolsGroupBox.Location = new System.Drawing.Point(0, 0);
+            this.toolsGroupBox.Location = new System.Drawing.Point(546, 578);
             this.toolsGroupBox.Name = "toolsGroupBox";
-            this.toolsGroupBox.Size = new System.Drawing.Size(542, 120);
+            this.toolsGroupBox.Size = new System.Drawing.Size(452, 120);
             this.toolsGroupBox.TabStop = false;
             this.toolsGroupBox.Text = "Second photo";
             // 
@@ -659,6 +659,7 @@ namespace IxveZo.PhotoSideBySide
             // 
             // compareSaveButton
             // 
+            this.compareSaveButton.Enabled = false;
             this.compareSaveButton.Location = new System.Drawing.Point(372, 90);
             this.compareSaveButton.Name = "compareSaveButton";
             this.compareSaveButton.Size = new System.Drawing.Size(60, 24);
@@ -939,6 +940,7 @@ namespace IxveZo.PhotoSideBySide
             this.tiCompareSave.Name = "tiCompareSave";
             this.tiCompareSave.Text = "Save";
             this.tiCompareSave.Click += new System.EventHandler(this.SaveCompareImage);
+            this.tiCompareSave.EnabledChanged += new System.EventHandler(this.OnCompareSaveEnabledChanged);
             // 
             // compareSaveAsMenuItem
             // 
@@ -1385,6 +1387,7 @@ namespace IxveZo.PhotoSideBySide
             this.AllowDrop = true;
             this.ClientSize = new System.Drawing.Size(1000, 700);
             this.Controls.Add(this.mainMenuStrip);
+            this.Controls.Add(this.toolsGroupBox);
             this.Controls.Add(this.bottomPanel);
             this.Controls.Add(this.comparePanel);
             this.Controls.Add(this.mainPanel);
