@@ -188,9 +188,11 @@ namespace Tests
             string dng = Path.Combine(App.Dir, "mw-alone.dng");
             DngMaker.Write(dng);
             App.Fresh(a, dng);
-            Assert.False(App.Ui(() => App.Get<Button>("compareSaveButton").Enabled || App.Get<ToolStripItem>("tiCompareSave").Enabled));
+            // The box's Save button and the Save menu item.
+            Func<bool[]> saveEnabled = () => App.Ui(() => new[] { App.Get<Button>("compareSaveButton").Enabled, App.Get<ToolStripItem>("tiCompareSave").Enabled });
+            Assert.Equal(new[] { false, false }, saveEnabled());
             Press("RotateCompare90Click");
-            Assert.True(App.Ui(() => App.Get<Button>("compareSaveButton").Enabled && App.Get<ToolStripItem>("tiCompareSave").Enabled));
+            Assert.Equal(new[] { true, true }, saveEnabled());
         }
 
         [Fact]
