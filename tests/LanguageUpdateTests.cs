@@ -25,7 +25,7 @@ namespace Tests
         static LanguageUpdateTests()
         {
             // The code starts its helpers beside the program.
-            App.CopyBesideProgram("downlang.exe", "ImageSelect.exe");
+            App.CopyBesideProgram("downlang.exe", "ImageSelect.exe", "FDunzip.exe");
         }
 
         [Fact]
@@ -37,11 +37,12 @@ namespace Tests
                 server.Files["/de-DE/" + name] = new byte[] { 1, 2, 3 };
                 Assert.Equal((true, "de-DE"), ChooseLanguage(server, 1));
                 Assert.Equal(new byte[] { 1, 2, 3 }, File.ReadAllBytes(Path.Combine(Application.StartupPath, "de-DE", name)));
-                using (RegistryKey key = Registry.LocalMachine.OpenSubKey(@"Software\Brightleaf Apps\" + frmLanguage.RegKeyName))
-                {
-                    Assert.Contains("de-DE;", key.GetValue("LanguagesDow").ToString());
-                    Assert.Equal(Notifier.AppTitle, key.GetValue("LastVersion"));
-                }
+                Assert.Contains("de-DE;", Registry.GetValue(frmLanguage.RegKeyName, "LanguagesDow", "").ToString());
+                Assert.Equal(Notifier.AppTitle, Registry.GetValue(frmLanguage.RegKeyName, "LastVersion", ""));
+
+                // The next start reads what downlang stored and downloads nothing.
+                Assert.True(App.Ui(() => frmLanguage.SetLanguage()));
+                Assert.Single(server.Requests);
             }
         }
 
@@ -126,8 +127,6 @@ namespace Tests
             using (Server server = new Server())
             {
                 server.Files["/version.txt"] = System.Text.Encoding.ASCII.GetBytes("99.0\n");
-                // The setup stand-in, padded so that the download reports progress.
-                server.Files["/photo_side_by_side_Setup.exe"] = File.ReadAllBytes(Path.Combine(Bin, "Setup.exe")).Concat(new byte[1 << 20]).ToArray();
                 UpdateHelper.VersionURL = server.Url + "version.txt";
                 Notifier.g_WebUpdateURL = server.Url + "photo_side_by_side_Setup.exe";
 
@@ -139,6 +138,13 @@ namespace Tests
                 App.Ui(() => App.Descendants(question).OfType<Button>().Single(b => b.Text == "Yes").PerformClick());
 
                 Form download = App.WaitDialog<frmDownloadUpdate>();
+                // The server has no setup yet: the failure is shown, and OK downloads again.
+                Form failed = App.WaitDialog(f => f.Text == Notifier.AppTitle);
+                Assert.Contains("Error downloading the update", App.MessageText(failed));
+                App.Ui(() => failed.Close());
+                // The setup stand-in, padded so that the download reports progress.
+                server.Files["/photo_side_by_side_Setup.exe"] = File.ReadAllBytes(Path.Combine(Bin, "Setup.exe")).Concat(new byte[1 << 20]).ToArray();
+                App.Ui(() => App.Field<Button>(download, "btnOK").PerformClick());
                 Form done = App.WaitDialog(f => f.Text == Notifier.AppTitle && App.MessageText(f).Contains("download has completed"));
                 ProgressBar bar = App.Ui(() => App.Descendants(download).OfType<ucTextProgressBar>().Single());
                 Assert.Equal(100, App.Ui(() => bar.Value));

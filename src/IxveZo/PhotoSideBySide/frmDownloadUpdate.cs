@@ -33,8 +33,10 @@ namespace IxveZo.PhotoSideBySide
                 {
                     int iIndexofName = this.DownloadURL.LastIndexOf("/");
                     string name = this.DownloadURL.Substring(iIndexofName + 1);
-                    string tmpDir = Path.GetTempFileName() + ".dir";
+                    string tmpFile = Path.GetTempFileName();
+                    string tmpDir = tmpFile + ".dir";
                     DirectoryInfo dirInfo = Directory.CreateDirectory(tmpDir);
+                    File.Delete(tmpFile);
                     m_DownloadFile = Path.Combine(tmpDir, name);
                 }
 
@@ -96,6 +98,8 @@ namespace IxveZo.PhotoSideBySide
             {
             }
 
+            if (this.client != null)
+                this.client.Dispose();
             this.client = new WebClient();
 
 
@@ -134,7 +138,9 @@ namespace IxveZo.PhotoSideBySide
 
         void client_DownloadFileCompleted(object sender, AsyncCompletedEventArgs e)
         {
-            if (!this.Cancelled)
+            // A download cancelled by Cancel or by the OK button's retry starts nothing; a failed one
+            // is shown, and OK tries again.
+            if (!this.Cancelled && !e.Cancelled && e.Error == null)
             {
                 Notifier.ShowInformation("The file download has completed.\nThe update program will be started now.\n\nPhotoSideBySide will shut down in order to\ncomplete the update.\n\nPlease confirm the update in the dialogs\nthat may follow.");
 
@@ -154,10 +160,9 @@ namespace IxveZo.PhotoSideBySide
                         else
                         {
                             Process.Start(this.DownloadFile);
+                            Environment.Exit(0);
                         }
                     }
-
-                    Environment.Exit(0);
 
                 }
                 catch (Exception ex)
@@ -167,6 +172,10 @@ namespace IxveZo.PhotoSideBySide
                     Environment.Exit(0);
 
                 }
+            }
+            else if (e.Error != null && !e.Cancelled)
+            {
+                Notifier.ShowError("Error downloading the update\n ", e.Error);
             }
 
         }
@@ -193,7 +202,7 @@ namespace IxveZo.PhotoSideBySide
                 int iIndexofName = retVal.LastIndexOf("/", retVal.Length - 1);
                 string name = retVal.Substring(iIndexofName + 1);
 
-                return "http://www.photo-vendor.example/download/" + name + "/" + name + "_Setup.exe";
+                return "https://www.photo-vendor.example/download/" + name + "/" + name + "_Setup.exe";
             }
 
             return retVal;

@@ -219,7 +219,7 @@ namespace IxveZo.PhotoSideBySide
             LangImg.Add(FlagImages.flag_indonesia);
             LangImg.Add(FlagImages.flag_ukraine);
             LangImg.Add(FlagImages.flag_belarus);
-            LangImg.Add(FlagImages.flag_slovenia); 
+            LangImg.Add(FlagImages.flag_serbia_montenegro);
             LangImg.Add(FlagImages.flag_estonia);
             LangImg.Add(FlagImages.flag_latvia);
             LangImg.Add(FlagImages.flag_lithuania);
@@ -231,8 +231,8 @@ namespace IxveZo.PhotoSideBySide
             LangImg.Add(FlagImages.flag_ireland);
             LangImg.Add(FlagImages.flag_bulgaria);
             LangImg.Add(FlagImages.flag_albania);
-            LangImg.Add(FlagImages.flag_kenya);
             LangImg.Add(FlagImages.flag_south_africa);
+            LangImg.Add(FlagImages.flag_kenya);
             LangImg.Add(FlagImages.flag_philippines);
             LangImg.Add(FlagImages.flag_pakistan);
         }
@@ -268,11 +268,14 @@ namespace IxveZo.PhotoSideBySide
                 {
                     key = Registry.LocalMachine.CreateSubKey(@"Software\Brightleaf Apps");
                 }
-                keylangconv = key.OpenSubKey(RegKeyName, false);
+                // RegKeyName is the full name that downlang writes to; under this key it is the
+                // program's name.
+                keylangconv = key.OpenSubKey(Path.GetFileNameWithoutExtension(Application.ExecutablePath), false);
                 if (keylangconv == null)
                 {
-                    keylangconv = key.CreateSubKey(RegKeyName);
+                    keylangconv = key.CreateSubKey(Path.GetFileNameWithoutExtension(Application.ExecutablePath));
                 }
+                key.Close();
                 key = keylangconv;
 
                 strLastVersion = key.GetValue("LastVersion", "").ToString();
