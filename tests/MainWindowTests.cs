@@ -193,6 +193,16 @@ namespace Tests
             Assert.Equal(new[] { false, false }, saveEnabled());
             Press("RotateCompare90Click");
             Assert.Equal(new[] { true, true }, saveEnabled());
+
+            // The bottom panel hides with the box over it, and the photos take its height.
+            PictureBox pb = App.Get<PictureBox>("mainPictureBox");
+            int height = App.Ui(() => pb.Height);
+            Press("ResizeCommentsLayout");
+            Assert.False(shown("bottomPanel") || shown("toolsGroupBox"));
+            Assert.True(App.Ui(() => pb.Height) > height);
+            Press("ResizeCommentsLayout");
+            Assert.True(shown("bottomPanel") && shown("toolsGroupBox"));
+            Assert.Equal(height, App.Ui(() => pb.Height));
         }
 
         [Fact]
@@ -249,6 +259,13 @@ namespace Tests
             Assert.Equal(1.4, Main().Scale, 3);
             Assert.Equal(second + 0.1, Compare().Scale, 3);
 
+            // At the last step down, the zoom tool's right click leaves the scale.
+            choose(cmb, "10%");
+            Press("ZoomMainFitHandler");
+            Mouse(pb, "OnMouseClick", 40, 40, MouseButtons.Right);
+            Assert.Equal(0.1, Main().Scale, 3);
+            Key(Keys.ControlKey, "OnKeyUp");
+
             App.Ui(() => { App.Get<CheckBox>("chkSyncZoom").Checked = true; App.Get<TrackBar>("tbCompare").Value = 90; });
             Assert.Equal(new[] { 0.9f, 0.9f }, new[] { Main().Scale, Compare().Scale });
 
@@ -259,7 +276,9 @@ namespace Tests
         [Fact]
         public void M5_MoveByScrollbarsDragAndOverview()
         {
-            App.Fresh(App.Photo("mw-move.png", 400, 300));
+            Directory.CreateDirectory(Path.Combine(App.Dir, "mw-move"));
+            App.Photo("mw-move/b.png", 100, 300);
+            App.Fresh(App.Photo("mw-move/a.png", 400, 300));
             PictureBox pb = App.Get<PictureBox>("mainPictureBox");
             ComboBox cmb = App.Get<ComboBox>("mainZoomComboBox");
             App.Ui(() => { cmb.Text = "800"; App.Raise(cmb, "OnKeyPress", new KeyPressEventArgs('\r')); });
@@ -275,6 +294,13 @@ namespace Tests
             OverviewPictureBox ov = App.Get<OverviewPictureBox>("picOverviewMain");
             Mouse(ov, "OnMouseClick", ov.Width / 2, ov.Height / 2);
             Assert.Equal(App.Ui(() => ov.FromRelativeToOriginalWidth(ov.Width / 2) - pb.Width / 2), Main().Left);
+
+            // The thumbnail of a tall photo, then of the wide one again, fits the box as it was.
+            Size wide = App.Ui(() => ov.Size);
+            Press("LoadNextPhotoClick");
+            Assert.True(App.Ui(() => ov.Height == wide.Height && ov.Width < wide.Width));
+            Press("LoadPreviousPhotoClick");
+            Assert.Equal(wide, App.Ui(() => ov.Size));
         }
 
         [Fact]

@@ -489,12 +489,14 @@ namespace IxveZo.PhotoSideBySide
             ImageArgs o = new ImageArgs(Filepath, PictureBox, Panel, CmbZoom, TbZoom, PicOverview, HScrollBar, VScrollBar, TxtInfo, MoleImage, TxtComments, TxtDiagnosis, false, IsMainImgArgs);
             o.Filename = Filename;
             // The clone shares this Image object, so disposing either instance disposes the bitmap
-            // for both.
+            // for both; the one the constructor read is disposed.
+            o.bmp.Dispose();
             o.bmp = bmp;
-            o.Left = Left;
-            o.Top = Top;
+            // The size comes first: Left and Top are clamped against it.
             o.Width = Width;
             o.Height = Height;
+            o.Left = Left;
+            o.Top = Top;
             o.Rotate = Rotate;
             o.Scale = Scale;
             o.Brightness = Brightness;

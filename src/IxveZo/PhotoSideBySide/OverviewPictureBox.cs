@@ -12,6 +12,11 @@ namespace IxveZo.PhotoSideBySide
 	{
 		public ImageArgs ImageArgs;
 
+		/// <summary>
+		/// The box's size before the first thumbnail shrank it.
+		/// </summary>
+		private Size maxSize = Size.Empty;
+
 		public OverviewPictureBox() 
 		{
 			this.Cursor = Cursors.Hand;
@@ -23,15 +28,17 @@ namespace IxveZo.PhotoSideBySide
 
 			Image thumbnail = null;
 		
-			int WidthMax=this.Width;
-			int HeightMax=this.Height;
+			if (maxSize.IsEmpty)
+				maxSize = this.Size;
+			int WidthMax=maxSize.Width;
+			int HeightMax=maxSize.Height;
 
 			// Fits the bitmap into the box while keeping its aspect ratio. Box 200x150 and bitmap
 			// 4000x2000 give 200*2000/4000=100, which is at most 150, so the thumbnail is 200x100.
 			int MaxHeightFromWidth=(WidthMax*this.ImageArgs.bmp.Height/this.ImageArgs.bmp.Width);
 			int MaxWidthFromHeight=(HeightMax*this.ImageArgs.bmp.Width/this.ImageArgs.bmp.Height);
 
-			if (MaxHeightFromWidth<=this.Height) 
+			if (MaxHeightFromWidth<=HeightMax) 
 			{
 				thumbnail = new Bitmap(this.ImageArgs.bmp,WidthMax,MaxHeightFromWidth);
 			} 
@@ -39,9 +46,11 @@ namespace IxveZo.PhotoSideBySide
 			{
 				thumbnail = new Bitmap(this.ImageArgs.bmp,MaxWidthFromHeight,HeightMax);
 			}
+			if (this.Image != null)
+				this.Image.Dispose();
 			this.Image = thumbnail;
 			// The box shrinks to the thumbnail, so click coordinates map directly onto it; a later
-			// call fits within this smaller size.
+			// call fits within the box's first size.
 			this.Width=thumbnail.Width;
 			this.Height=thumbnail.Height;
 		}
@@ -163,7 +172,7 @@ namespace IxveZo.PhotoSideBySide
 		
 		protected override void OnMouseClick(System.Windows.Forms.MouseEventArgs e)
 		{
-			if (!this.Visible) return;
+			if (!this.Visible || this.ImageArgs == null) return;
 
 			base.OnMouseClick (e);
 

@@ -193,6 +193,12 @@ namespace IxveZo.PhotoSideBySide
 
                     int selectionHeight = ActiveImageArgs.ZoomModeBottom - ActiveImageArgs.ZoomModeTop;
 
+                    // A box with no height, or one drawn upwards, leaves the scale as it is.
+                    if (selectionHeight <= 0)
+                    {
+                        return;
+                    }
+
                     float prevScale = ActiveImageArgs.Scale;
 
                     // Only the box height sets the new scale. For example, a picture box 600 high
@@ -267,7 +273,8 @@ namespace IxveZo.PhotoSideBySide
                 }
 
                 // Click zoom: the left button adds zoomStep and the right button subtracts it. Any
-                // other button returns without changing anything.
+                // other button, or a right click that would make the scale zero or negative,
+                // returns without changing anything.
                 if (ZoomInZoomOut || SmartZoom)
                 {
                     float prevScale = ActiveImageArgs.Scale;
@@ -276,7 +283,7 @@ namespace IxveZo.PhotoSideBySide
                     {
                         ActiveImageArgs.Scale = (float)(ActiveImageArgs.Scale + zoomStep);
                     }
-                    else if (e.Button == System.Windows.Forms.MouseButtons.Right)
+                    else if (e.Button == System.Windows.Forms.MouseButtons.Right && (float)(ActiveImageArgs.Scale - zoomStep) > 0f)
                     {
                         ActiveImageArgs.Scale = (float)(ActiveImageArgs.Scale - zoomStep);
                     }
@@ -525,11 +532,13 @@ namespace IxveZo.PhotoSideBySide
 
         private void ResizeCommentsLayout(object sender, EventArgs e)
         {
-            // When the bottom panel is shown, the panels and picture boxes are sized to the full
-            // display height. When it is hidden, it is shown and everything is shortened by its
-            // height.
+            // When the bottom panel is shown, it is hidden with the second photo's box over it, and
+            // the panels and picture boxes are sized to the full display height. When it is
+            // hidden, it is shown and everything is shortened by its height.
             if (bottomPanel.Visible)
             {
+                bottomPanel.Visible = false;
+                toolsGroupBox.Visible = false;
                 mainPanel.Height = this.DisplayRectangle.Height;
                 mainPictureBox.Height = this.DisplayRectangle.Height - mainHScroll.Height;
                 mainHScroll.Top = this.DisplayRectangle.Height - mainHScroll.Height;
@@ -547,6 +556,7 @@ namespace IxveZo.PhotoSideBySide
             else
             {
                 bottomPanel.Visible = true;
+                toolsGroupBox.Visible = CompareImageArgs != null;
                 mainPanel.Height = this.DisplayRectangle.Height - bottomPanel.Height;
                 mainPictureBox.Height = this.DisplayRectangle.Height - bottomPanel.Height - mainHScroll.Height;
                 mainHScroll.Top = this.DisplayRectangle.Height - mainHScroll.Height - bottomPanel.Height;
@@ -640,6 +650,7 @@ namespace IxveZo.PhotoSideBySide
 
                 e.Graphics.DrawString(LocalizedStrings.LocalizeText(StringPool.ReadString(12558)), fnt, System.Drawing.Brushes.Black, new PointF(
                     this.comparePictureBox.Width / 2 - size.Width / 2, this.comparePictureBox.Height / 2));
+                fnt.Dispose();
             }
             else
             {
@@ -662,7 +673,7 @@ namespace IxveZo.PhotoSideBySide
                 if ((System.Windows.Forms.Control.ModifierKeys & Keys.Shift) == Keys.Shift)
                 {
                     int diff = e.NewValue - CompareImageArgs.OldHScrollValue;
-                    MainImageArgs.Left = Math.Max(compareHScroll.Minimum, Math.Min(MainImageArgs.Left + diff, mainHScroll.Maximum));
+                    MainImageArgs.Left = Math.Max(mainHScroll.Minimum, Math.Min(MainImageArgs.Left + diff, mainHScroll.Maximum));
                     MainImageArgs.PictureBox.Invalidate();
                     mainHScroll.Value = MainImageArgs.Left;
                 }

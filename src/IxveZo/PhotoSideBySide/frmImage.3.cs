@@ -24,7 +24,7 @@ namespace IxveZo.PhotoSideBySide
             
             try
             {
-                Region reg = new Region(pic.Bounds);
+                Region reg = new Region(pic.ClientRectangle);
 
                 if (reg == null)
                 {
@@ -35,6 +35,7 @@ namespace IxveZo.PhotoSideBySide
                     // Outside the box the handler returns before the cursor or focus changes. Any
                     // exception from this test is swallowed and the handler carries on.
                     bool vis = reg.IsVisible(pic.PointToClient(Cursor.Position));
+                    reg.Dispose();
                     if (vis)
                     {
                         //cursor in bounds for sure
@@ -101,6 +102,7 @@ namespace IxveZo.PhotoSideBySide
                 {
                     AppSettings.SyncEnabled = false;
                 }
+                o.Dispose();
             }
 
             this.ZoomInZoomOut = false;

@@ -110,12 +110,15 @@ namespace IxveZo.PhotoSideBySide
                     e.Graphics.DrawImage(args.bmp, new Rectangle((int)x, (int)y + 5 * font.Height, w, h));
                     e.Graphics.DrawString(LocalizedStrings.LocalizeText(StringPool.ReadString(13800)) + StringPool.ReadString(10520) + args.Comments,
                         font, Brushes.Black, new RectangleF(e.MarginBounds.Left, e.MarginBounds.Bottom - 4 * font.Height, e.MarginBounds.Width, 4 * font.Height));
+                    smallFont.Dispose();
                     smallFont = new Font(FontFamily.GenericSansSerif, 8);
                     // The footer is placed from PageBounds rather than MarginBounds, so it sits in
                     // the bottom page margin below the comments.
                     e.Graphics.DrawString(Notifier.AppTitle + StringPool.ReadString(13817), smallFont, Brushes.LightGray,
                         new RectangleF(e.MarginBounds.Left, e.PageBounds.Bottom - 2 * smallFont.Height, e.MarginBounds.Width, 2 * smallFont.Height));
                 }
+                font.Dispose();
+                smallFont.Dispose();
             }
         }
         private void OnMainPrintPage(object sender, PrintPageEventArgs e)
@@ -150,6 +153,7 @@ namespace IxveZo.PhotoSideBySide
             docMain.PrintController = new StandardPrintController();
             preview.Document = docMain;
             result = preview.ShowDialog();
+            preview.Dispose();
         }
         private void ShowMainPrintSetup(object sender, EventArgs e)
         {
@@ -167,6 +171,7 @@ namespace IxveZo.PhotoSideBySide
             docCompare.PrintController = new StandardPrintController();
             preview.Document = docCompare;
             result = preview.ShowDialog();
+            preview.Dispose();
         }
         private void ShowComparePrintSetup(object sender, EventArgs e)
         {

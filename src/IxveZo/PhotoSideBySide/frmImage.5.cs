@@ -190,7 +190,7 @@ namespace IxveZo.PhotoSideBySide
 
                     if (ruler_scale_was_set)
                     {
-                        ActiveImageArgs.SetRulerZoomFactor();
+                        CompareImageArgs.SetRulerZoomFactor();
                         Instance.cmbZoomCompare_SelectedIndexChanged(CompareImageArgs.CmbZoom, null);
                     }
                     SetCompareControlsEnabled(true);
@@ -474,6 +474,7 @@ namespace IxveZo.PhotoSideBySide
         {
             frmSettings frm = new frmSettings();
             DialogResult dr = frm.ShowDialog();
+            frm.Dispose();
         }
         #region Print
 
@@ -505,6 +506,7 @@ namespace IxveZo.PhotoSideBySide
         {
             frmAbout frm = new frmAbout();
             DialogResult dr = frm.ShowDialog();
+            frm.Dispose();
         }
 
         #endregion

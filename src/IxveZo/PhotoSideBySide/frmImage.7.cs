@@ -310,6 +310,7 @@ namespace IxveZo.PhotoSideBySide
 				SizeF sizef = e.Graphics.MeasureString(LocalizedStrings.LocalizeText("Open the first image"), aFont);
 				e.Graphics.TextRenderingHint = System.Drawing.Text.TextRenderingHint.AntiAlias;
 				e.Graphics.DrawString(LocalizedStrings.LocalizeText("Open the first image"), aFont, Brushes.Black, new PointF(this.mainPictureBox.Width / 2 - sizef.Width / 2, this.mainPictureBox.Height/2));
+				aFont.Dispose();
 			}
 		}
 
