@@ -109,8 +109,11 @@ namespace Tests
         [Fact]
         public void FullScreenZoomsByClickLinksWithShiftDrawsTheGridAndClosesOnEscape()
         {
-            // One photo: no second pane; a click zooms in.
+            // One photo: no second pane; a click zooms in. At 800% the photo is larger than the
+            // screen.
+            Action<string> zoom = name => App.Ui(() => { ComboBox cmb = App.Get<ComboBox>(name); cmb.Text = "800"; App.Raise(cmb, "OnKeyPress", new KeyPressEventArgs('\r')); });
             App.Fresh(App.Photo("pd-full1.png"));
+            zoom("mainZoomComboBox");
             App.Post(() => App.Click("syncButton"));
             Form f = App.WaitDialog<frmImageFullscreen>();
             PictureBox main = App.Field<PictureBox>(f, "picMain");
@@ -118,12 +121,22 @@ namespace Tests
             float scale = App.Field<float>(f, "coeffMain");
             App.Ui(() => App.Raise(main, "OnMouseClick", new MouseEventArgs(MouseButtons.Left, 1, 10, 10, 0)));
             Assert.Equal(scale + 0.15f, App.Field<float>(f, "coeffMain"), 3);
+            // Each scroll bar's last position shows the photo's last column and row.
+            Func<string, string, string, string, bool> reachEnd = (h, v, pic, size) => App.Ui(() =>
+            {
+                ScrollBar hs = App.Field<ScrollBar>(f, h), vs = App.Field<ScrollBar>(f, v);
+                PictureBox p = App.Field<PictureBox>(f, pic);
+                return (hs.Enabled || vs.Enabled) && (!hs.Enabled || hs.Maximum - hs.LargeChange + 1 == App.Field<int>(f, "f_i" + size + "BitmapWidth") - p.Width)
+                    && (!vs.Enabled || vs.Maximum - vs.LargeChange + 1 == App.Field<int>(f, "f_i" + size + "BitmapHeight") - p.Height);
+            });
+            Assert.True(reachEnd("f_hmain", "f_vmain", "picMain", "Main"));
             // Entering the photo gives the focus to its scroll bar; Escape there closes the window.
             App.Ui(() => { App.Raise(main, "OnMouseEnter", EventArgs.Empty); Press(f, Keys.Escape); });
             App.Until(() => !f.Visible);
 
             // Both photos, with no grid and then the 25-pixel grid; Shift links the panes' zoom.
             App.Fresh(App.Photo("pd-full2.png"), App.Photo("pd-full3.png"));
+            zoom("compareZoomComboBox");
             Bitmap[] shots = new Bitmap[2];
             for (int i = 0; i < 2; i++)
             {
@@ -136,6 +149,7 @@ namespace Tests
                 float[] scales = { App.Field<float>(f, "coeffMain"), App.Field<float>(f, "coeffCompare") };
                 App.Ui(() => { Shift(true); App.Raise(main, "OnMouseClick", new MouseEventArgs(MouseButtons.Left, 1, 10, 10, 0)); Shift(false); });
                 Assert.Equal(new[] { scales[0] + 0.15f, scales[1] + 0.15f }, new[] { App.Field<float>(f, "coeffMain"), App.Field<float>(f, "coeffCompare") });
+                Assert.True(reachEnd("f_hcompare", "f_vcompare", "picCompare", "Compare"));
                 App.Ui(() => Press(f, Keys.Escape));
                 App.Until(() => !f.Visible);
             }

@@ -150,6 +150,10 @@ namespace Tests
             string[] listed = ShowRecentList();
             Assert.Contains(a, listed);
             Assert.Contains(b, listed);
+            // Closed and shown again, the list is a new window with the same thumbnails.
+            Form shown = App.WaitDialog<frmOpenedImages>();
+            App.Ui(() => shown.Close());
+            Assert.Equal(listed, ShowRecentList());
 
             Form list = App.WaitDialog<frmOpenedImages>();
             Assert.True(App.Ui(() => list.Visible));

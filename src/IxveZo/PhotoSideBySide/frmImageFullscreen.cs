@@ -379,6 +379,8 @@ namespace IxveZo.PhotoSideBySide {
 						break;
 					startY++;
 				}
+				p.Dispose();
+				brush.Dispose();
 			}
 		}
 
@@ -426,15 +428,20 @@ namespace IxveZo.PhotoSideBySide {
 			}
 
 			try {
-				// Step is a tenth of the range. Example: Maximum 800 gives 80.
+				// Step is a tenth of the range. Example: Maximum 800 gives 80. A bar stops at
+				// Maximum - LargeChange + 1, so Maximum grows by LargeChange - 1 to reach the end.
 				f_hmain.SmallChange = f_hmain.Maximum/10;
 				f_hmain.LargeChange = f_hmain.Maximum/10;
+				if(picMain.Width<f_iMainBitmapWidth)
+					f_hmain.Maximum += f_hmain.LargeChange-1;
 			}
 			catch{}
 
 			try {
 				f_vmain.SmallChange = f_vmain.Maximum/10;
 				f_vmain.LargeChange = f_vmain.Maximum/10;
+				if(picMain.Height<f_iMainBitmapHeight)
+					f_vmain.Maximum += f_vmain.LargeChange-1;
 			}
 			catch{}		
 		}
@@ -471,12 +478,16 @@ namespace IxveZo.PhotoSideBySide {
 			try {
 				f_hcompare.SmallChange = f_hcompare.Maximum/10;
 				f_hcompare.LargeChange = f_hcompare.Maximum/10;
+				if(picCompare.Width<f_iCompareBitmapWidth)
+					f_hcompare.Maximum += f_hcompare.LargeChange-1;
 			}
 			catch{}
 
 			try {
 				f_vcompare.SmallChange = f_vcompare.Maximum/10;
 				f_vcompare.LargeChange = f_vcompare.Maximum/10;
+				if(picCompare.Height<f_iCompareBitmapHeight)
+					f_vcompare.Maximum += f_vcompare.LargeChange-1;
 			}
 			catch{}		
 		}
@@ -638,8 +649,10 @@ namespace IxveZo.PhotoSideBySide {
 		private void giveFocus(PictureBox pic) {
 			try {
 				Region r = new Region(pic.Bounds);
+				bool visible = r.IsVisible(Cursor.Position);
+				r.Dispose();
 
-				if(r.IsVisible(Cursor.Position) == false)
+				if(visible == false)
 					return;			
 			}
 			catch {

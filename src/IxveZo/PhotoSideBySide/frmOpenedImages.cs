@@ -17,10 +17,10 @@ namespace IxveZo.PhotoSideBySide
         private CheckBox overlayChk;
         private CheckBox sbsChk;
         /// <summary>
-        /// Static, so it outlives each form instance. Holds lowercased paths, making the duplicate
+        /// The paths this form shows a thumbnail of. Holds lowercased paths, making the duplicate
         /// check case-insensitive.
         /// </summary>
-        private static List<string> tmp_OpenedImages = new List<string>();
+        private List<string> tmp_OpenedImages = new List<string>();
         private Button verticalBtn;
 
         public frmOpenedImages()

@@ -171,8 +171,8 @@ namespace IxveZo.PhotoSideBySide
             // 
             resources.ApplyResources(this.numZoomSliderMax, "numZoomSliderMax");
             this.numZoomSliderMax.Maximum = new decimal(new int[] {
-            1410065408,
-            2,
+            2147483647,
+            0,
             0,
             0});
             this.numZoomSliderMax.Name = "numZoomSliderMax";
@@ -181,8 +181,8 @@ namespace IxveZo.PhotoSideBySide
             // 
             resources.ApplyResources(this.numZoomSliderMin, "numZoomSliderMin");
             this.numZoomSliderMin.Maximum = new decimal(new int[] {
-            1410065408,
-            2,
+            2147483647,
+            0,
             0,
             0});
             this.numZoomSliderMin.Name = "numZoomSliderMin";
@@ -209,8 +209,8 @@ namespace IxveZo.PhotoSideBySide
             // 
             resources.ApplyResources(this.numMaxRecentImages, "numMaxRecentImages");
             this.numMaxRecentImages.Maximum = new decimal(new int[] {
-            1410065408,
-            2,
+            2147483647,
+            0,
             0,
             0});
             this.numMaxRecentImages.Name = "numMaxRecentImages";
