@@ -27,10 +27,6 @@ namespace FreeImageAPI
         DEFAULT = 0
     }
 
-    public enum FREE_IMAGE_TYPE
-    {
-    }
-
     public enum FREE_IMAGE_COLOR_TYPE
     {
         FIC_MINISWHITE = 0
@@ -259,29 +255,14 @@ namespace FreeImageAPI
             return NativeMethods.FreeImage_GetBPP(dib.ptr);
         }
 
-        public static FIBITMAP AllocateT(FREE_IMAGE_TYPE type, int width, int height, int bpp, uint red_mask, uint green_mask, uint blue_mask)
+        public static FIBITMAP ConvertTo8Bits(FIBITMAP dib)
         {
-            return new FIBITMAP(NativeMethods.FreeImage_AllocateT(type, width, height, bpp, red_mask, green_mask, blue_mask));
+            return new FIBITMAP(NativeMethods.FreeImage_ConvertTo8Bits(dib.ptr));
         }
 
-        public static FREE_IMAGE_TYPE GetImageType(FIBITMAP dib)
+        public static IntPtr GetScanLine(FIBITMAP dib, int scanline)
         {
-            return NativeMethods.FreeImage_GetImageType(dib.ptr);
-        }
-
-        public static uint GetRedMask(FIBITMAP dib)
-        {
-            return NativeMethods.FreeImage_GetRedMask(dib.ptr);
-        }
-
-        public static uint GetGreenMask(FIBITMAP dib)
-        {
-            return NativeMethods.FreeImage_GetGreenMask(dib.ptr);
-        }
-
-        public static uint GetBlueMask(FIBITMAP dib)
-        {
-            return NativeMethods.FreeImage_GetBlueMask(dib.ptr);
+            return NativeMethods.FreeImage_GetScanLine(dib.ptr, scanline);
         }
 
         public static IntPtr GetInfoHeader(FIBITMAP dib)
@@ -362,10 +343,10 @@ namespace FreeImageAPI
         internal static extern FREE_IMAGE_FORMAT FreeImage_GetFIFFromFilename([MarshalAs(UnmanagedType.LPStr)] string filename);
 
         [DllImport(Lib)]
-        internal static extern IntPtr FreeImage_AllocateT(FREE_IMAGE_TYPE type, int width, int height, int bpp, uint red_mask, uint green_mask, uint blue_mask);
+        internal static extern IntPtr FreeImage_ConvertFromRawBits(IntPtr bits, int width, int height, int pitch, uint bpp, uint red_mask, uint green_mask, uint blue_mask, [MarshalAs(UnmanagedType.Bool)] bool topdown);
 
         [DllImport(Lib)]
-        internal static extern IntPtr FreeImage_ConvertFromRawBits(IntPtr bits, int width, int height, int pitch, uint bpp, uint red_mask, uint green_mask, uint blue_mask, [MarshalAs(UnmanagedType.Bool)] bool topdown);
+        internal static extern IntPtr FreeImage_ConvertTo8Bits(IntPtr dib);
 
         [DllImport(Lib)]
         internal static extern IntPtr FreeImage_ConvertTo24Bits(IntPtr dib);
@@ -386,23 +367,11 @@ namespace FreeImageAPI
         internal static extern IntPtr FreeImage_GetScanLine(IntPtr dib, int scanline);
 
         [DllImport(Lib)]
-        internal static extern FREE_IMAGE_TYPE FreeImage_GetImageType(IntPtr dib);
-
-        [DllImport(Lib)]
         internal static extern FREE_IMAGE_COLOR_TYPE FreeImage_GetColorType(IntPtr dib);
 
         [DllImport(Lib)]
         [return: MarshalAs(UnmanagedType.Bool)]
         internal static extern bool FreeImage_IsTransparent(IntPtr dib);
-
-        [DllImport(Lib)]
-        internal static extern uint FreeImage_GetRedMask(IntPtr dib);
-
-        [DllImport(Lib)]
-        internal static extern uint FreeImage_GetGreenMask(IntPtr dib);
-
-        [DllImport(Lib)]
-        internal static extern uint FreeImage_GetBlueMask(IntPtr dib);
 
         [DllImport(Lib)]
         internal static extern IntPtr FreeImage_GetInfoHeader(IntPtr dib);

@@ -1,4 +1,5 @@
 using System.Drawing;
+using System.Drawing.Imaging;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
@@ -9,7 +10,7 @@ using Xunit;
 namespace Tests
 {
     /// <summary>
-    /// Camera raw photos through the FreeImage stand-in, sharpening through the AForge one, and
+    /// Camera raw photos and 8-bit copies through the FreeImage stand-in, sharpening through the AForge one, and
     /// the comments database's path in the photo's IPTC record.
     /// </summary>
     public class ImageFileTests
@@ -33,6 +34,39 @@ namespace Tests
             App.Ui(() => App.Raise(recent, "OnActivated", System.EventArgs.Empty));
             Assert.Contains(App.Descendants(recent).OfType<PictureBox>(), p => p.Image != null && dng.Equals((string)p.Tag, System.StringComparison.OrdinalIgnoreCase));
             App.Ui(() => recent.Close());
+        }
+
+        [Fact]
+        public void PaletteBitmapHoldsThePhotosPixelsAtItsSize()
+        {
+            // A 32-bit photo comes back grey at its size, the right way up: its black square is
+            // at the top left.
+            Bitmap grey = FreeImageLoader.LoadPaletteBitmap(App.Photo("palette.png"));
+            Assert.Equal((new Size(200, 150), PixelFormat.Format8bppIndexed), (grey.Size, grey.PixelFormat));
+            Assert.Equal(0, grey.GetPixel(60, 50).R);
+            Assert.True(grey.GetPixel(190, 140).R > 100);
+            // A file that does not load throws, and the next one loads.
+            Assert.ThrowsAny<System.Exception>(() => FreeImageLoader.LoadPaletteBitmap(Path.Combine(App.Dir, "palette-missing.png")));
+
+            // A 4-bit BMP, 8x2, keeps its 16 colours: its bottom row red, its top row green.
+            string path = Path.Combine(App.Dir, "palette4.bmp");
+            using (BinaryWriter w = new BinaryWriter(File.Create(path)))
+            {
+                w.Write(new byte[] { (byte)'B', (byte)'M' });
+                foreach (int v in new[] { 126, 0, 118, 40, 8, 2 })
+                    w.Write(v);
+                w.Write((short)1);
+                w.Write((short)4);
+                foreach (int v in new[] { 0, 8, 0, 0, 16, 0 })
+                    w.Write(v);
+                for (int i = 0; i < 16; i++)
+                    w.Write(i == 1 ? 0xFF0000 : i == 2 ? 0x00FF00 : 0);
+                w.Write(0x11111111);
+                w.Write(0x22222222);
+            }
+            Bitmap colours = FreeImageLoader.LoadPaletteBitmap(path);
+            Assert.Equal(new Size(8, 2), colours.Size);
+            Assert.Equal(new[] { Color.Lime.ToArgb(), Color.Red.ToArgb() }, new[] { colours.GetPixel(7, 0).ToArgb(), colours.GetPixel(7, 1).ToArgb() });
         }
 
         [Fact]

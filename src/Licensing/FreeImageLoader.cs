@@ -124,15 +124,15 @@ namespace Licensing
         }
 
         /// <summary>
-        /// Builds an 8-bit indexed bitmap. Its palette and size come from a FreeImage bitmap
-        /// allocated with the source's image type, bit depth and colour masks.
+        /// Builds an 8-bit indexed bitmap. Its palette, size and pixels come from the source
+        /// converted to 8 bits by FreeImage.
         /// </summary>
         public static Bitmap LoadPaletteBitmap(String filename)
         {            
             if (!fiBitmap.IsNull)
-                FreeImageAPI.FreeImage.Unload(fiBitmap);
+                FreeImageAPI.FreeImage.UnloadEx(ref fiBitmap);
             if (!fiOutput.IsNull)
-                FreeImageAPI.FreeImage.Unload(fiOutput);
+                FreeImageAPI.FreeImage.UnloadEx(ref fiOutput);
 
             FreeImageAPI.FREE_IMAGE_FORMAT fmt = (FreeImageAPI.FREE_IMAGE_FORMAT)(-1);
             // The format is taken from the file extension, not from the content.
@@ -148,7 +148,7 @@ namespace Licensing
             // 1-bit images are treated as 8-bit, so they get the 256-entry grey ramp below.
             if (bpp1 == 1)//b/w image
                 bpp1 = 8;
-            fiOutput = FreeImageAPI.FreeImage.AllocateT(FreeImageAPI.FreeImage.GetImageType(fiBitmap), 1, 1, (int)bpp1, FreeImageAPI.FreeImage.GetRedMask(fiBitmap), FreeImageAPI.FreeImage.GetGreenMask(fiBitmap), FreeImageAPI.FreeImage.GetBlueMask(fiBitmap));
+            fiOutput = FreeImageAPI.FreeImage.ConvertTo8Bits(fiBitmap);
 
             if (fiOutput.IsNull)
             {
@@ -204,6 +204,9 @@ namespace Licensing
             // 12, so the buffer holds 12 × height bytes.
             int NumberOfBytesTheArrayIsHolding = TheLock.Stride * TheResult.Height;
             byte[] result_byte = new byte[NumberOfBytesTheArrayIsHolding];
+            // FreeImage keeps the bottom row first.
+            for (int row = 0; row < TheResult.Height; row++)
+                Marshal.Copy(FreeImageAPI.FreeImage.GetScanLine(fiOutput, TheResult.Height - 1 - row), result_byte, row * TheLock.Stride, TheResult.Width);
             Marshal.Copy(result_byte, 0, TheBits, NumberOfBytesTheArrayIsHolding);
             TheResult.UnlockBits(TheLock);
 

@@ -55,20 +55,27 @@ namespace Licensing
 		{
 			get
 			{
-				// There is no catch here, unlike ZoomEnabled and SyncEnabled. Text that bool.Parse
-				// rejects, such as an empty string, throws to the caller.
+				// As in ZoomEnabled and SyncEnabled, text that bool.Parse rejects, such as the empty
+				// text of a missing element, gives true.
 				if (AppSettings.sideBySideState == -1)
 				{
-					string text = AppSettings.SettingsDocument.GetElementText(StringPool.ReadString(40906));
-					if (bool.Parse(text))
+					try
 					{
-						AppSettings.sideBySideState = 1;
+						string text = AppSettings.SettingsDocument.GetElementText(StringPool.ReadString(40906));
+						if (bool.Parse(text))
+						{
+							AppSettings.sideBySideState = 1;
+						}
+						else
+						{
+							AppSettings.sideBySideState = 0;
+						}
+						return bool.Parse(text);
 					}
-					else
+					catch
 					{
-						AppSettings.sideBySideState = 0;
+						return true;
 					}
-					return bool.Parse(text);
 				}
 				if (AppSettings.sideBySideState == 1)
 				{
@@ -336,7 +343,7 @@ namespace Licensing
 						AppSettings.LastFileCache = "";
 					}
 				}
-				if (AppSettings.LastFileCache == "")
+				if (AppSettings.LastFileCache == "" || AppSettings.LastFileCache == null)
 				{
 					return "";
 				}
