@@ -10,8 +10,8 @@ using Xunit;
 namespace Tests
 {
     /// <summary>
-    /// Camera raw photos and 8-bit copies through the FreeImage stand-in, sharpening through the AForge one, and
-    /// the comments database's path in the photo's IPTC record.
+    /// Camera raw photos and 8-bit copies through the FreeImage stand-in, sharpening through the
+    /// AForge one, and the comments database's path in the photo's IPTC record.
     /// </summary>
     public class ImageFileTests
     {

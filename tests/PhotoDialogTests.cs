@@ -122,14 +122,14 @@ namespace Tests
             App.Ui(() => App.Raise(main, "OnMouseClick", new MouseEventArgs(MouseButtons.Left, 1, 10, 10, 0)));
             Assert.Equal(scale + 0.15f, App.Field<float>(f, "coeffMain"), 3);
             // Each scroll bar's last position shows the photo's last column and row.
-            Func<string, string, string, string, bool> reachEnd = (h, v, pic, size) => App.Ui(() =>
+            Func<string, bool> reachEnd = size => App.Ui(() =>
             {
-                ScrollBar hs = App.Field<ScrollBar>(f, h), vs = App.Field<ScrollBar>(f, v);
-                PictureBox p = App.Field<PictureBox>(f, pic);
+                ScrollBar hs = App.Field<ScrollBar>(f, "f_h" + size.ToLower()), vs = App.Field<ScrollBar>(f, "f_v" + size.ToLower());
+                PictureBox p = App.Field<PictureBox>(f, "pic" + size);
                 return (hs.Enabled || vs.Enabled) && (!hs.Enabled || hs.Maximum - hs.LargeChange + 1 == App.Field<int>(f, "f_i" + size + "BitmapWidth") - p.Width)
                     && (!vs.Enabled || vs.Maximum - vs.LargeChange + 1 == App.Field<int>(f, "f_i" + size + "BitmapHeight") - p.Height);
             });
-            Assert.True(reachEnd("f_hmain", "f_vmain", "picMain", "Main"));
+            Assert.True(reachEnd("Main"));
             // Entering the photo gives the focus to its scroll bar; Escape there closes the window.
             App.Ui(() => { App.Raise(main, "OnMouseEnter", EventArgs.Empty); Press(f, Keys.Escape); });
             App.Until(() => !f.Visible);
@@ -149,7 +149,7 @@ namespace Tests
                 float[] scales = { App.Field<float>(f, "coeffMain"), App.Field<float>(f, "coeffCompare") };
                 App.Ui(() => { Shift(true); App.Raise(main, "OnMouseClick", new MouseEventArgs(MouseButtons.Left, 1, 10, 10, 0)); Shift(false); });
                 Assert.Equal(new[] { scales[0] + 0.15f, scales[1] + 0.15f }, new[] { App.Field<float>(f, "coeffMain"), App.Field<float>(f, "coeffCompare") });
-                Assert.True(reachEnd("f_hcompare", "f_vcompare", "picCompare", "Compare"));
+                Assert.True(reachEnd("Compare"));
                 App.Ui(() => Press(f, Keys.Escape));
                 App.Until(() => !f.Visible);
             }
