@@ -100,6 +100,7 @@ namespace Tests
 
             // A photo with an IPTC path goes to the database, which Mono lacks: its error is
             // reported and the photo still opens.
+            App.Fresh();
             App.Post(() => App.Form.LoadPhoto(path, true));
             Form error = App.WaitDialog();
             Assert.Contains("OLE DB", App.MessageText(error));
