@@ -260,7 +260,7 @@ namespace Licensing
 				{
 					for (int i = 0; i < xmlNodeList.Count; i++)
 					{
-						int num = stringArrayList.Add(xmlNodeList[i].InnerText);
+						stringArrayList.Add(xmlNodeList[i].InnerText);
 					}
 				}
 				return stringArrayList;
@@ -377,8 +377,7 @@ namespace Licensing
 				{
 					try
 					{
-						string elementText = AppSettings.SettingsDocument.GetElementText(StringPool.ReadString(41298));
-						AppSettings.noteCache = elementText;
+						AppSettings.noteCache = AppSettings.SettingsDocument.GetElementText(StringPool.ReadString(41298));
 					}
 					catch
 					{
@@ -402,8 +401,8 @@ namespace Licensing
 					XmlNode xmlNode = AppSettings.SettingsDocument.doc.SelectSingleNode(StringPool.ReadString(41298));
 					if (xmlNode == null)
 					{
-						XmlNode xmlNode2 = AppSettings.SettingsDocument.doc.SelectSingleNode(StringPool.ReadString(41333));
-						XmlElement xmlElement = AppSettings.SettingsDocument.AddChildToElement((XmlElement)xmlNode2, StringPool.ReadString(41354), value);
+						XmlNode parentNode = AppSettings.SettingsDocument.doc.SelectSingleNode(StringPool.ReadString(41333));
+						XmlElement xmlElement = AppSettings.SettingsDocument.AddChildToElement((XmlElement)parentNode, StringPool.ReadString(41354), value);
 					}
 				}
 				AppSettings.SettingsDocument.Save();

@@ -71,9 +71,9 @@ namespace Licensing
 						{
 							if (System.Diagnostics.Process.GetCurrentProcess().Id!=Proc[i].Id)
 							{
-								MessageHelper h = new MessageHelper();
-								IntPtr BBWindow=Proc[i].MainWindowHandle;
-								if (BBWindow!=IntPtr.Zero)
+								MessageHelper messageHelper = new MessageHelper();
+								IntPtr otherWindow=Proc[i].MainWindowHandle;
+								if (otherWindow!=IntPtr.Zero)
 								{
 									if (Proc[i].Responding)
 									{
@@ -85,13 +85,13 @@ namespace Licensing
 										}
 										if (strtowrite!=string.Empty)
 										{
-											int result = h.sendWindowsStringMessage( BBWindow, IntPtr.Zero, strtowrite  );
-											bool wasset=MessageHelper.SetForegroundWindow(BBWindow); //This can fail, although the message has been sent.
+											int result = messageHelper.sendWindowsStringMessage( otherWindow, IntPtr.Zero, strtowrite  );
+											bool wasset=MessageHelper.SetForegroundWindow(otherWindow); //This can fail, although the message has been sent.
 											
 										}
 										else
 										{
-											bool wasset=MessageHelper.SetForegroundWindow(BBWindow); //This can fail, although the message has been sent.
+											bool wasset=MessageHelper.SetForegroundWindow(otherWindow); //This can fail, although the message has been sent.
 										}
 
 										

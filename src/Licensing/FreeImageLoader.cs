@@ -134,7 +134,7 @@ namespace Licensing
             if (!fiOutput.IsNull)
                 FreeImageAPI.FreeImage.UnloadEx(ref fiOutput);
 
-            FreeImageAPI.FREE_IMAGE_FORMAT fmt = (FreeImageAPI.FREE_IMAGE_FORMAT)(-1);
+            FreeImageAPI.FREE_IMAGE_FORMAT fmt = FreeImageAPI.FREE_IMAGE_FORMAT.FIF_UNKNOWN;
             // The format is taken from the file extension, not from the content.
             fmt = FreeImageAPI.FreeImage.GetFIFFromFilename(filename);
             fiBitmap = FreeImageAPI.FreeImage.Load(fmt, filename, FreeImageAPI.FREE_IMAGE_LOAD_FLAGS.DEFAULT);
@@ -144,10 +144,10 @@ namespace Licensing
                 throw new Exception("Image not loaded");
             }
 
-            uint bpp1 = FreeImageAPI.FreeImage.GetBPP(fiBitmap);
+            uint bpp = FreeImageAPI.FreeImage.GetBPP(fiBitmap);
             // 1-bit images are treated as 8-bit, so they get the 256-entry grey ramp below.
-            if (bpp1 == 1)//b/w image
-                bpp1 = 8;
+            if (bpp == 1)//b/w image
+                bpp = 8;
             fiOutput = FreeImageAPI.FreeImage.ConvertTo8Bits(fiBitmap);
 
             if (fiOutput.IsNull)
@@ -158,13 +158,13 @@ namespace Licensing
             IntPtr info = FreeImageAPI.FreeImage.GetInfoHeader(fiOutput);
 
             // Retrieve bitmap info pointer
-            IntPtr data = FreeImageAPI.FreeImage.GetInfo(fiOutput);
+            IntPtr bitmapInfoPtr = FreeImageAPI.FreeImage.GetInfo(fiOutput);
 
             // Retrieve palette
             FreeImageAPI.Palette palette = FreeImageAPI.FreeImage.GetPaletteEx(fiOutput);
             FreeImageAPI.RGBQUAD[] pal = palette.AsArray;
 
-            if (bpp1 == 8)
+            if (bpp == 8)
             {
                 // MINISWHITE reverses the ramp: index 0 is white and 255 is black. For example,
                 // index 55 gets grey 200.
@@ -180,24 +180,24 @@ namespace Licensing
                 }
             }
 
-            FreeImageAPI.BITMAPINFO info_by_copystructure = (FreeImageAPI.BITMAPINFO)Marshal.PtrToStructure(data, typeof(FreeImageAPI.BITMAPINFO));
+            FreeImageAPI.BITMAPINFO bitmapInfo = (FreeImageAPI.BITMAPINFO)Marshal.PtrToStructure(bitmapInfoPtr, typeof(FreeImageAPI.BITMAPINFO));
 
-            Bitmap TheResult = new Bitmap(info_by_copystructure.bmiHeader.biWidth, info_by_copystructure.bmiHeader.biHeight, PixelFormat.Format8bppIndexed);
+            Bitmap TheResult = new Bitmap(bitmapInfo.bmiHeader.biWidth, bitmapInfo.bmiHeader.biHeight, PixelFormat.Format8bppIndexed);
 
             Color[] MyPalette = new Color[pal.GetUpperBound(0)];
             for (int i = 0; i < MyPalette.Length; ++i)
                 MyPalette[i] = Color.FromArgb(pal[i].rgbRed, pal[i].rgbGreen, pal[i].rgbBlue);
 
-            ColorPalette pall = TheResult.Palette;
+            ColorPalette resultPalette = TheResult.Palette;
             // Fills all 256 entries, the full palette of a Format8bppIndexed bitmap.
             for (int i = 0; i < 256; ++i)
-                pall.Entries[i] = Color.FromArgb(pal[i].rgbRed, pal[i].rgbGreen, pal[i].rgbBlue);
+                resultPalette.Entries[i] = Color.FromArgb(pal[i].rgbRed, pal[i].rgbGreen, pal[i].rgbBlue);
 
             // The Palette getter returns a copy, so the edited copy must be assigned back to take
             // effect.
-            TheResult.Palette = pall;
+            TheResult.Palette = resultPalette;
 
-            Rectangle TheRect = new Rectangle(0, 0, info_by_copystructure.bmiHeader.biWidth, info_by_copystructure.bmiHeader.biHeight);
+            Rectangle TheRect = new Rectangle(0, 0, bitmapInfo.bmiHeader.biWidth, bitmapInfo.bmiHeader.biHeight);
             BitmapData TheLock = TheResult.LockBits(TheRect, ImageLockMode.WriteOnly, TheResult.PixelFormat);
             IntPtr TheBits = TheLock.Scan0;
             // Stride is rounded up to a multiple of 4 bytes. For example, width 10 gives stride
@@ -214,17 +214,17 @@ namespace Licensing
         }
 
         /// <summary>
-        /// The encoder is chosen by a case-insensitive extension match. Fm is used only for
+        /// The encoder is chosen by a case-insensitive extension match. format is used only for
         /// extensions other than png, gif, jpg, jpeg and bmp.
         /// </summary>
-        public static void SaveImage(String filename, Bitmap result, FreeImageAPI.FREE_IMAGE_FORMAT Fm)
+        public static void SaveImage(String filename, Bitmap result, FreeImageAPI.FREE_IMAGE_FORMAT format)
         {            
             if (filename.ToLower().EndsWith(".png"))
             {
                 // The colour of the top-left pixel becomes transparent everywhere, and the
                 // caller's bitmap is changed before it is saved.
-                Color testcolor = result.GetPixel(0, 0);
-                result.MakeTransparent(testcolor);
+                Color transparentColor = result.GetPixel(0, 0);
+                result.MakeTransparent(transparentColor);
                 result.Save(filename, System.Drawing.Imaging.ImageFormat.Png);                
                 return;
             }
@@ -242,7 +242,7 @@ namespace Licensing
                 result.Save(filename, System.Drawing.Imaging.ImageFormat.Bmp);
             }
             else{
-                bool resSaved = FreeImageAPI.FreeImage.SaveBitmap(result, filename, Fm, FreeImageAPI.FREE_IMAGE_SAVE_FLAGS.DEFAULT);
+                bool resSaved = FreeImageAPI.FreeImage.SaveBitmap(result, filename, format, FreeImageAPI.FREE_IMAGE_SAVE_FLAGS.DEFAULT);
             }
         }
     }
