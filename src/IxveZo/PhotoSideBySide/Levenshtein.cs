@@ -89,21 +89,21 @@ namespace IxveZo.PhotoSideBySide
 
                     // Step 6
 
-                    int m_min = v0[RowIdx] + 1;
-                    int b = v1[RowIdx - 1] + 1;
-                    int c = v0[RowIdx - 1] + cost;
+                    int iMin = v0[RowIdx] + 1;
+                    int iAbove = v1[RowIdx - 1] + 1;
+                    int iDiagonal = v0[RowIdx - 1] + cost;
 
-                    if (b < m_min)
+                    if (iAbove < iMin)
                     {
-                        m_min = b;
+                        iMin = iAbove;
                     }
 
-                    if (c < m_min)
+                    if (iDiagonal < iMin)
                     {
-                        m_min = c;
+                        iMin = iDiagonal;
                     }
 
-                    v1[RowIdx] = m_min;
+                    v1[RowIdx] = iMin;
                 }
 
                 // Step 7

@@ -115,20 +115,20 @@ namespace IxveZo.PhotoSideBySide
 		/// </summary>
 		public int FromOriginalToThumbnailWidth(int original)
 		{
-			float W2=this.Image.Width;
-			float W1=original;
-			float W3=(float)this.ImageArgs.Width;
-			float WA=(float)W2*(float)W1/(float)W3;
-			return (int)WA;
+			float thumbnailWidth=this.Image.Width;
+			float originalX=original;
+			float imageWidth=(float)this.ImageArgs.Width;
+			float thumbnailX=thumbnailWidth*originalX/imageWidth;
+			return (int)thumbnailX;
 		}
 
 		public int FromOriginalToThumbnailHeight(int original)
 		{
-			float H2=this.Image.Height;
-			float H1=original;
-			float H3=(float)this.ImageArgs.Height;
-			float HA=(float)H2*(float)H1/(float)H3;
-			return (int)HA;
+			float thumbnailHeight=this.Image.Height;
+			float originalY=original;
+			float imageHeight=(float)this.ImageArgs.Height;
+			float thumbnailY=thumbnailHeight*originalY/imageHeight;
+			return (int)thumbnailY;
 		}
 
 		/// <summary>
@@ -137,20 +137,20 @@ namespace IxveZo.PhotoSideBySide
 		/// </summary>
 		public int FromRelativeToOriginalWidth(int relative)
 		{
-			float W2=(float)this.Image.Width;
-			float W1=(float)relative;
-			float W3=(float)this.ImageArgs.Width;
-			float WA=(float)W1*(float)W3/(float)W2;
-			return (int)WA;
+			float thumbnailWidth=(float)this.Image.Width;
+			float relativeX=(float)relative;
+			float imageWidth=(float)this.ImageArgs.Width;
+			float originalX=relativeX*imageWidth/thumbnailWidth;
+			return (int)originalX;
 		}
 
 		public int FromRelativeToOriginalHeight(int relative)
 		{
-			float H2=(float)this.Image.Height;
-			float H1=(float)relative;
-			float H3=(float)this.ImageArgs.Height;
-			float HA=(float)H1*(float)H3/(float)H2;
-			return (int)HA;
+			float thumbnailHeight=(float)this.Image.Height;
+			float relativeY=(float)relative;
+			float imageHeight=(float)this.ImageArgs.Height;
+			float originalY=relativeY*imageHeight/thumbnailHeight;
+			return (int)originalY;
 		}
 
 		/// <summary>

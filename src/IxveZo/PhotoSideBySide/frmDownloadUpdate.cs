@@ -35,7 +35,7 @@ namespace IxveZo.PhotoSideBySide
                     string name = this.DownloadURL.Substring(iIndexofName + 1);
                     string tmpFile = Path.GetTempFileName();
                     string tmpDir = tmpFile + ".dir";
-                    DirectoryInfo dirInfo = Directory.CreateDirectory(tmpDir);
+                    Directory.CreateDirectory(tmpDir);
                     File.Delete(tmpFile);
                     m_DownloadFile = Path.Combine(tmpDir, name);
                 }
@@ -184,9 +184,9 @@ namespace IxveZo.PhotoSideBySide
         {
             this.progressBar.Value = e.ProgressPercentage;
             this.progressBar.SetText(e.ProgressPercentage + " %");
-            decimal textSize = ((Decimal)e.TotalBytesToReceive) / 1024M;
-            decimal textSizeMB = textSize / 1024M;
-            this.lblSize.Text = textSizeMB.ToString("0.00") + " MB";
+            decimal sizeKB = ((Decimal)e.TotalBytesToReceive) / 1024M;
+            decimal sizeMB = sizeKB / 1024M;
+            this.lblSize.Text = sizeMB.ToString("0.00") + " MB";
         }
 
 
@@ -229,7 +229,7 @@ namespace IxveZo.PhotoSideBySide
             Process process = new Process();
             process.StartInfo.FileName = Application.StartupPath + "\\FDunzip.exe";
             process.StartInfo.Arguments = Application.ExecutablePath;            
-            bool Result = process.Start();
+            process.Start();
             System.Threading.Thread.Sleep(300);
 
             while(!process.HasExited)

@@ -189,13 +189,13 @@ namespace IxveZo.PhotoSideBySide {
 				coeffMain = f_imgargsMain.Scale;
 				f_iMainBitmapWidth = f_imgargsMain.Width;
 				f_iMainBitmapHeight = f_imgargsMain.Height;				
-				int offsetX = f_iMainBitmapWidth-picMain.Width;
-				int offsetY = f_iMainBitmapHeight-picMain.Height;
-				// Carries over the main window's scroll position as a proportion. Example: offsetX
+				int maxOffsetX = f_iMainBitmapWidth-picMain.Width;
+				int maxOffsetY = f_iMainBitmapHeight-picMain.Height;
+				// Carries over the main window's scroll position as a proportion. Example: maxOffsetX
 				// 800, Left 50, Maximum 100 gives 400. Multiplying before dividing keeps integer
 				// precision.
-				MainLeft = offsetX * f_imgargsMain.Left / f_imgargsMain.HScrollBar.Maximum;
-				MainTop = offsetY * f_imgargsMain.Top / f_imgargsMain.VScrollBar.Maximum;
+				MainLeft = maxOffsetX * f_imgargsMain.Left / f_imgargsMain.HScrollBar.Maximum;
+				MainTop = maxOffsetY * f_imgargsMain.Top / f_imgargsMain.VScrollBar.Maximum;
 			}
 			else {
 				// Split mode halves the client width, and each pane loses the width of its
@@ -225,18 +225,18 @@ namespace IxveZo.PhotoSideBySide {
 				coeffMain = f_imgargsMain.Scale;
 				f_iMainBitmapWidth = f_imgargsMain.Width;
 				f_iMainBitmapHeight = f_imgargsMain.Height;
-				int offsetX = f_iMainBitmapWidth-picMain.Width;
-				int offsetY = f_iMainBitmapHeight-picMain.Height;
-				MainLeft = offsetX * f_imgargsMain.Left / f_imgargsMain.HScrollBar.Maximum;
-				MainTop = offsetY * f_imgargsMain.Top / f_imgargsMain.VScrollBar.Maximum;
+				int maxOffsetX = f_iMainBitmapWidth-picMain.Width;
+				int maxOffsetY = f_iMainBitmapHeight-picMain.Height;
+				MainLeft = maxOffsetX * f_imgargsMain.Left / f_imgargsMain.HScrollBar.Maximum;
+				MainTop = maxOffsetY * f_imgargsMain.Top / f_imgargsMain.VScrollBar.Maximum;
 			
 				coeffCompare = f_imgargsCompare.Scale;
 				f_iCompareBitmapWidth = f_imgargsCompare.Width;
 				f_iCompareBitmapHeight = f_imgargsCompare.Height;				
-				offsetX = f_iCompareBitmapWidth-picCompare.Width;
-				offsetY = f_iCompareBitmapHeight-picCompare.Height;
-				CompareLeft = offsetX * f_imgargsCompare.Left / f_imgargsCompare.HScrollBar.Maximum;
-				CompareTop = offsetY * f_imgargsCompare.Top / f_imgargsCompare.VScrollBar.Maximum;
+				maxOffsetX = f_iCompareBitmapWidth-picCompare.Width;
+				maxOffsetY = f_iCompareBitmapHeight-picCompare.Height;
+				CompareLeft = maxOffsetX * f_imgargsCompare.Left / f_imgargsCompare.HScrollBar.Maximum;
+				CompareTop = maxOffsetY * f_imgargsCompare.Top / f_imgargsCompare.VScrollBar.Maximum;
 
 				f_hmain.Left = 0;
 				f_hmain.Width = picMain.Width;
@@ -329,13 +329,13 @@ namespace IxveZo.PhotoSideBySide {
 
 			if((frmImage.Instance.GridStyle == 2)) {
 				
-				int startX = 1;
-				int startY = 1;
+				int gridLineX = 1;
+				int gridLineY = 1;
 
 				// Converts the view offset back to source-image units, so the grid stays fixed to
 				// the photo at every zoom.
-				float currentMainLeftOriginalScale = (float)currentLeft/(float)currentCoeff;
-				float currentMainTopOriginalScale = (float)currentTop/(float)currentCoeff;
+				float currentLeftOriginalScale = (float)currentLeft/currentCoeff;
+				float currentTopOriginalScale = (float)currentTop/currentCoeff;
 
 				// The grid is limited to whichever is smaller, the image or the view.
 				int drawMaxWidth = currentWidth;
@@ -358,7 +358,7 @@ namespace IxveZo.PhotoSideBySide {
 					// Grid line n sits at n*25 source pixels, mapped to the screen. Example: scale
 					// 2, offset 30 (15 source) gives the first line at (25-15)*2 = 20 and the next
 					// at 70.
-					int currentX = (int)((float)(startX * iGridWidth - currentMainLeftOriginalScale) * currentCoeff);
+					int currentX = (int)((gridLineX * iGridWidth - currentLeftOriginalScale) * currentCoeff);
 
 					if((currentX>=0) && (currentX<=drawMaxWidth))
 						g.DrawLine(p,new Point(currentX,0),new Point(currentX,drawMaxHeight));
@@ -366,18 +366,18 @@ namespace IxveZo.PhotoSideBySide {
 					if(currentX > drawMaxWidth)
 						break;
 					
-					startX++;
+					gridLineX++;
 				}
 
 				while(true) {
-					int currentY = (int)((float)(startY * iGridWidth - currentMainTopOriginalScale) * currentCoeff);
+					int currentY = (int)((gridLineY * iGridWidth - currentTopOriginalScale) * currentCoeff);
 
 					if((currentY>=0) && (currentY<=drawMaxHeight))
 						g.DrawLine(p,new Point(0,currentY),new Point(drawMaxWidth,currentY));
 
 					if(currentY > drawMaxHeight)
 						break;
-					startY++;
+					gridLineY++;
 				}
 				p.Dispose();
 				brush.Dispose();
@@ -504,13 +504,13 @@ namespace IxveZo.PhotoSideBySide {
 		/// Focus moves to the scroll bar before the offset is updated and the pane repainted.
 		/// </summary>
 		private void vscroll_Scroll(object sender, System.Windows.Forms.ScrollEventArgs e) {
-			bool fHasFocus = this.f_vmain.Focus();
+			this.f_vmain.Focus();
 			MainTop = e.NewValue;
 			picMain.Invalidate();
 		}
 
 		private void hscroll_Scroll(object sender, System.Windows.Forms.ScrollEventArgs e) {
-			bool fHasFocus = this.f_hmain.Focus();
+			this.f_hmain.Focus();
 			MainLeft = e.NewValue;
 			picMain.Invalidate();
 		}
@@ -519,12 +519,12 @@ namespace IxveZo.PhotoSideBySide {
 			float prevCoeff = coeffMain;
 			
 			if(e.Button == MouseButtons.Left)
-				coeffMain = (float)(coeffMain+coeffZoom);
+				coeffMain = coeffMain+coeffZoom;
 			else if(e.Button == MouseButtons.Right) {
 				// Zoom out is ignored if it would bring the scale to zero or below.
-				float temp = (float)(coeffMain-coeffZoom);
-				if(temp>0)
-					coeffMain = temp;
+				float reducedCoeff = coeffMain-coeffZoom;
+				if(reducedCoeff>0)
+					coeffMain = reducedCoeff;
 				else
 					return;
 			}
@@ -578,11 +578,11 @@ namespace IxveZo.PhotoSideBySide {
 			float prevCoeff = coeffCompare;
 			
 			if(e.Button == MouseButtons.Left)
-				coeffCompare = (float)(coeffCompare+coeffZoom);
+				coeffCompare = coeffCompare+coeffZoom;
 			else if(e.Button == MouseButtons.Right) {
-				float temp = (float)(coeffCompare-coeffZoom);
-				if(temp>0)
-					coeffCompare = temp;
+				float reducedCoeff = coeffCompare-coeffZoom;
+				if(reducedCoeff>0)
+					coeffCompare = reducedCoeff;
 				else
 					return;
 			}
@@ -622,13 +622,13 @@ namespace IxveZo.PhotoSideBySide {
 		}
 
 		private void f_vcompare_Scroll(object sender, System.Windows.Forms.ScrollEventArgs e) {
-			bool fHasFocus = this.f_vcompare.Focus();
+			this.f_vcompare.Focus();
 			CompareTop = e.NewValue;
 			picCompare.Invalidate();
 		}
 
 		private void f_hcompare_Scroll(object sender, System.Windows.Forms.ScrollEventArgs e) {
-			bool fHasFocus = this.f_hcompare.Focus();
+			this.f_hcompare.Focus();
 			CompareLeft = e.NewValue;
 			picCompare.Invalidate();
 		}
@@ -661,12 +661,12 @@ namespace IxveZo.PhotoSideBySide {
 			// Focus goes to the vertical bar unless the horizontal one already has it.
 			if(pic == picMain) {
 				if(f_hmain.Focused==false) {
-					bool fHasFocus = this.f_vmain.Focus();
+					this.f_vmain.Focus();
 				}
 			}
 			else if (pic == picCompare) {
 				if(f_hcompare.Focused==false) {
-					bool fHasFocus = this.f_vcompare.Focus();
+					this.f_vcompare.Focus();
 				}
 			}
 		}
@@ -674,7 +674,7 @@ namespace IxveZo.PhotoSideBySide {
 		/// <summary>
 		/// Wired to MouseEnter of both picture boxes, so sender is always a PictureBox.
 		/// </summary>
-		private void GenericControl_Enter(object sender, EventArgs e) {
+		private void GenericControl_MouseEnter(object sender, EventArgs e) {
 			giveFocus((PictureBox)sender);
 		}
 
@@ -696,7 +696,7 @@ namespace IxveZo.PhotoSideBySide {
 			this.picMain.TabStop = false;
 			this.picMain.MouseClick += new System.Windows.Forms.MouseEventHandler(this.picMain_MouseClick);
 			this.picMain.Paint += new System.Windows.Forms.PaintEventHandler(this.picMain_Paint);
-			this.picMain.MouseEnter += new System.EventHandler(this.GenericControl_Enter);
+			this.picMain.MouseEnter += new System.EventHandler(this.GenericControl_MouseEnter);
 
 			resources.ApplyResources(this.lblText, StringPool.ReadString(10050));
 			this.lblText.BackColor = System.Drawing.Color.Transparent;
@@ -715,7 +715,7 @@ namespace IxveZo.PhotoSideBySide {
 			this.picCompare.TabStop = false;
 			this.picCompare.MouseClick += new System.Windows.Forms.MouseEventHandler(this.picCompare_MouseClick);
 			this.picCompare.Paint += new System.Windows.Forms.PaintEventHandler(this.picCompare_Paint);
-			this.picCompare.MouseEnter += new System.EventHandler(this.GenericControl_Enter);
+			this.picCompare.MouseEnter += new System.EventHandler(this.GenericControl_MouseEnter);
 
 			resources.ApplyResources(this.f_hcompare, StringPool.ReadString(16554));
 			this.f_hcompare.Name = StringPool.ReadString(16554);

@@ -243,7 +243,7 @@ namespace IxveZo.PhotoSideBySide
             for (int i = 0; i < LangImg.Count; i++)
             {
                 cmbLanguages.ImageList.Images.Add(LangImg[i]);
-                int iPos = cmbLanguages.Items.Add(new ImageComboItem(LangDesc[i], i));
+                cmbLanguages.Items.Add(new ImageComboItem(LangDesc[i], i));
             }
 
             cmbLanguages.SelectedIndex = 0;
@@ -258,11 +258,11 @@ namespace IxveZo.PhotoSideBySide
             bool bResetLangDown = false;
 
             RegistryKey key = null;
-            RegistryKey keylangconv = null;
+            RegistryKey keyApp = null;
             try
             {
                 key = Registry.LocalMachine;
-                keylangconv = Registry.LocalMachine;
+                keyApp = Registry.LocalMachine;
                 key = key.OpenSubKey(@"Software\Brightleaf Apps", false);
                 if (key == null)
                 {
@@ -270,13 +270,13 @@ namespace IxveZo.PhotoSideBySide
                 }
                 // RegKeyName is the full name that downlang writes to; under this key it is the
                 // program's name.
-                keylangconv = key.OpenSubKey(Path.GetFileNameWithoutExtension(Application.ExecutablePath), false);
-                if (keylangconv == null)
+                keyApp = key.OpenSubKey(Path.GetFileNameWithoutExtension(Application.ExecutablePath), false);
+                if (keyApp == null)
                 {
-                    keylangconv = key.CreateSubKey(Path.GetFileNameWithoutExtension(Application.ExecutablePath));
+                    keyApp = key.CreateSubKey(Path.GetFileNameWithoutExtension(Application.ExecutablePath));
                 }
                 key.Close();
-                key = keylangconv;
+                key = keyApp;
 
                 strLastVersion = key.GetValue("LastVersion", "").ToString();
                 langsdown = key.GetValue("LanguagesDow", "").ToString();
@@ -285,7 +285,7 @@ namespace IxveZo.PhotoSideBySide
             finally
             {
                 if (key != null) key.Close();
-                if (keylangconv != null) keylangconv.Close();
+                if (keyApp != null) keyApp.Close();
             }
 
             if (strLastVersion != Notifier.AppTitle)
@@ -301,7 +301,7 @@ namespace IxveZo.PhotoSideBySide
             if (PhotoSideBySide.Properties.Settings.Default.Language == string.Empty)
             {
                 frmLanguage fl = new frmLanguage();
-                DialogResult dr = fl.ShowDialog();
+                fl.ShowDialog();
                 PhotoSideBySide.Properties.Settings.Default.Language = SelectedLanguageCode;
                 curLangCode = SelectedLanguageCode;
                 PhotoSideBySide.Properties.Settings.Default.Save();
@@ -311,8 +311,7 @@ namespace IxveZo.PhotoSideBySide
             bool bRes = true;
             if (curLangCode != "en-GB")
             {
-                bool bDown = DownloadLanguage(curLangCode, strLastVersion, langsdown, bResetLangDown);
-                if (!bDown)
+                if (!DownloadLanguage(curLangCode, strLastVersion, langsdown, bResetLangDown))
                 {
                     curLangCode = "en-GB";
                     PhotoSideBySide.Properties.Settings.Default.Language = "en-GB";

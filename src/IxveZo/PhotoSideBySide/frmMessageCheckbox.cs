@@ -27,7 +27,7 @@ namespace IxveZo.PhotoSideBySide
         /// The result reports the checkbox, not the button: Yes when checked, No otherwise. Setting
         /// DialogResult closes a modal dialog.
         /// </summary>
-        private void btn_Click(object sender, EventArgs e)
+        private void okBtn_Click(object sender, EventArgs e)
         {
             if (this.chkBox.Checked)
             {
@@ -66,7 +66,7 @@ namespace IxveZo.PhotoSideBySide
             manager.ApplyResources(this.okBtn, "okBtn");
             this.okBtn.Name = "okBtn";
             this.okBtn.UseVisualStyleBackColor = true;
-            this.okBtn.Click += new EventHandler(this.btn_Click);
+            this.okBtn.Click += new EventHandler(this.okBtn_Click);
             manager.ApplyResources(this, "$this");
             base.Controls.Add(this.okBtn);
             base.Controls.Add(this.lbl);

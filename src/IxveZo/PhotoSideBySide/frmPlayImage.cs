@@ -129,7 +129,7 @@ namespace IxveZo.PhotoSideBySide
 				
 				Image resizedimg = new Bitmap(img, imageWidth, imageHeight);
 				
-				int nReturn = alImages.Add(resizedimg);
+				alImages.Add(resizedimg);
 				
 				// The full-size original is released once the scaled copy exists. This also frees
 				// the file, which Image.FromFile keeps open.
@@ -292,30 +292,30 @@ namespace IxveZo.PhotoSideBySide
 			int width = currentImage.Width;
 			int height = currentImage.Height;
 			
-			float ncLevel = 0.0f;
+			float currentAlpha = 0.0f;
 			if (fadingIn)
 			{
 				// While fading in, the current image's alpha falls as the next one's rises. At
 				// fadeProgress 30, current is drawn at 0.7 and next at 0.3. When fading out, the
 				// roles of the two levels swap.
-				ncLevel = (float)(1.0f - ((float)fadeProgress / 100.0f));
+				currentAlpha = 1.0f - ((float)fadeProgress / 100.0f);
 			}
 			
 			else
 			{
-				ncLevel = (float)((float)fadeProgress / 100.0f);
+				currentAlpha = (float)fadeProgress / 100.0f;
 			}
 			
-			float[][] ptsArray = 
+			float[][] currentMatrixElements = 
 			{
 				new float[] { 1, 0, 0, 0, 0 },
 				new float[] { 0, 1, 0, 0, 0 },
 				new float[] { 0, 0, 1, 0, 0 },
-				new float[] { 0, 0, 0, ncLevel, 0 },
+				new float[] { 0, 0, 0, currentAlpha, 0 },
 				new float[] { 0, 0, 0, 0, 1 },
 			};
 			
-			ColorMatrix clrMatrix = new ColorMatrix(ptsArray);
+			ColorMatrix clrMatrix = new ColorMatrix(currentMatrixElements);
 			ImageAttributes imgAttributes = new ImageAttributes();
 			imgAttributes.SetColorMatrix(clrMatrix, ColorMatrixFlag.Default, ColorAdjustType.Bitmap);
 			
@@ -348,28 +348,28 @@ namespace IxveZo.PhotoSideBySide
 			imageHeight = nextImage.Height;
 			
 			
-			float progressLevel = 0.0f;
+			float nextAlpha = 0.0f;
 			if (fadingIn)
 			{
-				progressLevel = (float)((float)fadeProgress / 100.0f);
+				nextAlpha = (float)fadeProgress / 100.0f;
 			}
 			
 			else
 			{
-				progressLevel = (float)(1.0f - ((float)fadeProgress / 100.0f));
+				nextAlpha = 1.0f - ((float)fadeProgress / 100.0f);
 			}
 			
 			
-			float[][] ptsArray2 = 
+			float[][] nextMatrixElements = 
 			{
 				new float[] { 1, 0, 0, 0, 0 },
 				new float[] { 0, 1, 0, 0, 0 },
 				new float[] { 0, 0, 1, 0, 0 },
-				new float[] { 0, 0, 0, progressLevel, 0 },
+				new float[] { 0, 0, 0, nextAlpha, 0 },
 				new float[] { 0, 0, 0, 0, 1 },
 			};
 			
-			ColorMatrix clrMatrix2 = new ColorMatrix(ptsArray2);
+			ColorMatrix clrMatrix2 = new ColorMatrix(nextMatrixElements);
 			ImageAttributes imgAttributes2 = new ImageAttributes();
 			imgAttributes2.SetColorMatrix(clrMatrix2, ColorMatrixFlag.Default, ColorAdjustType.Bitmap);
 			

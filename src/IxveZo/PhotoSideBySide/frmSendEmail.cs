@@ -34,7 +34,7 @@ namespace IxveZo.PhotoSideBySide
 
         private void btnSend_Click(object sender, EventArgs e)
         {
-            int num5;
+            int i;
             // A recipient or subject made only of spaces counts as empty. The body may be left
             // blank.
             if (this.txtEmail.Text.Trim() == "")
@@ -52,16 +52,16 @@ namespace IxveZo.PhotoSideBySide
                     Application.UseWaitCursor = true;
                     MapiMailMessage message = new MapiMailMessage(this.txtSubject.Text, this.txtBody.Text);
                     message.Recipients.Add(this.txtEmail.Text);
-                    for (num5 = 0; num5 < this.lstAttachments.Items.Count; num5++)
+                    for (i = 0; i < this.lstAttachments.Items.Count; i++)
                     {
-                        string text = this.lstAttachments.Items[num5].ToString();
+                        string path = this.lstAttachments.Items[i].ToString();
                         // Entries that are not full paths are taken to be relative to
                         // AppSettings.LastFolder and are joined to it with a separator string.
-                        if (!Path.IsPathRooted(text))
+                        if (!Path.IsPathRooted(path))
                         {
-                            text = AppSettings.LastFolder + StringPool.ReadString(22231) + text;
+                            path = AppSettings.LastFolder + StringPool.ReadString(22231) + path;
                         }
-                        message.Files.Add(text);
+                        message.Files.Add(path);
                     }
                     message.ShowDialog();
                     // This is reached only if no exception was thrown, and it closes the dialog
