@@ -104,7 +104,7 @@ namespace Tests
 
         static void Drop(string path)
         {
-            Control c = Target("DragDropEvent", "OnCompareDragDrop");
+            Control c = Target("DragDropEvent", "OnPictureDragDrop");
             App.Raise(c, "OnDragDrop", new DragEventArgs(new DataObject(DataFormats.FileDrop, new[] { path }), 0, 0, 0, DragDropEffects.Copy, DragDropEffects.None));
         }
 
@@ -131,11 +131,11 @@ namespace Tests
             App.Until(() => Main() != null && Main().Filepath == a);
             Assert.Equal(ia.Scale, Main().Scale);
             Assert.Equal(App.Dir, Settings.Default.LastFolderMain);
-            Assert.False(App.Ui(() => App.Get<GroupBox>("toolsGroupBox").Visible || App.Get<Button>("syncZoomButton").Visible || App.Get<CheckBox>("chkSyncZoom").Visible));
+            Assert.False(App.Ui(() => App.Get<GroupBox>("toolsGroupBox").Visible || App.Get<Button>("overlayButton").Visible || App.Get<CheckBox>("chkSyncZoom").Visible));
 
             App.Fresh();
             DragEventArgs over = new DragEventArgs(new DataObject(DataFormats.FileDrop, new[] { a }), 0, 0, 0, DragDropEffects.Copy, DragDropEffects.None);
-            App.Ui(() => App.Raise(Target("DragOverEvent", "OnMainDragDrop"), "OnDragOver", over));
+            App.Ui(() => App.Raise(Target("DragOverEvent", "OnPictureDragOver"), "OnDragOver", over));
             Assert.Equal(DragDropEffects.Copy, over.Effect);
             App.Ui(() => Drop(a));
             Assert.Equal(a, Main().Filepath);
@@ -154,11 +154,11 @@ namespace Tests
             string a = App.Photo("mw-two-a.png"), b = App.Photo("mw-two-b.png");
             App.Fresh(a);
             Panel cp = App.Get<Panel>("comparePanel"), mp = App.Get<Panel>("mainPanel");
-            Dialog("ToggleCommentsVisibility", b);
+            Dialog("ToggleCompareView", b);
             App.Until(() => Compare() != null && Compare().Filepath == b);
             int half = App.Ui(() => App.Form.ClientRectangle.Width / 2);
             Assert.True(App.Ui(() => cp.Visible && cp.Left == half && mp.Width == half));
-            App.Click("mainZoomInButton");
+            App.Click("compareToggleButton");
             Assert.Null(Compare());
             Assert.False(App.Ui(() => cp.Visible));
 
@@ -178,12 +178,12 @@ namespace Tests
             App.Until(() => Compare() != null && Compare().Filepath == b);
             Func<string, bool> shown = name => App.Ui(() => App.Get<Control>(name).Visible);
             Assert.True(shown("compareZoomComboBox") && shown("tbCompare") && shown("compareSaveButton"));
-            Assert.False(shown("syncZoomButton") || shown("chkSyncZoom"));
+            Assert.False(shown("overlayButton") || shown("chkSyncZoom"));
             App.Ui(() => App.Get<TrackBar>("tbCompare").Value = 50);
             Assert.Equal(0.5f, Compare().Scale, 3);
             Dialog("OnOpenMainClick", a);
             App.Until(() => Main() != null);
-            Assert.True(shown("syncZoomButton") && shown("chkSyncZoom") && shown("tbCompare"));
+            Assert.True(shown("overlayButton") && shown("chkSyncZoom") && shown("tbCompare"));
 
             string dng = Path.Combine(App.Dir, "mw-alone.dng");
             DngMaker.Write(dng);
@@ -197,10 +197,10 @@ namespace Tests
             // The bottom panel hides with the box over it, and the photos take its height.
             PictureBox pb = App.Get<PictureBox>("mainPictureBox");
             int height = App.Ui(() => pb.Height);
-            Press("ResizeCommentsLayout");
+            Press("ToggleBottomPanel");
             Assert.False(shown("bottomPanel") || shown("toolsGroupBox"));
             Assert.True(App.Ui(() => pb.Height) > height);
-            Press("ResizeCommentsLayout");
+            Press("ToggleBottomPanel");
             Assert.True(shown("bottomPanel") && shown("toolsGroupBox"));
             Assert.Equal(height, App.Ui(() => pb.Height));
         }
@@ -239,7 +239,7 @@ namespace Tests
             Assert.Equal(1.2f, Main().Scale, 3);
 
             App.Ui(() => Cursor.Position = pb.PointToScreen(new Point(40, 40)));
-            Press("ZoomMainFitHandler");
+            Press("ZoomToolButtonClick");
             Mouse(pb, "OnMouseClick", 40, 40);
             Assert.Equal(1.3, Main().Scale, 3);
             Mouse(pb, "OnMouseClick", 40, 40, MouseButtons.Right);
@@ -261,7 +261,7 @@ namespace Tests
 
             // At the last step down, the zoom tool's right click leaves the scale.
             choose(cmb, "10%");
-            Press("ZoomMainFitHandler");
+            Press("ZoomToolButtonClick");
             Mouse(pb, "OnMouseClick", 40, 40, MouseButtons.Right);
             Assert.Equal(0.1, Main().Scale, 3);
             Key(Keys.ControlKey, "OnKeyUp");
@@ -330,15 +330,15 @@ namespace Tests
             App.Fresh(App.Photo("mw-crop.png"));
             PictureBox pb = App.Get<PictureBox>("mainPictureBox");
             float s = Main().Scale;
-            Press("ActivateMainView");
-            Assert.Equal(1, Main().CropMode);
+            Press("CropMainButtonClick");
+            Assert.Equal(CROP_MODE.CropLeftTopWaiting, Main().CropMode);
             Drag(pb, 10, 10, 50, 50);
-            Assert.Equal(3, Main().CropMode);
+            Assert.Equal(CROP_MODE.CropRightBottomDone, Main().CropMode);
             Key(Keys.Escape);
-            Assert.Equal(1, Main().CropMode);
+            Assert.Equal(CROP_MODE.CropLeftTopWaiting, Main().CropMode);
             Drag(pb, 20, 30, 120, 90);
             Drag(pb, 60, 60, 60, 60);
-            Assert.Equal(0, Main().CropMode);
+            Assert.Equal(CROP_MODE.NoActiveMode, Main().CropMode);
             Assert.Equal(new[] { (int)(120 / s) - (int)(20 / s), (int)(90 / s) - (int)(30 / s) }, App.Ui(() => new[] { Main().bmp.Width, Main().bmp.Height }));
             Press("OnUndoMainClick");
             Assert.Equal(new[] { 200, 150 }, App.Ui(() => new[] { Main().bmp.Width, Main().bmp.Height }));
@@ -372,7 +372,7 @@ namespace Tests
             Func<string, Bitmap> paint = button => { App.Click(button); return App.Snap(pb); };
             ImageArgs ia = Main();
             int y = ia.Height - 3, mid = ia.Width / 2, line = (int)(25 * ia.Scale);
-            Bitmap none = paint("flipButton"), centre = paint("gridStyleButton"), grid = paint("rotateLeftButton");
+            Bitmap none = paint("noGridButton"), centre = paint("centreLinesButton"), grid = paint("gridButton");
             Assert.Equal(Color.Black.ToArgb(), centre.GetPixel(mid, y).ToArgb());
             Assert.NotEqual(Color.Black.ToArgb(), none.GetPixel(mid, y).ToArgb());
             Assert.True(grid.GetPixel(line, y).G < none.GetPixel(line, y).G - 60);
@@ -389,7 +389,7 @@ namespace Tests
             File.WriteAllText(Path.Combine(dir, "n4.txt"), "notes");
             App.Fresh(n[1], n[1]);
             foreach (var (first, prev, next, last, args) in new[] { ("LoadFirstPhotoClick", "LoadPreviousPhotoClick", "LoadNextPhotoClick", "LoadLastPhotoClick", (Func<ImageArgs>)Main),
-                ("OnCompareImageCommandOne", "OnCompareImageCommandTwo", "OnCompareImageCommandThree", "OnCompareImageCommandFour", (Func<ImageArgs>)Compare) })
+                ("LoadFirstComparePhotoClick", "LoadPreviousComparePhotoClick", "LoadNextComparePhotoClick", "LoadLastComparePhotoClick", (Func<ImageArgs>)Compare) })
             {
                 foreach (var (handler, expected) in new[] { (next, 2), (next, 2), (first, 0), (prev, 0), (last, 2), (prev, 1) })
                 {

@@ -86,7 +86,7 @@ namespace Tests
         public void OverlayFollowsOpacityAndPositionAndClosingRestoresTwoPanes()
         {
             App.Fresh(App.Photo("pd-over1.png"), App.Photo("pd-over2.png", 120, 90));
-            App.Click("syncZoomButton");
+            App.Click("overlayButton");
             frmOverlayProperties f = frmOverlayProperties.Instance;
             ImageArgs ia = App.Get<ImageArgs>("MainImageArgs");
             Assert.False(App.Get<Panel>("comparePanel").Visible);
@@ -114,7 +114,7 @@ namespace Tests
             Action<string> zoom = name => App.Ui(() => { ComboBox cmb = App.Get<ComboBox>(name); cmb.Text = "800"; App.Raise(cmb, "OnKeyPress", new KeyPressEventArgs('\r')); });
             App.Fresh(App.Photo("pd-full1.png"));
             zoom("mainZoomComboBox");
-            App.Post(() => App.Click("syncButton"));
+            App.Post(() => App.Click("fullScreenButton"));
             Form f = App.WaitDialog<frmImageFullscreen>();
             PictureBox main = App.Field<PictureBox>(f, "picMain");
             Assert.False(App.Ui(() => App.Field<PictureBox>(f, "picCompare").Visible));
@@ -140,8 +140,8 @@ namespace Tests
             Bitmap[] shots = new Bitmap[2];
             for (int i = 0; i < 2; i++)
             {
-                App.Click(i == 0 ? "flipButton" : "rotateLeftButton");
-                App.Post(() => App.Click("syncButton"));
+                App.Click(i == 0 ? "noGridButton" : "gridButton");
+                App.Post(() => App.Click("fullScreenButton"));
                 f = App.WaitDialog<frmImageFullscreen>();
                 main = App.Field<PictureBox>(f, "picMain");
                 Assert.True(App.Ui(() => App.Field<PictureBox>(f, "picCompare").Visible));

@@ -50,7 +50,7 @@ namespace Tests
             DateTime start = DateTime.Now.AddSeconds(-1);
             string note = "note" + DateTime.Now.Ticks;
             AppSettings.Note = note;
-            App.Post(() => App.Click("mainSaveMenuItem"));
+            App.Post(() => App.Click("mainPrintBothMenuItem"));
             string info, pdf = PrintedPdf(start, out info);
             Assert.Contains("Pages:           2", info);
             string[] pages = Run("pdftotext", "\"" + pdf + "\" -").Split('\f');

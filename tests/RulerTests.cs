@@ -29,8 +29,8 @@ namespace Tests
             Assert.Equal(before, App.Ui(() => pb.Bounds));
             App.Click("tiViewRuler");
 
-            foreach (var (item, mode) in new[] { ("mainInfoMenuItem", enumScaleMode.smCentimetres), ("compareInfoMenuItem", enumScaleMode.smInches),
-                ("menuItemScalePoints", enumScaleMode.smPoints), ("menuItemScaleMetric", enumScaleMode.smMillimetres), ("linkMenuItem", enumScaleMode.smPixels) })
+            foreach (var (item, mode) in new[] { ("menuItemScaleCentimetres", enumScaleMode.smCentimetres), ("menuItemScaleInches", enumScaleMode.smInches),
+                ("menuItemScalePoints", enumScaleMode.smPoints), ("menuItemScaleMetric", enumScaleMode.smMillimetres), ("menuItemScalePixels", enumScaleMode.smPixels) })
             {
                 App.Click(item);
                 Assert.True(App.Ui(() => App.Get<ToolStripMenuItem>(item).Checked), item);
@@ -50,10 +50,10 @@ namespace Tests
         public void RealSizeFromTwoPointsThenAMeasuredDistanceAgrees()
         {
             App.Fresh(App.Photo("ruler-size.jpg"));
-            App.Click("mainInfoMenuItem");
+            App.Click("menuItemScaleCentimetres");
             Form dlg = ClickTwoPoints();
             App.Ui(() => { App.Field<TextBox>(dlg, "txtDistance").Text = "5"; App.Field<Button>(dlg, "okBtn").PerformClick(); });
-            App.Until(() => !dlg.Visible && !App.Field<bool>(App.Form, "isInitialized"));
+            App.Until(() => !dlg.Visible && !App.Field<bool>(App.Form, "isMeasuringActualSize"));
             Assert.True(App.Get<ImageArgs>("MainImageArgs").RulerScaleWasSet);
 
             // Half the distance set (100 pixels for 5 cm) measures 2.5 cm.
@@ -91,7 +91,7 @@ namespace Tests
         static Form ClickTwoPoints()
         {
             bool notice = IxveZo.PhotoSideBySide.Properties.Settings.Default.MsgActualSizeScale;
-            ToolStripItem item = App.Get<ToolStripItem>("rulerResetMenuItem");
+            ToolStripItem item = App.Get<ToolStripItem>("mainActualSizeMenuItem");
             App.Post(() => item.PerformClick());
             if (notice)
             {

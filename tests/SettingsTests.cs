@@ -163,7 +163,7 @@ namespace Tests
             Assert.Equal(a + "||" + b + "||", Settings.Default.RecentImages);
 
             App.Click("mainHistoryMenuItem");
-            App.Ui(() => Find<Button>(list, "verticalBtn").PerformClick());
+            App.Ui(() => Find<Button>(list, "btnClearList").PerformClick());
             Assert.Empty(App.Ui(() => App.Descendants(list).OfType<PictureBox>().ToArray()));
             Assert.Equal("", Settings.Default.RecentImages);
             Assert.Empty(frmImage.OpenedImageFilepaths);
@@ -201,7 +201,7 @@ namespace Tests
             Restart();
             App.Post(() => App.Click("cropMenuItem"));
             Assert.False(HintOpen());
-            Assert.Equal(1, App.Get<ImageArgs>("MainImageArgs").CropMode);
+            Assert.Equal(CROP_MODE.CropLeftTopWaiting, App.Get<ImageArgs>("MainImageArgs").CropMode);
         }
     }
 }

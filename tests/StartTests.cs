@@ -191,7 +191,7 @@ namespace Tests
             Assert.True(File.Exists(Path.Combine(Path.GetDirectoryName(Exe), "License-English.htm")));
             App.Fresh();
             frmAbout.LDT = "20240102030405";
-            foreach (var step in new[] { Tuple.Create("aboutMenuItem", typeof(frmAbout), "Licence date: 20240102030405"), Tuple.Create("registerMenuItem", typeof(frmAdeia), "Activated: No"), Tuple.Create("uninstallMenuItem", typeof(frmUninstallQuestionnaire), "What would make you uninstall") })
+            foreach (var step in new[] { Tuple.Create("aboutMenuItem", typeof(frmAbout), "Licence date: 20240102030405"), Tuple.Create("licenceInfoMenuItem", typeof(frmAdeia), "Activated: No"), Tuple.Create("uninstallMenuItem", typeof(frmUninstallQuestionnaire), "What would make you uninstall") })
             {
                 ToolStripItem item = App.Get<ToolStripItem>(step.Item1);
                 App.Post(() => item.PerformClick());

@@ -31,12 +31,12 @@ namespace IxveZo.PhotoSideBySide
         public int LastPicMouseMoveY = -1;
         public float ScaleStep = 0.0025f;
 
-        public int ZoomMode;
+        public ZOOM_MODE ZoomMode;
         public int ZoomModeLeft;
         public int ZoomModeTop;
         public int ZoomModeRight;
         public int ZoomModeBottom;
-        public int CropMode;
+        public CROP_MODE CropMode;
         public Point CropModeLeftTop = Point.Empty;
         public Point CropModeRightBottom = Point.Empty;
         public int OldHScrollValue = -1;
@@ -70,7 +70,7 @@ namespace IxveZo.PhotoSideBySide
                 }
                 if (OverlayCompareImageArgs != null)
                 {
-                    if (!frmImage.Instance.InHandlelZoom)
+                    if (!frmImage.Instance.InHandleZoom)
                     {
                         // Moves the overlay by the requested change, not the clamped one: setting
                         // 150 from 100 adds 50. This is skipped while frmImage is inside its zoom
@@ -110,7 +110,7 @@ namespace IxveZo.PhotoSideBySide
                 }
                 if (OverlayCompareImageArgs != null)
                 {
-                    if (!frmImage.Instance.InHandlelZoom)
+                    if (!frmImage.Instance.InHandleZoom)
                     {
                         OverlayOffsetY = OverlayOffsetY + (value - iOldTop);
                     }
@@ -144,22 +144,22 @@ namespace IxveZo.PhotoSideBySide
             get
             {
                 // Pixels per ruler unit at zoom 1. Modes not listed here keep 100.
-                int PixelsPerScaleValue = 100;
+                int iPixelsPerScaleValue = 100;
                 if (RulerHorizontal.ScaleMode == enumScaleMode.smCentimetres)
-                    PixelsPerScaleValue = 262;
+                    iPixelsPerScaleValue = 262;
                 else if (RulerHorizontal.ScaleMode == enumScaleMode.smMillimetres)
-                    PixelsPerScaleValue = 27;
+                    iPixelsPerScaleValue = 27;
                 else if (RulerHorizontal.ScaleMode == enumScaleMode.smInches)
-                    PixelsPerScaleValue = 660;
+                    iPixelsPerScaleValue = 660;
                 else if (RulerHorizontal.ScaleMode == enumScaleMode.smPoints)
-                    PixelsPerScaleValue = 660;
+                    iPixelsPerScaleValue = 660;
                 else if (RulerHorizontal.ScaleMode == enumScaleMode.smPixels)
-                    PixelsPerScaleValue = 100;
+                    iPixelsPerScaleValue = 100;
 
                 if (RulerHorizontal.ScaleMode == enumScaleMode.smPixels)
-                    return Convert.ToInt32(PixelsPerScaleValue * RulerHorizontal.ZoomFactor);
+                    return Convert.ToInt32(iPixelsPerScaleValue * RulerHorizontal.ZoomFactor);
                 else
-                    return Convert.ToInt32((PixelsPerScaleValue * RulerHorizontal.ZoomFactor * (fLogicalDPI / 480)));
+                    return Convert.ToInt32((iPixelsPerScaleValue * RulerHorizontal.ZoomFactor * (fLogicalDPI / 480)));
             }
         }
 
@@ -204,7 +204,7 @@ namespace IxveZo.PhotoSideBySide
                     else
                         OldScale = fScale;
 
-                    fScale = (float)value;
+                    fScale = value;
                     // Truncated to a whole percent: 1.255 becomes 125.
                     int iScale = (int)(fScale * 100);
                     TxtInfo.Text = Filename;
@@ -486,25 +486,25 @@ namespace IxveZo.PhotoSideBySide
         {
             // Runs the full constructor again, so the file is reloaded and any overlay properties
             // window is closed. Scrollbars are left untouched.
-            ImageArgs o = new ImageArgs(Filepath, PictureBox, Panel, CmbZoom, TbZoom, PicOverview, HScrollBar, VScrollBar, TxtInfo, MoleImage, TxtComments, TxtDiagnosis, false, IsMainImgArgs);
-            o.Filename = Filename;
+            ImageArgs clone = new ImageArgs(Filepath, PictureBox, Panel, CmbZoom, TbZoom, PicOverview, HScrollBar, VScrollBar, TxtInfo, MoleImage, TxtComments, TxtDiagnosis, false, IsMainImgArgs);
+            clone.Filename = Filename;
             // The clone shares this Image object, so disposing either instance disposes the bitmap
             // for both; the one the constructor read is disposed.
-            o.bmp.Dispose();
-            o.bmp = bmp;
+            clone.bmp.Dispose();
+            clone.bmp = bmp;
             // The size comes first: Left and Top are clamped against it.
-            o.Width = Width;
-            o.Height = Height;
-            o.Left = Left;
-            o.Top = Top;
-            o.Rotate = Rotate;
-            o.Scale = Scale;
-            o.Brightness = Brightness;
-            o.Gamma = Gamma;
-            o.Contrast = Contrast;
-            o.Comments = Comments;
-            o.Diagnosis = Diagnosis;
-            return o;
+            clone.Width = Width;
+            clone.Height = Height;
+            clone.Left = Left;
+            clone.Top = Top;
+            clone.Rotate = Rotate;
+            clone.Scale = Scale;
+            clone.Brightness = Brightness;
+            clone.Gamma = Gamma;
+            clone.Contrast = Contrast;
+            clone.Comments = Comments;
+            clone.Diagnosis = Diagnosis;
+            return clone;
         }
 
         public Image UndoBmp

@@ -25,15 +25,15 @@ namespace IxveZo.PhotoSideBySide
             this.compareHScroll = new System.Windows.Forms.HScrollBar();
             this.bottomPanel = new System.Windows.Forms.Panel();
             this.compareToolsPanel = new System.Windows.Forms.Panel();
-            this.mainZoomInButton = new IxveZo.PhotoSideBySide.CustomButton();
-            this.flipButton = new IxveZo.PhotoSideBySide.CustomButton();
-            this.gridStyleButton = new IxveZo.PhotoSideBySide.CustomButton();
-            this.rotateLeftButton = new IxveZo.PhotoSideBySide.CustomButton();
-            this.mainFitButton = new IxveZo.PhotoSideBySide.CustomButton();
-            this.swapButton = new IxveZo.PhotoSideBySide.CustomButton();
-            this.syncButton = new IxveZo.PhotoSideBySide.CustomButton();
+            this.compareToggleButton = new IxveZo.PhotoSideBySide.CustomButton();
+            this.noGridButton = new IxveZo.PhotoSideBySide.CustomButton();
+            this.centreLinesButton = new IxveZo.PhotoSideBySide.CustomButton();
+            this.gridButton = new IxveZo.PhotoSideBySide.CustomButton();
+            this.zoomToolButton = new IxveZo.PhotoSideBySide.CustomButton();
+            this.cropButton = new IxveZo.PhotoSideBySide.CustomButton();
+            this.fullScreenButton = new IxveZo.PhotoSideBySide.CustomButton();
             this.rulerButton = new IxveZo.PhotoSideBySide.CustomButton();
-            this.syncZoomButton = new IxveZo.PhotoSideBySide.CustomButton();
+            this.overlayButton = new IxveZo.PhotoSideBySide.CustomButton();
             this.chkSyncZoom = new System.Windows.Forms.CheckBox();
             this.rulerLabel = new System.Windows.Forms.Label();
             this.txtMainInfo = new System.Windows.Forms.TextBox();
@@ -53,22 +53,22 @@ namespace IxveZo.PhotoSideBySide
             this.compareZoomComboBox = new IxveZo.PhotoSideBySide.CustomComboBox();
             this.tbCompare = new System.Windows.Forms.TrackBar();
             this.toolsGroupBox = new System.Windows.Forms.GroupBox();
-            this.toolsButton1 = new IxveZo.PhotoSideBySide.CustomButton();
-            this.toolsButton2 = new IxveZo.PhotoSideBySide.CustomButton();
-            this.toolsButton3 = new IxveZo.PhotoSideBySide.CustomButton();
-            this.toolsButton4 = new IxveZo.PhotoSideBySide.CustomButton();
+            this.compareFirstButton = new IxveZo.PhotoSideBySide.CustomButton();
+            this.comparePreviousButton = new IxveZo.PhotoSideBySide.CustomButton();
+            this.compareNextButton = new IxveZo.PhotoSideBySide.CustomButton();
+            this.compareLastButton = new IxveZo.PhotoSideBySide.CustomButton();
             this.compareSaveButton = new IxveZo.PhotoSideBySide.CustomButton();
             this.mainMenuStrip = new System.Windows.Forms.MenuStrip();
-            this.fileMenuItem = new IxveZo.PhotoSideBySide.CustomMainMenuItem();
+            this.firstPhotoMenuItem = new IxveZo.PhotoSideBySide.CustomMainMenuItem();
             this.openMenuItem = new IxveZo.PhotoSideBySide.CustomMainMenuItem();
             this.mainHistoryMenuItem = new IxveZo.PhotoSideBySide.CustomMainMenuItem();
             this.editSeparator1 = new System.Windows.Forms.ToolStripSeparator();
             this.tiMainSave = new IxveZo.PhotoSideBySide.CustomMainMenuItem();
-            this.saveMenuItem = new IxveZo.PhotoSideBySide.CustomMainMenuItem();
+            this.mainSaveAsMenuItem = new IxveZo.PhotoSideBySide.CustomMainMenuItem();
             this.printMenuItem = new IxveZo.PhotoSideBySide.CustomMainMenuItem();
             this.printPreviewMenuItem = new IxveZo.PhotoSideBySide.CustomMainMenuItem();
             this.mainPrintSetupMenuItem = new IxveZo.PhotoSideBySide.CustomMainMenuItem();
-            this.mainSaveMenuItem = new IxveZo.PhotoSideBySide.CustomMainMenuItem();
+            this.mainPrintBothMenuItem = new IxveZo.PhotoSideBySide.CustomMainMenuItem();
             this.editSeparator2 = new System.Windows.Forms.ToolStripSeparator();
             this.tiMainUndo = new IxveZo.PhotoSideBySide.CustomMainMenuItem();
             this.mainReloadMenuItem = new IxveZo.PhotoSideBySide.CustomMainMenuItem();
@@ -87,9 +87,9 @@ namespace IxveZo.PhotoSideBySide
             this.mainImageInfoMenuItem = new IxveZo.PhotoSideBySide.CustomMainMenuItem();
             this.mainExplorerMenuItem = new IxveZo.PhotoSideBySide.CustomMainMenuItem();
             this.rulerSeparator2 = new System.Windows.Forms.ToolStripSeparator();
-            this.rulerResetMenuItem = new IxveZo.PhotoSideBySide.CustomMainMenuItem();
+            this.mainActualSizeMenuItem = new IxveZo.PhotoSideBySide.CustomMainMenuItem();
             this.tiViewRulerMeasureDistance = new IxveZo.PhotoSideBySide.CustomMainMenuItem();
-            this.closeMenuItem = new IxveZo.PhotoSideBySide.CustomMainMenuItem();
+            this.secondPhotoMenuItem = new IxveZo.PhotoSideBySide.CustomMainMenuItem();
             this.compareOpenMenuItem = new IxveZo.PhotoSideBySide.CustomMainMenuItem();
             this.compareCloseMenuItem = new IxveZo.PhotoSideBySide.CustomMainMenuItem();
             this.syncSeparator1 = new System.Windows.Forms.ToolStripSeparator();
@@ -98,7 +98,7 @@ namespace IxveZo.PhotoSideBySide
             this.comparePrintMenuItem = new IxveZo.PhotoSideBySide.CustomMainMenuItem();
             this.comparePrintPreviewMenuItem = new IxveZo.PhotoSideBySide.CustomMainMenuItem();
             this.comparePrintSetupMenuItem = new IxveZo.PhotoSideBySide.CustomMainMenuItem();
-            this.compareSaveMenuItem = new IxveZo.PhotoSideBySide.CustomMainMenuItem();
+            this.comparePrintBothMenuItem = new IxveZo.PhotoSideBySide.CustomMainMenuItem();
             this.syncSeparator2 = new System.Windows.Forms.ToolStripSeparator();
             this.tiCompareUndo = new IxveZo.PhotoSideBySide.CustomMainMenuItem();
             this.compareReloadMenuItem = new IxveZo.PhotoSideBySide.CustomMainMenuItem();
@@ -112,30 +112,30 @@ namespace IxveZo.PhotoSideBySide
             this.compareBrightnessMenuItem = new IxveZo.PhotoSideBySide.CustomMainMenuItem();
             this.compareCropMenuItem = new IxveZo.PhotoSideBySide.CustomMainMenuItem();
             this.compareFitMenuItem = new IxveZo.PhotoSideBySide.CustomMainMenuItem();
-            this.compareViewMenuItem = new IxveZo.PhotoSideBySide.CustomMainMenuItem();
+            this.compareRefreshMenuItem = new IxveZo.PhotoSideBySide.CustomMainMenuItem();
             this.swapSeparator = new System.Windows.Forms.ToolStripSeparator();
             this.compareImageInfoMenuItem = new IxveZo.PhotoSideBySide.CustomMainMenuItem();
             this.compareExplorerMenuItem = new IxveZo.PhotoSideBySide.CustomMainMenuItem();
             this.rulerSeparator3 = new System.Windows.Forms.ToolStripSeparator();
-            this.rulerOptionsMenuItem = new IxveZo.PhotoSideBySide.CustomMainMenuItem();
+            this.compareActualSizeMenuItem = new IxveZo.PhotoSideBySide.CustomMainMenuItem();
             this.tiViewRulerMeasureDistanceCompare = new IxveZo.PhotoSideBySide.CustomMainMenuItem();
             this.viewMenuItem = new IxveZo.PhotoSideBySide.CustomMainMenuItem();
-            this.zoomInMenuItem = new IxveZo.PhotoSideBySide.CustomMainMenuItem();
+            this.zoomToolMenuItem = new IxveZo.PhotoSideBySide.CustomMainMenuItem();
             this.zoomOutMenuItem = new IxveZo.PhotoSideBySide.CustomMainMenuItem();
             this.fitToWindowMenuItem = new IxveZo.PhotoSideBySide.CustomMainMenuItem();
             this.selectionMenuItem = new IxveZo.PhotoSideBySide.CustomMainMenuItem();
             this.rotateMenuItem = new IxveZo.PhotoSideBySide.CustomMainMenuItem();
             this.viewSeparator1 = new System.Windows.Forms.ToolStripSeparator();
-            this.compareHistoryMenuItem = new IxveZo.PhotoSideBySide.CustomMainMenuItem();
-            this.statusBarMenuItem = new IxveZo.PhotoSideBySide.CustomMainMenuItem();
+            this.fullScreenMenuItem = new IxveZo.PhotoSideBySide.CustomMainMenuItem();
+            this.bottomPanelMenuItem = new IxveZo.PhotoSideBySide.CustomMainMenuItem();
             this.viewSeparator2 = new System.Windows.Forms.ToolStripSeparator();
             this.tiViewRuler = new IxveZo.PhotoSideBySide.CustomMainMenuItem();
             this.rulerUnitsMenuItem = new IxveZo.PhotoSideBySide.CustomMainMenuItem();
-            this.mainInfoMenuItem = new IxveZo.PhotoSideBySide.CustomMainMenuItem();
+            this.menuItemScaleCentimetres = new IxveZo.PhotoSideBySide.CustomMainMenuItem();
             this.menuItemScaleMetric = new System.Windows.Forms.ToolStripMenuItem();
-            this.compareInfoMenuItem = new IxveZo.PhotoSideBySide.CustomMainMenuItem();
+            this.menuItemScaleInches = new IxveZo.PhotoSideBySide.CustomMainMenuItem();
             this.menuItemScalePoints = new System.Windows.Forms.ToolStripMenuItem();
-            this.linkMenuItem = new IxveZo.PhotoSideBySide.CustomMainMenuItem();
+            this.menuItemScalePixels = new IxveZo.PhotoSideBySide.CustomMainMenuItem();
             this.toolsMenuItem = new IxveZo.PhotoSideBySide.CustomMainMenuItem();
             this.settingsMenuItem = new IxveZo.PhotoSideBySide.CustomMainMenuItem();
             this.languageMenuItem = new IxveZo.PhotoSideBySide.CustomMainMenuItem();
@@ -152,13 +152,13 @@ namespace IxveZo.PhotoSideBySide
             this.helpTopicsMenuItem = new IxveZo.PhotoSideBySide.CustomMainMenuItem();
             this.websiteMenuItem = new IxveZo.PhotoSideBySide.CustomMainMenuItem();
             this.homePageMenuItem = new IxveZo.PhotoSideBySide.CustomMainMenuItem();
-            this.feedbackMenuItem = new IxveZo.PhotoSideBySide.CustomMainMenuItem();
+            this.supportMenuItem = new IxveZo.PhotoSideBySide.CustomMainMenuItem();
             this.helpSeparator1 = new System.Windows.Forms.ToolStripSeparator();
-            this.registerMenuItem = new IxveZo.PhotoSideBySide.CustomMainMenuItem();
+            this.licenceInfoMenuItem = new IxveZo.PhotoSideBySide.CustomMainMenuItem();
             this.purchaseMenuItem = new IxveZo.PhotoSideBySide.CustomMainMenuItem();
             this.uninstallMenuItem = new IxveZo.PhotoSideBySide.CustomMainMenuItem();
             this.helpSeparator2 = new System.Windows.Forms.ToolStripSeparator();
-            this.checkUpdateMenuItem = new IxveZo.PhotoSideBySide.CustomMainMenuItem();
+            this.versionMenuItem = new IxveZo.PhotoSideBySide.CustomMainMenuItem();
             this.aboutMenuItem = new IxveZo.PhotoSideBySide.CustomMainMenuItem();
             this.saveDialog = new System.Windows.Forms.SaveFileDialog();
             this.openFileDialog = new System.Windows.Forms.OpenFileDialog();
@@ -221,12 +221,12 @@ namespace IxveZo.PhotoSideBySide
             this.mainPictureBox.TabStop = false;
             this.mainPictureBox.Paint += new System.Windows.Forms.PaintEventHandler(this.PaintMainImage);
             this.mainPictureBox.MouseDown += new System.Windows.Forms.MouseEventHandler(this.OnMainPictureMouseDown);
-            this.mainPictureBox.MouseClick += new System.Windows.Forms.MouseEventHandler(this.MainImageMouseDown);
+            this.mainPictureBox.MouseClick += new System.Windows.Forms.MouseEventHandler(this.MainImageMouseClick);
             this.mainPictureBox.MouseMove += new System.Windows.Forms.MouseEventHandler(this.OnMainPictureMouseMove);
             this.mainPictureBox.MouseUp += new System.Windows.Forms.MouseEventHandler(this.OnMainPictureMouseUp);
             this.mainPictureBox.MouseEnter += new System.EventHandler(this.picMain_MouseEnter);
-            this.mainPictureBox.DragOver += new System.Windows.Forms.DragEventHandler(this.OnMainDragDrop);
-            this.mainPictureBox.DragDrop += new System.Windows.Forms.DragEventHandler(this.OnCompareDragDrop);
+            this.mainPictureBox.DragOver += new System.Windows.Forms.DragEventHandler(this.OnPictureDragOver);
+            this.mainPictureBox.DragDrop += new System.Windows.Forms.DragEventHandler(this.OnPictureDragDrop);
             // 
             // mainVScroll
             // 
@@ -288,12 +288,12 @@ namespace IxveZo.PhotoSideBySide
             this.comparePictureBox.TabStop = false;
             this.comparePictureBox.Paint += new System.Windows.Forms.PaintEventHandler(this.PaintCompareView);
             this.comparePictureBox.MouseDown += new System.Windows.Forms.MouseEventHandler(this.OnComparePictureMouseDown);
-            this.comparePictureBox.MouseClick += new System.Windows.Forms.MouseEventHandler(this.CompareImageMouseDown);
+            this.comparePictureBox.MouseClick += new System.Windows.Forms.MouseEventHandler(this.CompareImageMouseClick);
             this.comparePictureBox.MouseMove += new System.Windows.Forms.MouseEventHandler(this.OnComparePictureMouseMove);
             this.comparePictureBox.MouseUp += new System.Windows.Forms.MouseEventHandler(this.OnComparePictureMouseUp);
             this.comparePictureBox.MouseEnter += new System.EventHandler(this.picMain_MouseEnter);
-            this.comparePictureBox.DragOver += new System.Windows.Forms.DragEventHandler(this.OnMainDragDrop);
-            this.comparePictureBox.DragDrop += new System.Windows.Forms.DragEventHandler(this.OnCompareDragDrop);
+            this.comparePictureBox.DragOver += new System.Windows.Forms.DragEventHandler(this.OnPictureDragOver);
+            this.comparePictureBox.DragDrop += new System.Windows.Forms.DragEventHandler(this.OnPictureDragDrop);
             // 
             // compareVScroll
             // 
@@ -315,13 +315,13 @@ namespace IxveZo.PhotoSideBySide
             // 
             // bottomPanel
             // 
-            this.bottomPanel.Controls.Add(this.mainZoomInButton);
-            this.bottomPanel.Controls.Add(this.flipButton);
-            this.bottomPanel.Controls.Add(this.gridStyleButton);
-            this.bottomPanel.Controls.Add(this.rotateLeftButton);
-            this.bottomPanel.Controls.Add(this.mainFitButton);
-            this.bottomPanel.Controls.Add(this.swapButton);
-            this.bottomPanel.Controls.Add(this.syncButton);
+            this.bottomPanel.Controls.Add(this.compareToggleButton);
+            this.bottomPanel.Controls.Add(this.noGridButton);
+            this.bottomPanel.Controls.Add(this.centreLinesButton);
+            this.bottomPanel.Controls.Add(this.gridButton);
+            this.bottomPanel.Controls.Add(this.zoomToolButton);
+            this.bottomPanel.Controls.Add(this.cropButton);
+            this.bottomPanel.Controls.Add(this.fullScreenButton);
             this.bottomPanel.Controls.Add(this.rulerButton);
             this.bottomPanel.Controls.Add(this.rulerLabel);
             this.bottomPanel.Controls.Add(this.mainGroupBox);
@@ -331,62 +331,62 @@ namespace IxveZo.PhotoSideBySide
             this.bottomPanel.Name = "bottomPanel";
             this.bottomPanel.Size = new System.Drawing.Size(1000, 152);
             // 
-            // mainZoomInButton
+            // compareToggleButton
             // 
-            this.mainZoomInButton.Location = new System.Drawing.Point(4, 4);
-            this.mainZoomInButton.Name = "mainZoomInButton";
-            this.mainZoomInButton.Size = new System.Drawing.Size(84, 24);
-            this.mainZoomInButton.Text = Licensing.LocalizedStrings.LocalizeText(Licensing.StringPool.ReadString(13911));
-            this.mainZoomInButton.Click += new System.EventHandler(this.ToggleCommentsVisibility);
+            this.compareToggleButton.Location = new System.Drawing.Point(4, 4);
+            this.compareToggleButton.Name = "compareToggleButton";
+            this.compareToggleButton.Size = new System.Drawing.Size(84, 24);
+            this.compareToggleButton.Text = Licensing.LocalizedStrings.LocalizeText(Licensing.StringPool.ReadString(13911));
+            this.compareToggleButton.Click += new System.EventHandler(this.ToggleCompareView);
             // 
-            // flipButton
+            // noGridButton
             // 
-            this.flipButton.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
-            this.flipButton.Location = new System.Drawing.Point(92, 4);
-            this.flipButton.Name = "flipButton";
-            this.flipButton.Size = new System.Drawing.Size(84, 24);
-            this.flipButton.Text = "No grid";
-            this.flipButton.Click += new System.EventHandler(this.SetGridStyleZero);
+            this.noGridButton.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
+            this.noGridButton.Location = new System.Drawing.Point(92, 4);
+            this.noGridButton.Name = "noGridButton";
+            this.noGridButton.Size = new System.Drawing.Size(84, 24);
+            this.noGridButton.Text = "No grid";
+            this.noGridButton.Click += new System.EventHandler(this.SetGridStyleZero);
             // 
-            // gridStyleButton
+            // centreLinesButton
             // 
-            this.gridStyleButton.Location = new System.Drawing.Point(180, 4);
-            this.gridStyleButton.Name = "gridStyleButton";
-            this.gridStyleButton.Size = new System.Drawing.Size(84, 24);
-            this.gridStyleButton.Text = "Centre lines";
-            this.gridStyleButton.Click += new System.EventHandler(this.InitializeGridView);
+            this.centreLinesButton.Location = new System.Drawing.Point(180, 4);
+            this.centreLinesButton.Name = "centreLinesButton";
+            this.centreLinesButton.Size = new System.Drawing.Size(84, 24);
+            this.centreLinesButton.Text = "Centre lines";
+            this.centreLinesButton.Click += new System.EventHandler(this.SetGridStyleOne);
             // 
-            // rotateLeftButton
+            // gridButton
             // 
-            this.rotateLeftButton.Location = new System.Drawing.Point(268, 4);
-            this.rotateLeftButton.Name = "rotateLeftButton";
-            this.rotateLeftButton.Size = new System.Drawing.Size(84, 24);
-            this.rotateLeftButton.Text = "Grid";
-            this.rotateLeftButton.Click += new System.EventHandler(this.SetGridStyleTwo);
+            this.gridButton.Location = new System.Drawing.Point(268, 4);
+            this.gridButton.Name = "gridButton";
+            this.gridButton.Size = new System.Drawing.Size(84, 24);
+            this.gridButton.Text = "Grid";
+            this.gridButton.Click += new System.EventHandler(this.SetGridStyleTwo);
             // 
-            // mainFitButton
+            // zoomToolButton
             // 
-            this.mainFitButton.Location = new System.Drawing.Point(356, 4);
-            this.mainFitButton.Name = "mainFitButton";
-            this.mainFitButton.Size = new System.Drawing.Size(84, 24);
-            this.mainFitButton.Text = "Zoom";
-            this.mainFitButton.Click += new System.EventHandler(this.ZoomMainFitHandler);
+            this.zoomToolButton.Location = new System.Drawing.Point(356, 4);
+            this.zoomToolButton.Name = "zoomToolButton";
+            this.zoomToolButton.Size = new System.Drawing.Size(84, 24);
+            this.zoomToolButton.Text = "Zoom";
+            this.zoomToolButton.Click += new System.EventHandler(this.ZoomToolButtonClick);
             // 
-            // swapButton
+            // cropButton
             // 
-            this.swapButton.Location = new System.Drawing.Point(444, 4);
-            this.swapButton.Name = "swapButton";
-            this.swapButton.Size = new System.Drawing.Size(84, 24);
-            this.swapButton.Text = "Crop";
-            this.swapButton.Click += new System.EventHandler(this.btnCrop_Click);
+            this.cropButton.Location = new System.Drawing.Point(444, 4);
+            this.cropButton.Name = "cropButton";
+            this.cropButton.Size = new System.Drawing.Size(84, 24);
+            this.cropButton.Text = "Crop";
+            this.cropButton.Click += new System.EventHandler(this.btnCrop_Click);
             // 
-            // syncButton
+            // fullScreenButton
             // 
-            this.syncButton.Location = new System.Drawing.Point(532, 4);
-            this.syncButton.Name = "syncButton";
-            this.syncButton.Size = new System.Drawing.Size(84, 24);
-            this.syncButton.Text = "Full screen";
-            this.syncButton.Click += new System.EventHandler(this.btnFullScreen_Click);
+            this.fullScreenButton.Location = new System.Drawing.Point(532, 4);
+            this.fullScreenButton.Name = "fullScreenButton";
+            this.fullScreenButton.Size = new System.Drawing.Size(84, 24);
+            this.fullScreenButton.Text = "Full screen";
+            this.fullScreenButton.Click += new System.EventHandler(this.btnFullScreen_Click);
             // 
             // rulerButton
             // 
@@ -394,15 +394,15 @@ namespace IxveZo.PhotoSideBySide
             this.rulerButton.Name = "rulerButton";
             this.rulerButton.Size = new System.Drawing.Size(84, 24);
             this.rulerButton.Text = "Rulers";
-            this.rulerButton.Click += new System.EventHandler(this.OnViewRulerClick2);
+            this.rulerButton.Click += new System.EventHandler(this.OnViewRulerClick);
             // 
-            // syncZoomButton
+            // overlayButton
             // 
-            this.syncZoomButton.Location = new System.Drawing.Point(0, 4);
-            this.syncZoomButton.Name = "syncZoomButton";
-            this.syncZoomButton.Size = new System.Drawing.Size(84, 24);
-            this.syncZoomButton.Text = "Overlay";
-            this.syncZoomButton.Click += new System.EventHandler(this.OnOverlayOpenClick);
+            this.overlayButton.Location = new System.Drawing.Point(0, 4);
+            this.overlayButton.Name = "overlayButton";
+            this.overlayButton.Size = new System.Drawing.Size(84, 24);
+            this.overlayButton.Text = "Overlay";
+            this.overlayButton.Click += new System.EventHandler(this.OnOverlayOpenClick);
             // 
             // chkSyncZoom
             // 
@@ -536,12 +536,12 @@ namespace IxveZo.PhotoSideBySide
             this.mainCropButton.Name = "mainCropButton";
             this.mainCropButton.Size = new System.Drawing.Size(60, 24);
             this.mainCropButton.Text = "Crop";
-            this.mainCropButton.Click += new System.EventHandler(this.ActivateMainView);
+            this.mainCropButton.Click += new System.EventHandler(this.CropMainButtonClick);
             // 
             // compareToolsPanel: holds the tools that act on both photos. SetMainControlsEnabled
             // shows it with the first photo and SetCompareControlsEnabled shows them with the second.
             // 
-            this.compareToolsPanel.Controls.Add(this.syncZoomButton);
+            this.compareToolsPanel.Controls.Add(this.overlayButton);
             this.compareToolsPanel.Controls.Add(this.chkSyncZoom);
             this.compareToolsPanel.Location = new System.Drawing.Point(708, 0);
             this.compareToolsPanel.Name = "compareToolsPanel";
@@ -556,10 +556,10 @@ namespace IxveZo.PhotoSideBySide
             this.toolsGroupBox.Controls.Add(this.picOverviewCompare);
             this.toolsGroupBox.Controls.Add(this.compareZoomComboBox);
             this.toolsGroupBox.Controls.Add(this.tbCompare);
-            this.toolsGroupBox.Controls.Add(this.toolsButton1);
-            this.toolsGroupBox.Controls.Add(this.toolsButton2);
-            this.toolsGroupBox.Controls.Add(this.toolsButton3);
-            this.toolsGroupBox.Controls.Add(this.toolsButton4);
+            this.toolsGroupBox.Controls.Add(this.compareFirstButton);
+            this.toolsGroupBox.Controls.Add(this.comparePreviousButton);
+            this.toolsGroupBox.Controls.Add(this.compareNextButton);
+            this.toolsGroupBox.Controls.Add(this.compareLastButton);
             this.toolsGroupBox.Controls.Add(this.compareSaveButton);
             this.toolsGroupBox.Location = new System.Drawing.Point(546, 578);
             this.toolsGroupBox.Name = "toolsGroupBox";
@@ -625,37 +625,37 @@ namespace IxveZo.PhotoSideBySide
             this.tbCompare.Value = IxveZo.PhotoSideBySide.Properties.Settings.Default.ZoomSliderMin;
             this.tbCompare.ValueChanged += new System.EventHandler(this.OnCompareZoomTrackChanged);
             // 
-            // toolsButton1
+            // compareFirstButton
             // 
-            this.toolsButton1.Location = new System.Drawing.Point(244, 90);
-            this.toolsButton1.Name = "toolsButton1";
-            this.toolsButton1.Size = new System.Drawing.Size(30, 24);
-            this.toolsButton1.Text = "|<";
-            this.toolsButton1.Click += new System.EventHandler(this.OnCompareImageCommandOne);
+            this.compareFirstButton.Location = new System.Drawing.Point(244, 90);
+            this.compareFirstButton.Name = "compareFirstButton";
+            this.compareFirstButton.Size = new System.Drawing.Size(30, 24);
+            this.compareFirstButton.Text = "|<";
+            this.compareFirstButton.Click += new System.EventHandler(this.LoadFirstComparePhotoClick);
             // 
-            // toolsButton2
+            // comparePreviousButton
             // 
-            this.toolsButton2.Location = new System.Drawing.Point(276, 90);
-            this.toolsButton2.Name = "toolsButton2";
-            this.toolsButton2.Size = new System.Drawing.Size(30, 24);
-            this.toolsButton2.Text = "<";
-            this.toolsButton2.Click += new System.EventHandler(this.OnCompareImageCommandTwo);
+            this.comparePreviousButton.Location = new System.Drawing.Point(276, 90);
+            this.comparePreviousButton.Name = "comparePreviousButton";
+            this.comparePreviousButton.Size = new System.Drawing.Size(30, 24);
+            this.comparePreviousButton.Text = "<";
+            this.comparePreviousButton.Click += new System.EventHandler(this.LoadPreviousComparePhotoClick);
             // 
-            // toolsButton3
+            // compareNextButton
             // 
-            this.toolsButton3.Location = new System.Drawing.Point(308, 90);
-            this.toolsButton3.Name = "toolsButton3";
-            this.toolsButton3.Size = new System.Drawing.Size(30, 24);
-            this.toolsButton3.Text = ">";
-            this.toolsButton3.Click += new System.EventHandler(this.OnCompareImageCommandThree);
+            this.compareNextButton.Location = new System.Drawing.Point(308, 90);
+            this.compareNextButton.Name = "compareNextButton";
+            this.compareNextButton.Size = new System.Drawing.Size(30, 24);
+            this.compareNextButton.Text = ">";
+            this.compareNextButton.Click += new System.EventHandler(this.LoadNextComparePhotoClick);
             // 
-            // toolsButton4
+            // compareLastButton
             // 
-            this.toolsButton4.Location = new System.Drawing.Point(340, 90);
-            this.toolsButton4.Name = "toolsButton4";
-            this.toolsButton4.Size = new System.Drawing.Size(30, 24);
-            this.toolsButton4.Text = ">|";
-            this.toolsButton4.Click += new System.EventHandler(this.OnCompareImageCommandFour);
+            this.compareLastButton.Location = new System.Drawing.Point(340, 90);
+            this.compareLastButton.Name = "compareLastButton";
+            this.compareLastButton.Size = new System.Drawing.Size(30, 24);
+            this.compareLastButton.Text = ">|";
+            this.compareLastButton.Click += new System.EventHandler(this.LoadLastComparePhotoClick);
             // 
             // compareSaveButton
             // 
@@ -664,7 +664,7 @@ namespace IxveZo.PhotoSideBySide
             this.compareSaveButton.Name = "compareSaveButton";
             this.compareSaveButton.Size = new System.Drawing.Size(60, 24);
             this.compareSaveButton.Text = "Save";
-            this.compareSaveButton.Click += new System.EventHandler(this.SaveCompareImage2);
+            this.compareSaveButton.Click += new System.EventHandler(this.SaveCompareButtonClick);
             // 
             // mainMenuStrip
             // 
@@ -672,8 +672,8 @@ namespace IxveZo.PhotoSideBySide
             this.mainMenuStrip.AutoSize = false;
             this.mainMenuStrip.Dock = System.Windows.Forms.DockStyle.None;
             this.mainMenuStrip.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
-                this.fileMenuItem,
-                this.closeMenuItem,
+                this.firstPhotoMenuItem,
+                this.secondPhotoMenuItem,
                 this.viewMenuItem,
                 this.toolsMenuItem,
                 this.helpMenuItem});
@@ -681,18 +681,18 @@ namespace IxveZo.PhotoSideBySide
             this.mainMenuStrip.Name = "mainMenuStrip";
             this.mainMenuStrip.Size = new System.Drawing.Size(1000, 24);
             // 
-            // fileMenuItem
+            // firstPhotoMenuItem
             // 
-            this.fileMenuItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.firstPhotoMenuItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
                 this.openMenuItem,
                 this.mainHistoryMenuItem,
                 this.editSeparator1,
                 this.tiMainSave,
-                this.saveMenuItem,
+                this.mainSaveAsMenuItem,
                 this.printMenuItem,
                 this.printPreviewMenuItem,
                 this.mainPrintSetupMenuItem,
-                this.mainSaveMenuItem,
+                this.mainPrintBothMenuItem,
                 this.editSeparator2,
                 this.tiMainUndo,
                 this.mainReloadMenuItem,
@@ -708,10 +708,10 @@ namespace IxveZo.PhotoSideBySide
                 this.slideshowMenuItem,
                 this.sendEmailMenuItem,
                 this.rulerSeparator2,
-                this.rulerResetMenuItem,
+                this.mainActualSizeMenuItem,
                 this.tiViewRulerMeasureDistance});
-            this.fileMenuItem.Name = "fileMenuItem";
-            this.fileMenuItem.Text = "First photo";
+            this.firstPhotoMenuItem.Name = "firstPhotoMenuItem";
+            this.firstPhotoMenuItem.Text = "First photo";
             // 
             // openMenuItem
             // 
@@ -736,11 +736,11 @@ namespace IxveZo.PhotoSideBySide
             this.tiMainSave.Text = "Save";
             this.tiMainSave.Click += new System.EventHandler(this.SaveMainImage);
             // 
-            // saveMenuItem
+            // mainSaveAsMenuItem
             // 
-            this.saveMenuItem.Name = "saveMenuItem";
-            this.saveMenuItem.Text = "Save as...";
-            this.saveMenuItem.Click += new System.EventHandler(this.SaveMainImageAs);
+            this.mainSaveAsMenuItem.Name = "mainSaveAsMenuItem";
+            this.mainSaveAsMenuItem.Text = "Save as...";
+            this.mainSaveAsMenuItem.Click += new System.EventHandler(this.SaveMainImageAs);
             // 
             // printMenuItem
             // 
@@ -760,11 +760,11 @@ namespace IxveZo.PhotoSideBySide
             this.mainPrintSetupMenuItem.Text = "Print setup...";
             this.mainPrintSetupMenuItem.Click += new System.EventHandler(this.ShowMainPrintSetup);
             // 
-            // mainSaveMenuItem
+            // mainPrintBothMenuItem
             // 
-            this.mainSaveMenuItem.Name = "mainSaveMenuItem";
-            this.mainSaveMenuItem.Text = "Print both photos...";
-            this.mainSaveMenuItem.Click += new System.EventHandler(this.OnPrintClick);
+            this.mainPrintBothMenuItem.Name = "mainPrintBothMenuItem";
+            this.mainPrintBothMenuItem.Text = "Print both photos...";
+            this.mainPrintBothMenuItem.Click += new System.EventHandler(this.OnPrintClick);
             // 
             // editSeparator2
             // 
@@ -840,19 +840,19 @@ namespace IxveZo.PhotoSideBySide
             // 
             this.cropMenuItem.Name = "cropMenuItem";
             this.cropMenuItem.Text = "Crop";
-            this.cropMenuItem.Click += new System.EventHandler(this.ActivateMainFit);
+            this.cropMenuItem.Click += new System.EventHandler(this.CropMainMenuClick);
             // 
             // mainZoomMenuItem
             // 
             this.mainZoomMenuItem.Name = "mainZoomMenuItem";
             this.mainZoomMenuItem.Text = "Zoom tool";
-            this.mainZoomMenuItem.Click += new System.EventHandler(this.OnMainItemSelected);
+            this.mainZoomMenuItem.Click += new System.EventHandler(this.MainZoomToolClick);
             // 
             // mainFitMenuItem
             // 
             this.mainFitMenuItem.Name = "mainFitMenuItem";
             this.mainFitMenuItem.Text = "Fit to window";
-            this.mainFitMenuItem.Click += new System.EventHandler(this.ActivateMain);
+            this.mainFitMenuItem.Click += new System.EventHandler(this.FitMainToWindowClick);
             // 
             // editSeparator3
             // 
@@ -862,7 +862,7 @@ namespace IxveZo.PhotoSideBySide
             // 
             this.mainImageInfoMenuItem.Name = "mainImageInfoMenuItem";
             this.mainImageInfoMenuItem.Text = "Photo information...";
-            this.mainImageInfoMenuItem.Click += new System.EventHandler(this.ShowMainImageInfo2);
+            this.mainImageInfoMenuItem.Click += new System.EventHandler(this.ShowMainImageInfoClick);
             // 
             // mainExplorerMenuItem
             // 
@@ -874,23 +874,23 @@ namespace IxveZo.PhotoSideBySide
             // 
             this.rulerSeparator2.Name = "rulerSeparator2";
             // 
-            // rulerResetMenuItem
+            // mainActualSizeMenuItem
             // 
-            this.rulerResetMenuItem.Enabled = false;
-            this.rulerResetMenuItem.Name = "rulerResetMenuItem";
-            this.rulerResetMenuItem.Text = "Set actual size from two points";
-            this.rulerResetMenuItem.Click += new System.EventHandler(this.OnActualSizeClick);
+            this.mainActualSizeMenuItem.Enabled = false;
+            this.mainActualSizeMenuItem.Name = "mainActualSizeMenuItem";
+            this.mainActualSizeMenuItem.Text = "Set actual size from two points";
+            this.mainActualSizeMenuItem.Click += new System.EventHandler(this.OnActualSizeClick);
             // 
             // tiViewRulerMeasureDistance
             // 
             this.tiViewRulerMeasureDistance.Enabled = false;
             this.tiViewRulerMeasureDistance.Name = "tiViewRulerMeasureDistance";
             this.tiViewRulerMeasureDistance.Text = "Measure distance";
-            this.tiViewRulerMeasureDistance.Click += new System.EventHandler(this.OnViewRulerClick);
+            this.tiViewRulerMeasureDistance.Click += new System.EventHandler(this.OnMeasureDistanceClick);
             // 
-            // closeMenuItem
+            // secondPhotoMenuItem
             // 
-            this.closeMenuItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.secondPhotoMenuItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
                 this.compareOpenMenuItem,
                 this.compareCloseMenuItem,
                 this.syncSeparator1,
@@ -899,7 +899,7 @@ namespace IxveZo.PhotoSideBySide
                 this.comparePrintMenuItem,
                 this.comparePrintPreviewMenuItem,
                 this.comparePrintSetupMenuItem,
-                this.compareSaveMenuItem,
+                this.comparePrintBothMenuItem,
                 this.syncSeparator2,
                 this.tiCompareUndo,
                 this.compareReloadMenuItem,
@@ -908,15 +908,15 @@ namespace IxveZo.PhotoSideBySide
                 this.compareBrightnessMenuItem,
                 this.compareCropMenuItem,
                 this.compareFitMenuItem,
-                this.compareViewMenuItem,
+                this.compareRefreshMenuItem,
                 this.swapSeparator,
                 this.compareImageInfoMenuItem,
                 this.compareExplorerMenuItem,
                 this.rulerSeparator3,
-                this.rulerOptionsMenuItem,
+                this.compareActualSizeMenuItem,
                 this.tiViewRulerMeasureDistanceCompare});
-            this.closeMenuItem.Name = "closeMenuItem";
-            this.closeMenuItem.Text = "Second photo";
+            this.secondPhotoMenuItem.Name = "secondPhotoMenuItem";
+            this.secondPhotoMenuItem.Text = "Second photo";
             // 
             // compareOpenMenuItem
             // 
@@ -966,11 +966,11 @@ namespace IxveZo.PhotoSideBySide
             this.comparePrintSetupMenuItem.Text = "Print setup...";
             this.comparePrintSetupMenuItem.Click += new System.EventHandler(this.ShowComparePrintSetup);
             // 
-            // compareSaveMenuItem
+            // comparePrintBothMenuItem
             // 
-            this.compareSaveMenuItem.Name = "compareSaveMenuItem";
-            this.compareSaveMenuItem.Text = "Print both photos...";
-            this.compareSaveMenuItem.Click += new System.EventHandler(this.OnPrintMenuClick);
+            this.comparePrintBothMenuItem.Name = "comparePrintBothMenuItem";
+            this.comparePrintBothMenuItem.Text = "Print both photos...";
+            this.comparePrintBothMenuItem.Click += new System.EventHandler(this.OnPrintMenuClick);
             // 
             // syncSeparator2
             // 
@@ -1046,19 +1046,19 @@ namespace IxveZo.PhotoSideBySide
             // 
             this.compareCropMenuItem.Name = "compareCropMenuItem";
             this.compareCropMenuItem.Text = "Crop";
-            this.compareCropMenuItem.Click += new System.EventHandler(this.ActivateCompareFit);
+            this.compareCropMenuItem.Click += new System.EventHandler(this.CropCompareMenuClick);
             // 
             // compareFitMenuItem
             // 
             this.compareFitMenuItem.Name = "compareFitMenuItem";
             this.compareFitMenuItem.Text = "Fit to window";
-            this.compareFitMenuItem.Click += new System.EventHandler(this.ActivateCompareImage);
+            this.compareFitMenuItem.Click += new System.EventHandler(this.FitCompareToWindowClick);
             // 
-            // compareViewMenuItem
+            // compareRefreshMenuItem
             // 
-            this.compareViewMenuItem.Name = "compareViewMenuItem";
-            this.compareViewMenuItem.Text = "Refresh";
-            this.compareViewMenuItem.Click += new System.EventHandler(this.ActivateCompareImageAndRefresh);
+            this.compareRefreshMenuItem.Name = "compareRefreshMenuItem";
+            this.compareRefreshMenuItem.Text = "Refresh";
+            this.compareRefreshMenuItem.Click += new System.EventHandler(this.RefreshCompareViewClick);
             // 
             // swapSeparator
             // 
@@ -1080,42 +1080,42 @@ namespace IxveZo.PhotoSideBySide
             // 
             this.rulerSeparator3.Name = "rulerSeparator3";
             // 
-            // rulerOptionsMenuItem
+            // compareActualSizeMenuItem
             // 
-            this.rulerOptionsMenuItem.Enabled = false;
-            this.rulerOptionsMenuItem.Name = "rulerOptionsMenuItem";
-            this.rulerOptionsMenuItem.Text = "Set actual size from two points";
-            this.rulerOptionsMenuItem.Click += new System.EventHandler(this.OnActualSizeClick);
+            this.compareActualSizeMenuItem.Enabled = false;
+            this.compareActualSizeMenuItem.Name = "compareActualSizeMenuItem";
+            this.compareActualSizeMenuItem.Text = "Set actual size from two points";
+            this.compareActualSizeMenuItem.Click += new System.EventHandler(this.OnActualSizeClick);
             // 
             // tiViewRulerMeasureDistanceCompare
             // 
             this.tiViewRulerMeasureDistanceCompare.Enabled = false;
             this.tiViewRulerMeasureDistanceCompare.Name = "tiViewRulerMeasureDistanceCompare";
             this.tiViewRulerMeasureDistanceCompare.Text = "Measure distance";
-            this.tiViewRulerMeasureDistanceCompare.Click += new System.EventHandler(this.OnViewRulerClick);
+            this.tiViewRulerMeasureDistanceCompare.Click += new System.EventHandler(this.OnMeasureDistanceClick);
             // 
             // viewMenuItem
             // 
             this.viewMenuItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
-                this.zoomInMenuItem,
+                this.zoomToolMenuItem,
                 this.zoomOutMenuItem,
                 this.fitToWindowMenuItem,
                 this.selectionMenuItem,
                 this.rotateMenuItem,
                 this.viewSeparator1,
-                this.compareHistoryMenuItem,
-                this.statusBarMenuItem,
+                this.fullScreenMenuItem,
+                this.bottomPanelMenuItem,
                 this.viewSeparator2,
                 this.tiViewRuler,
                 this.rulerUnitsMenuItem});
             this.viewMenuItem.Name = "viewMenuItem";
             this.viewMenuItem.Text = "View";
             // 
-            // zoomInMenuItem
+            // zoomToolMenuItem
             // 
-            this.zoomInMenuItem.Name = "zoomInMenuItem";
-            this.zoomInMenuItem.Text = "Zoom tool";
-            this.zoomInMenuItem.Click += new System.EventHandler(this.ZoomInClick);
+            this.zoomToolMenuItem.Name = "zoomToolMenuItem";
+            this.zoomToolMenuItem.Text = "Zoom tool";
+            this.zoomToolMenuItem.Click += new System.EventHandler(this.ZoomToolClick);
             // 
             // zoomOutMenuItem
             // 
@@ -1133,7 +1133,7 @@ namespace IxveZo.PhotoSideBySide
             // 
             this.selectionMenuItem.Name = "selectionMenuItem";
             this.selectionMenuItem.Text = "Rectangular selection";
-            this.selectionMenuItem.Click += new System.EventHandler(this.ResetZoom);
+            this.selectionMenuItem.Click += new System.EventHandler(this.StartRectangularSelection);
             // 
             // rotateMenuItem
             // 
@@ -1145,18 +1145,18 @@ namespace IxveZo.PhotoSideBySide
             // 
             this.viewSeparator1.Name = "viewSeparator1";
             // 
-            // compareHistoryMenuItem
+            // fullScreenMenuItem
             // 
-            this.compareHistoryMenuItem.Enabled = false;
-            this.compareHistoryMenuItem.Name = "compareHistoryMenuItem";
-            this.compareHistoryMenuItem.Text = "Full screen";
-            this.compareHistoryMenuItem.Click += new System.EventHandler(this.btnFullScreen_Click);
+            this.fullScreenMenuItem.Enabled = false;
+            this.fullScreenMenuItem.Name = "fullScreenMenuItem";
+            this.fullScreenMenuItem.Text = "Full screen";
+            this.fullScreenMenuItem.Click += new System.EventHandler(this.btnFullScreen_Click);
             // 
-            // statusBarMenuItem
+            // bottomPanelMenuItem
             // 
-            this.statusBarMenuItem.Name = "statusBarMenuItem";
-            this.statusBarMenuItem.Text = "Bottom panel";
-            this.statusBarMenuItem.Click += new System.EventHandler(this.ResizeCommentsLayout);
+            this.bottomPanelMenuItem.Name = "bottomPanelMenuItem";
+            this.bottomPanelMenuItem.Text = "Bottom panel";
+            this.bottomPanelMenuItem.Click += new System.EventHandler(this.ToggleBottomPanel);
             // 
             // viewSeparator2
             // 
@@ -1167,26 +1167,26 @@ namespace IxveZo.PhotoSideBySide
             this.tiViewRuler.Enabled = false;
             this.tiViewRuler.Name = "tiViewRuler";
             this.tiViewRuler.Text = "Rulers";
-            this.tiViewRuler.Click += new System.EventHandler(this.OnViewRulerClick2);
+            this.tiViewRuler.Click += new System.EventHandler(this.OnViewRulerClick);
             // 
             // rulerUnitsMenuItem
             // 
             this.rulerUnitsMenuItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
-                this.mainInfoMenuItem,
+                this.menuItemScaleCentimetres,
                 this.menuItemScaleMetric,
-                this.compareInfoMenuItem,
+                this.menuItemScaleInches,
                 this.menuItemScalePoints,
-                this.linkMenuItem});
+                this.menuItemScalePixels});
             this.rulerUnitsMenuItem.Enabled = false;
             this.rulerUnitsMenuItem.Name = "rulerUnitsMenuItem";
             this.rulerUnitsMenuItem.Text = "Ruler units";
             // 
-            // mainInfoMenuItem
+            // menuItemScaleCentimetres
             // 
-            this.mainInfoMenuItem.Checked = true;
-            this.mainInfoMenuItem.Name = "mainInfoMenuItem";
-            this.mainInfoMenuItem.Text = "Centimetres";
-            this.mainInfoMenuItem.Click += new System.EventHandler(this.SetScaleCentimetres);
+            this.menuItemScaleCentimetres.Checked = true;
+            this.menuItemScaleCentimetres.Name = "menuItemScaleCentimetres";
+            this.menuItemScaleCentimetres.Text = "Centimetres";
+            this.menuItemScaleCentimetres.Click += new System.EventHandler(this.SetScaleCentimetres);
             // 
             // menuItemScaleMetric
             // 
@@ -1194,11 +1194,11 @@ namespace IxveZo.PhotoSideBySide
             this.menuItemScaleMetric.Text = "Millimetres";
             this.menuItemScaleMetric.Click += new System.EventHandler(this.SetRulerUnitsToMillimetres);
             // 
-            // compareInfoMenuItem
+            // menuItemScaleInches
             // 
-            this.compareInfoMenuItem.Name = "compareInfoMenuItem";
-            this.compareInfoMenuItem.Text = "Inches";
-            this.compareInfoMenuItem.Click += new System.EventHandler(this.SetScaleInches);
+            this.menuItemScaleInches.Name = "menuItemScaleInches";
+            this.menuItemScaleInches.Text = "Inches";
+            this.menuItemScaleInches.Click += new System.EventHandler(this.SetScaleInches);
             // 
             // menuItemScalePoints
             // 
@@ -1206,11 +1206,11 @@ namespace IxveZo.PhotoSideBySide
             this.menuItemScalePoints.Text = "Points";
             this.menuItemScalePoints.Click += new System.EventHandler(this.SetRulerUnitsToPoints);
             // 
-            // linkMenuItem
+            // menuItemScalePixels
             // 
-            this.linkMenuItem.Name = "linkMenuItem";
-            this.linkMenuItem.Text = "Pixels";
-            this.linkMenuItem.Click += new System.EventHandler(this.SetScalePixels);
+            this.menuItemScalePixels.Name = "menuItemScalePixels";
+            this.menuItemScalePixels.Text = "Pixels";
+            this.menuItemScalePixels.Click += new System.EventHandler(this.SetScalePixels);
             // 
             // toolsMenuItem
             // 
@@ -1243,19 +1243,19 @@ namespace IxveZo.PhotoSideBySide
             // 
             this.languageFirstMenuItem.Name = "languageFirstMenuItem";
             this.languageFirstMenuItem.Text = Licensing.StringPool.ReadString(14236);
-            this.languageFirstMenuItem.Click += new System.EventHandler(this.OnHelpFirstClick);
+            this.languageFirstMenuItem.Click += new System.EventHandler(this.OnLanguageFirstClick);
             // 
             // languageSecondMenuItem
             // 
             this.languageSecondMenuItem.Name = "languageSecondMenuItem";
             this.languageSecondMenuItem.Text = Licensing.StringPool.ReadString(14247);
-            this.languageSecondMenuItem.Click += new System.EventHandler(this.OnHelpSecondClick);
+            this.languageSecondMenuItem.Click += new System.EventHandler(this.OnLanguageSecondClick);
             // 
             // languageThirdMenuItem
             // 
             this.languageThirdMenuItem.Name = "languageThirdMenuItem";
             this.languageThirdMenuItem.Text = Licensing.StringPool.ReadString(14258);
-            this.languageThirdMenuItem.Click += new System.EventHandler(this.OnHelpThirdClick);
+            this.languageThirdMenuItem.Click += new System.EventHandler(this.OnLanguageThirdClick);
             // 
             // optionsSeparator1
             // 
@@ -1295,13 +1295,13 @@ namespace IxveZo.PhotoSideBySide
                 this.helpTopicsMenuItem,
                 this.websiteMenuItem,
                 this.homePageMenuItem,
-                this.feedbackMenuItem,
+                this.supportMenuItem,
                 this.helpSeparator1,
-                this.registerMenuItem,
+                this.licenceInfoMenuItem,
                 this.purchaseMenuItem,
                 this.uninstallMenuItem,
                 this.helpSeparator2,
-                this.checkUpdateMenuItem,
+                this.versionMenuItem,
                 this.aboutMenuItem});
             this.helpMenuItem.Name = "helpMenuItem";
             this.helpMenuItem.Text = "Help";
@@ -1324,21 +1324,21 @@ namespace IxveZo.PhotoSideBySide
             this.homePageMenuItem.Text = "Home page";
             this.homePageMenuItem.Click += new System.EventHandler(this.OpenHomePage);
             // 
-            // feedbackMenuItem
+            // supportMenuItem
             // 
-            this.feedbackMenuItem.Name = "feedbackMenuItem";
-            this.feedbackMenuItem.Text = "Support";
-            this.feedbackMenuItem.Click += new System.EventHandler(this.OpenSupportPage);
+            this.supportMenuItem.Name = "supportMenuItem";
+            this.supportMenuItem.Text = "Support";
+            this.supportMenuItem.Click += new System.EventHandler(this.OpenSupportPage);
             // 
             // helpSeparator1
             // 
             this.helpSeparator1.Name = "helpSeparator1";
             // 
-            // registerMenuItem
+            // licenceInfoMenuItem
             // 
-            this.registerMenuItem.Name = "registerMenuItem";
-            this.registerMenuItem.Text = "Licence information...";
-            this.registerMenuItem.Click += new System.EventHandler(this.OnAboutClick2);
+            this.licenceInfoMenuItem.Name = "licenceInfoMenuItem";
+            this.licenceInfoMenuItem.Text = "Licence information...";
+            this.licenceInfoMenuItem.Click += new System.EventHandler(this.OnLicenceInfoClick);
             // 
             // purchaseMenuItem
             // 
@@ -1356,11 +1356,11 @@ namespace IxveZo.PhotoSideBySide
             // 
             this.helpSeparator2.Name = "helpSeparator2";
             // 
-            // checkUpdateMenuItem
+            // versionMenuItem
             // 
-            this.checkUpdateMenuItem.Name = "checkUpdateMenuItem";
-            this.checkUpdateMenuItem.Text = "Version...";
-            this.checkUpdateMenuItem.Click += new System.EventHandler(this.OnAboutClick);
+            this.versionMenuItem.Name = "versionMenuItem";
+            this.versionMenuItem.Text = "Version...";
+            this.versionMenuItem.Click += new System.EventHandler(this.OnAboutClick);
             // 
             // aboutMenuItem
             // 

@@ -125,7 +125,7 @@ namespace IxveZo.PhotoSideBySide
                 {
                     // The current active image is kept so it can be restored once the compare
                     // image is set up.
-                    ImageArgs curr_temp_image_args = ActiveImageArgs;
+                    ImageArgs previous_active_image_args = ActiveImageArgs;
 
                     //CompareImage
                     try
@@ -157,7 +157,7 @@ namespace IxveZo.PhotoSideBySide
                     comparePanel.Visible = true;
                     comparePictureBox.Height = mainPictureBox.Height;
 
-                    mainZoomInButton.Text = LocalizedStrings.LocalizeText("tabControl1_Compare");
+                    compareToggleButton.Text = LocalizedStrings.LocalizeText("tabControl1_Compare");
 
                     // When a main image exists, the compare image takes the main image's zoom. For
                     // example, 2000 px at scale 0.25 gives a width of 500, and the int cast
@@ -173,7 +173,7 @@ namespace IxveZo.PhotoSideBySide
 
                         // The active image goes back to what it was before the compare image
                         // loaded.
-                        ActiveImageArgs = curr_temp_image_args;
+                        ActiveImageArgs = previous_active_image_args;
                         MainImageArgs.SetScrollbars();
                         mainPictureBox.Invalidate();
                     }                    
@@ -211,7 +211,7 @@ namespace IxveZo.PhotoSideBySide
 
                 //enable menu tools
                 tiViewRuler.Enabled = true;
-                compareHistoryMenuItem.Enabled = true;
+                fullScreenMenuItem.Enabled = true;
 
                 this.Text = new_title;
             }
@@ -297,34 +297,34 @@ namespace IxveZo.PhotoSideBySide
         /// <summary>
         /// Sharpens the image specified
         /// </summary>
-        /// <param name="img"></param>
-        private void ApplySharpen(ImageArgs img)
+        /// <param name="ia"></param>
+        private void ApplySharpen(ImageArgs ia)
         {
             try
             {
                 Cursor.Current = Cursors.WaitCursor;
 
-                // The current bitmap is kept so it can be disposed once img.bmp points at the
+                // The current bitmap is kept so it can be disposed once ia.bmp points at the
                 // sharpened copy.
-                System.Drawing.Image img_clone = img.bmp;
+                System.Drawing.Image old_bmp = ia.bmp;
                 // The undo copy is an independent clone taken before filtering. Each sharpen
                 // overwrites it, so only one step can be undone.
-                img.UndoBmp = (System.Drawing.Image)img.bmp.Clone();
+                ia.UndoBmp = (System.Drawing.Image)ia.bmp.Clone();
 
                 //apply the sharpen on the clone and save it as the image bitmap
-                Bitmap clone = (Bitmap)img.bmp.Clone();
+                Bitmap clone = (Bitmap)ia.bmp.Clone();
                 // FormatImage converts the clone to a pixel format the AForge filters accept. It
                 // may replace the clone reference, which is why it is passed by ref.
                 AForge.Imaging.Image.FormatImage(ref clone);
                 // The arguments are sigma 4 and kernel size 11.
                 GaussianSharpen sharpen = new AForge.Imaging.Filters.GaussianSharpen(4, 11);
                 sharpen.ApplyInPlace(clone);
-                img.bmp = clone;
+                ia.bmp = clone;
 
-                // The old bitmap is disposed only after img.bmp has been switched to the new one.
-                img_clone.Dispose();
+                // The old bitmap is disposed only after ia.bmp has been switched to the new one.
+                old_bmp.Dispose();
 
-                img.PictureBox.Invalidate();
+                ia.PictureBox.Invalidate();
             }
             finally
             {
@@ -398,61 +398,61 @@ namespace IxveZo.PhotoSideBySide
 
                     if (parsed_filepaths.Length > 0)
                     {
-                        string first_file_vieo_search = "";
-                        string second_file_video_search = "";
+                        string first_filepath = "";
+                        string second_filepath = "";
 
                         // The first two non-empty paths are picked for loading. Every path,
                         // including any beyond two, is added to the recent list in lower case.
                         for (int i = 0; i < parsed_filepaths.Length; i++)
                         {
-                            if (first_file_vieo_search == "")
+                            if (first_filepath == "")
                             {
-                                first_file_vieo_search = parsed_filepaths[i];
+                                first_filepath = parsed_filepaths[i];
                             }
-                            else if (second_file_video_search == "")
+                            else if (second_filepath == "")
                             {
-                                second_file_video_search = parsed_filepaths[i];
+                                second_filepath = parsed_filepaths[i];
                             }
                             frmOpenedImages.AddImageToRecent(parsed_filepaths[i].ToLower());
                         }
 
                         // If every entry was empty, nothing is loaded.
-                        if (first_file_vieo_search == "" && second_file_video_search == "")
+                        if (first_filepath == "" && second_filepath == "")
                         {
                         }
-                        else if (first_file_vieo_search != "" && second_file_video_search != "")
+                        else if (first_filepath != "" && second_filepath != "")
                         {
-                            LoadPhoto(first_file_vieo_search, true);
-                            LoadPhoto(second_file_video_search, false);
+                            LoadPhoto(first_filepath, true);
+                            LoadPhoto(second_filepath, false);
                         }
-                        else if (first_file_vieo_search != "" && second_file_video_search == "")
+                        else if (first_filepath != "" && second_filepath == "")
                         {
                             // A single file goes into the main view if none is loaded yet, and the
                             // compare panel is hidden. Otherwise it replaces the compare image.
                             if (MainImageArgs == null)
                             {
-                                LoadPhoto(first_file_vieo_search, true);
+                                LoadPhoto(first_filepath, true);
                                 comparePanel.Visible = false;
                                 mainPanel.Width = this.Width - 20;
                                 SetCompareControlsEnabled(false);
                             }
                             else
                             {
-                                LoadPhoto(first_file_vieo_search, false);
+                                LoadPhoto(first_filepath, false);
                             }
                         }
-                        else if (second_file_video_search != "" && first_file_vieo_search == "")
+                        else if (second_filepath != "" && first_filepath == "")
                         {
                             if (MainImageArgs == null)
                             {
-                                LoadPhoto(second_file_video_search, true);
+                                LoadPhoto(second_filepath, true);
                                 comparePanel.Visible = false;
                                 mainPanel.Width = this.Width - 20;
                                 SetCompareControlsEnabled(false);
                             }
                             else
                             {
-                                LoadPhoto(second_file_video_search, false);
+                                LoadPhoto(second_filepath, false);
                             }
                         }
                     }
@@ -473,7 +473,7 @@ namespace IxveZo.PhotoSideBySide
         private void OnSettingsClick(object sender, EventArgs e)
         {
             frmSettings frm = new frmSettings();
-            DialogResult dr = frm.ShowDialog();
+            frm.ShowDialog();
             frm.Dispose();
         }
         #region Print
@@ -496,7 +496,7 @@ namespace IxveZo.PhotoSideBySide
 
             if (docPrintDialog.ShowDialog() == DialogResult.OK)
             {             
-                isLoading = true;
+                isPrintingFirstPage = true;
                 docBoth.Print();
             }
         }
@@ -505,7 +505,7 @@ namespace IxveZo.PhotoSideBySide
         private void OnAboutClick(object sender, EventArgs e)
         {
             frmAbout frm = new frmAbout();
-            DialogResult dr = frm.ShowDialog();
+            frm.ShowDialog();
             frm.Dispose();
         }
 
@@ -530,42 +530,42 @@ namespace IxveZo.PhotoSideBySide
             }
 
             //if measuring distance in actual size mode
-            if (isInitialized)
+            if (isMeasuringActualSize)
             {
-                if (dragStartPoint.IsEmpty)
+                if (measureStartPoint.IsEmpty)
                 {
-                    dragStartPoint = new Point(e.X, e.Y);
+                    measureStartPoint = new Point(e.X, e.Y);
                 }
                 else
                 {
-                    compareMouseStart = new Point(e.X, e.Y);
-                    frmActualSizeScale frm = new frmActualSizeScale(dragStartPoint, compareMouseStart, imgArgs);
+                    measureEndPoint = new Point(e.X, e.Y);
+                    frmActualSizeScale frm = new frmActualSizeScale(measureStartPoint, measureEndPoint, imgArgs);
                     frm.ShowDialog();
 
-                    isInitialized = false;
+                    isMeasuringActualSize = false;
                 }
             }
             //if measuring distance in cm with ruler
-            else if (compareViewReset)
+            else if (isMeasuringDistance)
             {
-                if (dragStartPoint.IsEmpty)
+                if (measureStartPoint.IsEmpty)
                 {
-                    dragStartPoint = new Point(e.X, e.Y);
+                    measureStartPoint = new Point(e.X, e.Y);
                 }
                 else
                 {
-                    compareMouseStart = new Point(e.X, e.Y);
-                    frmActualSizeScale.MeasureDistance(imgArgs, dragStartPoint, compareMouseStart);
+                    measureEndPoint = new Point(e.X, e.Y);
+                    frmActualSizeScale.MeasureDistance(imgArgs, measureStartPoint, measureEndPoint);
 
-                    compareViewReset = false;
+                    isMeasuringDistance = false;
                 }
             }
 
-            // In crop mode 1 this click fixes the top-left corner and moves on to mode 2.
-            if (imgArgs.CropMode == 1)
+            // While waiting for the top-left corner, this click fixes it and the crop is in progress.
+            if (imgArgs.CropMode == CROP_MODE.CropLeftTopWaiting)
             {
                 imgArgs.CropModeLeftTop = new Point(e.X, e.Y);
-                imgArgs.CropMode = 2;
+                imgArgs.CropMode = CROP_MODE.CropInProgress;
             }
 
             // The last position is the reference for dragging with the mouse held down.
@@ -585,15 +585,15 @@ namespace IxveZo.PhotoSideBySide
         }
         #endregion
         #region Language
-        private void OnHelpFirstClick(object sender, EventArgs e)
+        private void OnLanguageFirstClick(object sender, EventArgs e)
         {
             ChangeLanguage(StringPool.ReadString(14236));
         }
-        private void OnHelpSecondClick(object sender, EventArgs e)
+        private void OnLanguageSecondClick(object sender, EventArgs e)
         {
             ChangeLanguage(StringPool.ReadString(14247));
         }
-        private void OnHelpThirdClick(object sender, EventArgs e)
+        private void OnLanguageThirdClick(object sender, EventArgs e)
         {
             ChangeLanguage(StringPool.ReadString(14258));
         }
@@ -604,7 +604,7 @@ namespace IxveZo.PhotoSideBySide
         /// </summary>
         /// <param name="sender"></param>
         /// <param name="e"></param>
-        private void OnViewRulerClick2(object sender, EventArgs e)
+        private void OnViewRulerClick(object sender, EventArgs e)
         {
             // The menu check state is toggled first, and the rulers are then brought in line with
             // it.
@@ -695,14 +695,14 @@ namespace IxveZo.PhotoSideBySide
                     // recomputed. The ruler menu items are enabled only for images that are
                     // loaded.
                     ZoomMainImage(MainImageArgs.Scale);
-                    rulerResetMenuItem.Enabled = true;
+                    mainActualSizeMenuItem.Enabled = true;
                     tiViewRulerMeasureDistance.Enabled = true;
                     MainImageArgs.SetRulerZoomFactor();
                 }
                 if (CompareImageArgs != null)
                 {
                     ZoomCompareImage(CompareImageArgs.Scale);
-                    rulerOptionsMenuItem.Enabled = true;
+                    compareActualSizeMenuItem.Enabled = true;
                     tiViewRulerMeasureDistanceCompare.Enabled = true;
                     CompareImageArgs.SetRulerZoomFactor();
                 }
@@ -747,9 +747,9 @@ namespace IxveZo.PhotoSideBySide
                 rlCompareVertical.Visible = false;
 
                 // Hiding the rulers disables every ruler menu item for both images.
-                rulerResetMenuItem.Enabled = false;
+                mainActualSizeMenuItem.Enabled = false;
                 tiViewRulerMeasureDistance.Enabled = false;
-                rulerOptionsMenuItem.Enabled = false;
+                compareActualSizeMenuItem.Enabled = false;
                 tiViewRulerMeasureDistanceCompare.Enabled = false;
 
                 compareVScroll.Top = 0;

@@ -34,23 +34,23 @@ namespace IxveZo.PhotoSideBySide
             // top-left corner stays at the offset.
             Rectangle view = new Rectangle(Point.Empty, ia.PictureBox.Size);
             Bitmap drawn = new Bitmap(Math.Max(1, view.Width), Math.Max(1, view.Height), PixelFormat.Format32bppArgb);
-            Graphics dg = Graphics.FromImage(drawn);
-            dg.TranslateTransform(-ia.Left + (turned ? h : w) / 2, -ia.Top + (turned ? w : h) / 2);
-            dg.RotateTransform(90 * ia.Rotate);
+            Graphics drawnGraphics = Graphics.FromImage(drawn);
+            drawnGraphics.TranslateTransform(-ia.Left + (turned ? h : w) / 2, -ia.Top + (turned ? w : h) / 2);
+            drawnGraphics.RotateTransform(90 * ia.Rotate);
             // A clone is drawn: libgdiplus keeps a drawn bitmap's pixels in a surface of its own, and
             // a flip made in place afterwards (RotateFlip without a turn) would not show.
             using (Image copy = (Image)ia.bmp.Clone())
-                dg.DrawImage(copy, new Rectangle((int)(-w / 2), (int)(-h / 2), (int)w, (int)h), 0, 0, ia.bmp.Width, ia.bmp.Height, GraphicsUnit.Pixel);
-            dg.Dispose();
+                drawnGraphics.DrawImage(copy, new Rectangle((int)(-w / 2), (int)(-h / 2), (int)w, (int)h), 0, 0, ia.bmp.Width, ia.bmp.Height, GraphicsUnit.Pixel);
+            drawnGraphics.Dispose();
 
             // Contrast stretches around mid-grey, brightness is added after it, and a channel
             // stays within 0..255 (a colour matrix would do this on Windows, but libgdiplus wraps
             // the channel round instead).
-            float c = ia.Contrast;
-            float b = ia.Brightness + 0.5f * (1 - c);
+            float contrast = ia.Contrast;
+            float offset = ia.Brightness + 0.5f * (1 - contrast);
             byte[] table = new byte[256];
             for (int i = 0; i < 256; i++)
-                table[i] = (byte)Math.Max(0, Math.Min(255, c * i + 255 * b));
+                table[i] = (byte)Math.Max(0, Math.Min(255, contrast * i + 255 * offset));
             BitmapData data = drawn.LockBits(new Rectangle(Point.Empty, drawn.Size), ImageLockMode.ReadWrite, PixelFormat.Format32bppArgb);
             byte[] pixels = new byte[data.Stride * data.Height];
             Marshal.Copy(data.Scan0, pixels, 0, pixels.Length);
@@ -101,21 +101,21 @@ namespace IxveZo.PhotoSideBySide
                 gridPen.Dispose();
             }
 
-            if (ia.CropMode == 2 || ia.CropMode == 3)
+            if (ia.CropMode == CROP_MODE.CropInProgress || ia.CropMode == CROP_MODE.CropRightBottomDone)
             {
                 g.DrawRectangle(blackPen, Rectangle.FromLTRB(ia.CropModeLeftTop.X, ia.CropModeLeftTop.Y, ia.CropModeRightBottom.X, ia.CropModeRightBottom.Y));
             }
 
-            if (ia.ZoomMode == 2)
+            if (ia.ZoomMode == ZOOM_MODE.ZoomInProgress)
             {
                 g.FillRectangle(gridHatchBrush, Rectangle.FromLTRB(ia.ZoomModeLeft, ia.ZoomModeTop, ia.ZoomModeRight, ia.ZoomModeBottom));
             }
 
             // The measuring line, from the first clicked point to the mouse.
-            if ((isInitialized || compareViewReset) && !dragStartPoint.IsEmpty && !compareMouseStart.IsEmpty)
+            if ((isMeasuringActualSize || isMeasuringDistance) && !measureStartPoint.IsEmpty && !measureEndPoint.IsEmpty)
             {
-                g.FillEllipse(blueBrush, dragStartPoint.X - 2, dragStartPoint.Y - 2, 5, 5);
-                g.DrawLine(ia == MainImageArgs ? redPen : bluePen, dragStartPoint, compareMouseStart);
+                g.FillEllipse(blueBrush, measureStartPoint.X - 2, measureStartPoint.Y - 2, 5, 5);
+                g.DrawLine(ia == MainImageArgs ? redPen : bluePen, measureStartPoint, measureEndPoint);
             }
         }
 
@@ -142,7 +142,7 @@ namespace IxveZo.PhotoSideBySide
         /// </summary>
         private void btnCrop_Click(object sender, EventArgs e)
         {
-            ApplyFitView(ActiveImageArgs);
+            StartCrop(ActiveImageArgs);
         }
 
         /// <summary>
@@ -176,19 +176,19 @@ namespace IxveZo.PhotoSideBySide
 
         private static void LocalizeTexts(IEnumerable items)
         {
-            foreach (object o in items)
+            foreach (object item in items)
             {
-                if (o is Control && !(o is TextBoxBase) && !(o is ListControl))
+                if (item is Control && !(item is TextBoxBase) && !(item is ListControl))
                 {
-                    ((Control)o).Text = LocalizedStrings.LocalizeText(((Control)o).Text);
-                    LocalizeTexts(((Control)o).Controls);
+                    ((Control)item).Text = LocalizedStrings.LocalizeText(((Control)item).Text);
+                    LocalizeTexts(((Control)item).Controls);
                 }
-                if (o is ToolStrip)
-                    LocalizeTexts(((ToolStrip)o).Items);
-                if (o is ToolStripItem)
-                    ((ToolStripItem)o).Text = LocalizedStrings.LocalizeText(((ToolStripItem)o).Text);
-                if (o is ToolStripMenuItem)
-                    LocalizeTexts(((ToolStripMenuItem)o).DropDownItems);
+                if (item is ToolStrip)
+                    LocalizeTexts(((ToolStrip)item).Items);
+                if (item is ToolStripItem)
+                    ((ToolStripItem)item).Text = LocalizedStrings.LocalizeText(((ToolStripItem)item).Text);
+                if (item is ToolStripMenuItem)
+                    LocalizeTexts(((ToolStripMenuItem)item).DropDownItems);
             }
         }
 

@@ -26,19 +26,19 @@ namespace IxveZo.PhotoSideBySide
             // ResetFlatStyles invalidates both picture boxes, so they repaint with the new
             // GridStyle. Only the button for the chosen style is then shown as flat.
             ResetFlatStyles();
-            rotateLeftButton.FlatStyle = FlatStyle.Flat;
+            gridButton.FlatStyle = FlatStyle.Flat;
         }
         private void SetGridStyleZero(object sender, EventArgs e)
         {
             GridStyle = 0;
             ResetFlatStyles();
-            flipButton.FlatStyle = FlatStyle.Flat;
+            noGridButton.FlatStyle = FlatStyle.Flat;
         }
         private void ResetFlatStyles()
         {
-            flipButton.FlatStyle = FlatStyle.Standard;
-            gridStyleButton.FlatStyle = FlatStyle.Standard;
-            rotateLeftButton.FlatStyle = FlatStyle.Standard;
+            noGridButton.FlatStyle = FlatStyle.Standard;
+            centreLinesButton.FlatStyle = FlatStyle.Standard;
+            gridButton.FlatStyle = FlatStyle.Standard;
             mainPictureBox.Invalidate();
             comparePictureBox.Invalidate();
         }
@@ -148,38 +148,34 @@ namespace IxveZo.PhotoSideBySide
         private void ShowMainPrintPreview(object sender, EventArgs e)
         {
             PrintPreviewDialog preview;
-            DialogResult result;
             preview = new PrintPreviewDialog();
             docMain.PrintController = new StandardPrintController();
             preview.Document = docMain;
-            result = preview.ShowDialog();
+            preview.ShowDialog();
             preview.Dispose();
         }
         private void ShowMainPrintSetup(object sender, EventArgs e)
         {
             PrintDialog dialog;
-            DialogResult result;
             dialog = new PrintDialog();
             dialog.Document = docMain;
-            result = dialog.ShowDialog();
+            dialog.ShowDialog();
         }
         private void ShowComparePrintPreview(object sender, EventArgs e)
         {
             PrintPreviewDialog preview;
-            DialogResult result;
             preview = new PrintPreviewDialog();
             docCompare.PrintController = new StandardPrintController();
             preview.Document = docCompare;
-            result = preview.ShowDialog();
+            preview.ShowDialog();
             preview.Dispose();
         }
         private void ShowComparePrintSetup(object sender, EventArgs e)
         {
             PrintDialog dialog;
-            DialogResult result;
             dialog = new PrintDialog();
             dialog.Document = docCompare;
-            result = dialog.ShowDialog();
+            dialog.ShowDialog();
         }
         public void OpenSendToCompareImage(string filepath, MoleImage mi)
         {
@@ -201,7 +197,7 @@ namespace IxveZo.PhotoSideBySide
             comparePanel.Height = mainPanel.Height;
             comparePanel.Visible = true;
             comparePictureBox.Height = mainPictureBox.Height;
-            mainZoomInButton.Text = LocalizedStrings.LocalizeText(StringPool.ReadString(13886));
+            compareToggleButton.Text = LocalizedStrings.LocalizeText(StringPool.ReadString(13886));
             // The compare pane takes the main pane's zoom, so a 4000 px wide bitmap at scale 0.25
             // is laid out 1000 px wide.
             CompareImageArgs.Scale = MainImageArgs.Scale;
@@ -216,27 +212,27 @@ namespace IxveZo.PhotoSideBySide
             toolsGroupBox.Enabled = enabled;
             // The first three menu items are never touched by this loop. The four excluded items
             // are set separately below from the pane's own state.
-            for (int i = 3; i < closeMenuItem.DropDownItems.Count; i++)
+            for (int i = 3; i < secondPhotoMenuItem.DropDownItems.Count; i++)
             {
-                if (closeMenuItem.DropDownItems[i] != tiCompareSave && closeMenuItem.DropDownItems[i] != tiCompareUndo &&
-                       closeMenuItem.DropDownItems[i] != rulerOptionsMenuItem &&
-                       closeMenuItem.DropDownItems[i] != tiViewRulerMeasureDistanceCompare)
-                    closeMenuItem.DropDownItems[i].Enabled = enabled;
+                if (secondPhotoMenuItem.DropDownItems[i] != tiCompareSave && secondPhotoMenuItem.DropDownItems[i] != tiCompareUndo &&
+                       secondPhotoMenuItem.DropDownItems[i] != compareActualSizeMenuItem &&
+                       secondPhotoMenuItem.DropDownItems[i] != tiViewRulerMeasureDistanceCompare)
+                    secondPhotoMenuItem.DropDownItems[i].Enabled = enabled;
             }
             if (CompareImageArgs != null)
                 tiCompareSave.Enabled = enabled && !CompareImageArgs.OpenedWithFreeImage;
             if (CompareImageArgs != null)
-                rulerOptionsMenuItem.Enabled = enabled;
+                compareActualSizeMenuItem.Enabled = enabled;
             if (CompareImageArgs != null)
                 tiViewRulerMeasureDistanceCompare.Enabled = enabled && CompareImageArgs.RulerScaleWasSet;
             toolsGroupBox.Visible = enabled;
-            syncZoomButton.Visible = enabled;
+            overlayButton.Visible = enabled;
             chkSyncZoom.Visible = enabled;
             picOverviewCompare.Visible = enabled;
             // Both save items start disabled and are turned back on only when both panes hold an
             // image.
-            mainSaveMenuItem.Enabled = false;
-            compareSaveMenuItem.Enabled = false;
+            mainPrintBothMenuItem.Enabled = false;
+            comparePrintBothMenuItem.Enabled = false;
 
             rulerUnitsMenuItem.Enabled = enabled;
             rulerButton.Enabled = enabled;
@@ -244,24 +240,24 @@ namespace IxveZo.PhotoSideBySide
             // only when the other pane has no image, and otherwise they are left as they are.
             if (enabled)
             {
-                syncButton.Enabled = true;
-                swapButton.Enabled = true;
-                flipButton.Enabled = true;
-                gridStyleButton.Enabled = true;
-                rotateLeftButton.Enabled = true;
+                fullScreenButton.Enabled = true;
+                cropButton.Enabled = true;
+                noGridButton.Enabled = true;
+                centreLinesButton.Enabled = true;
+                gridButton.Enabled = true;
                 if (MainImageArgs != null)
                 {
-                    mainSaveMenuItem.Enabled = true;
-                    compareSaveMenuItem.Enabled = true;
+                    mainPrintBothMenuItem.Enabled = true;
+                    comparePrintBothMenuItem.Enabled = true;
                 }
             }
             else if (MainImageArgs == null)
             {
-                syncButton.Enabled = false;
-                swapButton.Enabled = false;
-                flipButton.Enabled = false;
-                gridStyleButton.Enabled = false;
-                rotateLeftButton.Enabled = false;
+                fullScreenButton.Enabled = false;
+                cropButton.Enabled = false;
+                noGridButton.Enabled = false;
+                centreLinesButton.Enabled = false;
+                gridButton.Enabled = false;
             }
             if (!enabled)
             {
@@ -273,18 +269,18 @@ namespace IxveZo.PhotoSideBySide
         {
             // This mirrors SetCompareControlsEnabled for the file menu, with the loop starting at
             // index 2.
-            for (int i = 2; i < fileMenuItem.DropDownItems.Count; i++)
+            for (int i = 2; i < firstPhotoMenuItem.DropDownItems.Count; i++)
             {
-                if (fileMenuItem.DropDownItems[i] != tiMainSave && fileMenuItem.DropDownItems[i] != tiMainUndo &&
-                       fileMenuItem.DropDownItems[i] != rulerUnitsMenuItem &&
-                       fileMenuItem.DropDownItems[i] != rulerResetMenuItem &&
-                       fileMenuItem.DropDownItems[i] != tiViewRulerMeasureDistance)
-                    fileMenuItem.DropDownItems[i].Enabled = enabled;
+                if (firstPhotoMenuItem.DropDownItems[i] != tiMainSave && firstPhotoMenuItem.DropDownItems[i] != tiMainUndo &&
+                       firstPhotoMenuItem.DropDownItems[i] != rulerUnitsMenuItem &&
+                       firstPhotoMenuItem.DropDownItems[i] != mainActualSizeMenuItem &&
+                       firstPhotoMenuItem.DropDownItems[i] != tiViewRulerMeasureDistance)
+                    firstPhotoMenuItem.DropDownItems[i].Enabled = enabled;
             }
             if (MainImageArgs != null)
                 tiMainSave.Enabled = enabled && !MainImageArgs.OpenedWithFreeImage;
             if (MainImageArgs != null)
-                rulerResetMenuItem.Enabled = enabled;
+                mainActualSizeMenuItem.Enabled = enabled;
             if (MainImageArgs != null)
                 tiViewRulerMeasureDistance.Enabled = enabled && MainImageArgs.RulerScaleWasSet;
             mainPanel.Visible = enabled;
@@ -293,41 +289,41 @@ namespace IxveZo.PhotoSideBySide
             bottomPanel.Visible = true;
             // rulerLabel is always kept enabled and visible, while every other bottom-panel
             // control follows the enabled flag.
-            foreach (Control crtl in bottomPanel.Controls)
+            foreach (Control ctrl in bottomPanel.Controls)
             {
-                if (crtl == rulerLabel)
+                if (ctrl == rulerLabel)
                 {
-                    crtl.Enabled = true;
-                    crtl.Visible = true;
+                    ctrl.Enabled = true;
+                    ctrl.Visible = true;
                     continue;
                 }
-                crtl.Visible = enabled;
+                ctrl.Visible = enabled;
             }
             picOverviewMain.Visible = enabled;
             mainGroupBox.Enabled = enabled;
-            mainZoomInButton.Enabled = enabled;
-            mainSaveMenuItem.Enabled = false;
-            compareSaveMenuItem.Enabled = false;
+            compareToggleButton.Enabled = enabled;
+            mainPrintBothMenuItem.Enabled = false;
+            comparePrintBothMenuItem.Enabled = false;
             if (enabled)
             {
-                syncButton.Enabled = true;
-                swapButton.Enabled = true;
-                flipButton.Enabled = true;
-                gridStyleButton.Enabled = true;
-                rotateLeftButton.Enabled = true;
+                fullScreenButton.Enabled = true;
+                cropButton.Enabled = true;
+                noGridButton.Enabled = true;
+                centreLinesButton.Enabled = true;
+                gridButton.Enabled = true;
                 if (CompareImageArgs != null)
                 {
-                    mainSaveMenuItem.Enabled = true;
-                    compareSaveMenuItem.Enabled = true;
+                    mainPrintBothMenuItem.Enabled = true;
+                    comparePrintBothMenuItem.Enabled = true;
                 }
             }
             else if (CompareImageArgs == null)
             {
-                syncButton.Enabled = false;
-                swapButton.Enabled = false;
-                flipButton.Enabled = false;
-                gridStyleButton.Enabled = false;
-                rotateLeftButton.Enabled = false;
+                fullScreenButton.Enabled = false;
+                cropButton.Enabled = false;
+                noGridButton.Enabled = false;
+                centreLinesButton.Enabled = false;
+                gridButton.Enabled = false;
             }
             if (!enabled)
             {
@@ -335,11 +331,11 @@ namespace IxveZo.PhotoSideBySide
                 mainCommentsBox.Text = "";
             }
         }
-        private void OnMainItemSelected(object sender, EventArgs e)
+        private void MainZoomToolClick(object sender, EventArgs e)
         {
-            ZoomInClick(null, null);
+            ZoomToolClick(null, null);
         }
-        private void SaveCompareImage2(object sender, EventArgs e)
+        private void SaveCompareButtonClick(object sender, EventArgs e)
         {
             SaveImage(CompareImageArgs);
         }
@@ -347,14 +343,14 @@ namespace IxveZo.PhotoSideBySide
         {
             compareSaveButton.Enabled = tiCompareSave.Enabled;
         }
-        private void ActivateCompareImage(object sender, EventArgs e)
+        private void FitCompareToWindowClick(object sender, EventArgs e)
         {
             // ActiveImageArgs is set before the call so FitImageToWindow runs with the compare
             // pane active.
             ActiveImageArgs = CompareImageArgs;
             FitImageToWindow(null, null);
         }
-        private void ActivateCompareImageAndRefresh(object sender, EventArgs e)
+        private void RefreshCompareViewClick(object sender, EventArgs e)
         {
             ActiveImageArgs = CompareImageArgs;
             RefreshImageView(null, null);
@@ -369,14 +365,14 @@ namespace IxveZo.PhotoSideBySide
             comparePanel.Visible = false;
             SetCompareControlsEnabled(false);
             mainPanel.Width = this.DisplayRectangle.Width;
-            mainZoomInButton.Text = LocalizedStrings.LocalizeText(StringPool.ReadString(13911));
+            compareToggleButton.Text = LocalizedStrings.LocalizeText(StringPool.ReadString(13911));
             picOverviewCompare.Visible = false;
             CompareImageArgs = null;
             // ActiveImageArgs is pointed back at the main pane so it never refers to the closed
             // compare pane.
             ActiveImageArgs = MainImageArgs;
         } // RemoveComparePane
-        private void ShowMainImageInfo2(object sender, EventArgs e)
+        private void ShowMainImageInfoClick(object sender, EventArgs e)
         {
             ShowImageInfo(MainImageArgs);
         }
@@ -438,11 +434,11 @@ namespace IxveZo.PhotoSideBySide
                 compareRegion.Dispose();
                 return;
             }
-            // Escape only acts when CropMode is above 1. It returns to mode 1 and repaints, and
-            // modes 0 and 1 are left unchanged.
-            if ((e.KeyCode == Keys.Escape) && (ActiveImageArgs.CropMode > 1))
+            // Escape only acts on a crop past its top-left corner. It goes back to waiting for that
+            // corner and repaints; no crop, or one still waiting, is left unchanged.
+            if ((e.KeyCode == Keys.Escape) && (ActiveImageArgs.CropMode > CROP_MODE.CropLeftTopWaiting))
             {
-                ActiveImageArgs.CropMode = 1;
+                ActiveImageArgs.CropMode = CROP_MODE.CropLeftTopWaiting;
                 ActiveImageArgs.PictureBox.Invalidate();
             }
         }
@@ -517,19 +513,19 @@ namespace IxveZo.PhotoSideBySide
             CompareImageArgs.bmp = comparePictureBox.Image;
             FitImageToWindow(null, null);
         }
-        private void OnCompareImageCommandOne(object sender, EventArgs e)
+        private void LoadFirstComparePhotoClick(object sender, EventArgs e)
         {
             LoadFirstPhoto(CompareImageArgs);
         }
-        private void OnCompareImageCommandTwo(object sender, EventArgs e)
+        private void LoadPreviousComparePhotoClick(object sender, EventArgs e)
         {
             LoadPreviousPhoto(CompareImageArgs);
         }
-        private void OnCompareImageCommandThree(object sender, EventArgs e)
+        private void LoadNextComparePhotoClick(object sender, EventArgs e)
         {
             LoadNextPhoto(CompareImageArgs);
         }
-        private void OnCompareImageCommandFour(object sender, EventArgs e)
+        private void LoadLastComparePhotoClick(object sender, EventArgs e)
         {
             LoadLastPhoto(CompareImageArgs);
         }

@@ -80,29 +80,29 @@ namespace IxveZo.PhotoSideBySide
             }
         }
 
-        private void ResetZoom(object sender, EventArgs e)
+        private void StartRectangularSelection(object sender, EventArgs e)
         {
             // Clearing both flags makes the mouse-enter handler fall back to the default cursor.
             this.ZoomInZoomOut = false;
             this.SmartZoom = false;
 
-            this.ActiveImageArgs.ZoomMode = 0;
-            this.ActiveImageArgs.CropMode = 1;
+            this.ActiveImageArgs.ZoomMode = ZOOM_MODE.NoActiveMode;
+            this.ActiveImageArgs.CropMode = CROP_MODE.CropLeftTopWaiting;
         }
 
-        private void ApplyFitView(ImageArgs ia)
+        private void StartCrop(ImageArgs ia)
         {
             if (AppSettings.SyncEnabled)
             {
-                frmMessageCheckbox o = new frmMessageCheckbox(LocalizedStrings.LocalizeText("Rectangular selection of spot image."), "");
+                frmMessageCheckbox syncPrompt = new frmMessageCheckbox(LocalizedStrings.LocalizeText("Rectangular selection of spot image."), "");
                 
                 // Answering Yes turns synchronisation off for the whole application, not only this
                 // view.
-                if (o.ShowDialog() == DialogResult.Yes)
+                if (syncPrompt.ShowDialog() == DialogResult.Yes)
                 {
                     AppSettings.SyncEnabled = false;
                 }
-                o.Dispose();
+                syncPrompt.Dispose();
             }
 
             this.ZoomInZoomOut = false;
@@ -110,26 +110,26 @@ namespace IxveZo.PhotoSideBySide
 
             if (ia == this.MainImageArgs)
             {
-                ia.ZoomMode = 0;
-                ia.CropMode = 1;
+                ia.ZoomMode = ZOOM_MODE.NoActiveMode;
+                ia.CropMode = CROP_MODE.CropLeftTopWaiting;
 
-                // Only the chosen image gets CropMode 1. The other image is set to 0, so both are
-                // never in that mode together.
+                // Only the chosen image waits for its top-left corner. The other image leaves crop
+                // mode, so both are never in that mode together.
                 if (this.CompareImageArgs != null)
                 {
-                    this.CompareImageArgs.ZoomMode = 0;
-                    this.CompareImageArgs.CropMode = 0;
+                    this.CompareImageArgs.ZoomMode = ZOOM_MODE.NoActiveMode;
+                    this.CompareImageArgs.CropMode = CROP_MODE.NoActiveMode;
                 }
             }
             else if (ia == this.CompareImageArgs)
             {
-                ia.ZoomMode = 0;
-                ia.CropMode = 1;
+                ia.ZoomMode = ZOOM_MODE.NoActiveMode;
+                ia.CropMode = CROP_MODE.CropLeftTopWaiting;
 
                 if (this.MainImageArgs != null)
                 {
-                    this.MainImageArgs.ZoomMode = 0;
-                    this.MainImageArgs.CropMode = 0;
+                    this.MainImageArgs.ZoomMode = ZOOM_MODE.NoActiveMode;
+                    this.MainImageArgs.CropMode = CROP_MODE.NoActiveMode;
                 }
             }
         }
@@ -143,9 +143,9 @@ namespace IxveZo.PhotoSideBySide
             f.Dispose();
         }
 
-        private void ZoomMainFitHandler(object sender, EventArgs e)
+        private void ZoomToolButtonClick(object sender, EventArgs e)
         {
-            this.ZoomInClick(null, null);
+            this.ZoomToolClick(null, null);
         }
 
         private void ShowMainImageInfo(object sender, EventArgs e)
@@ -153,7 +153,7 @@ namespace IxveZo.PhotoSideBySide
             this.ImageInformation(this.MainImageArgs);
         }
 
-        private void ActivateMain(object sender, EventArgs e)
+        private void FitMainToWindowClick(object sender, EventArgs e)
         {
             // The active image is set first because the called handler is given no image and acts
             // on the active one.
@@ -161,7 +161,7 @@ namespace IxveZo.PhotoSideBySide
             this.FitImageToWindow(null, null);
         }
 
-        private void ActivateMainView(object sender, EventArgs e)
+        private void CropMainButtonClick(object sender, EventArgs e)
         {
             this.ActiveImageArgs = this.MainImageArgs;
             this.btnCrop_Click(null, null);
@@ -295,13 +295,13 @@ namespace IxveZo.PhotoSideBySide
             saveDialog.FilterIndex = Notifier.ImageFormatToIndex(ext);
             saveDialog.FileName = Path.GetFileNameWithoutExtension(this.MainImageArgs.Filepath);
 
-            // The flag is reused as "dialog confirmed". The FileOk handler sets it, so clearing it
-            // first means the image is saved only when the user accepts a file name.
-            isMouseDown = false;
+            // The FileOk handler sets the flag, so clearing it first means the image is saved only
+            // when the user accepts a file name.
+            isSaveConfirmed = false;
 
-            DialogResult result = saveDialog.ShowDialog();
+            saveDialog.ShowDialog();
 
-            if (isMouseDown)
+            if (isSaveConfirmed)
             {
                 this.MainImageArgs.bmp.Save(saveDialog.FileName, Notifier.FilenameToImageFormat(saveDialog.FileName));
             }
@@ -314,19 +314,19 @@ namespace IxveZo.PhotoSideBySide
             int maxHeight = 150;
 
             // determine if scaling will be off width or hieght
-            int scaledHiegth = maxWidth * img.Height / img.Width;
+            int scaledHeight = maxWidth * img.Height / img.Width;
             int scaledWidth = maxHeight * img.Width / img.Height;
 
             // Scaling is uneeded for very tiny images;
             if (img.Height > maxHeight || img.Width > maxWidth)
             {
-                if (scaledHiegth <= maxHeight)
+                if (scaledHeight <= maxHeight)
                 {
-                    thumb = img.GetThumbnailImage(maxWidth, scaledHiegth, null, System.IntPtr.Zero);
+                    thumb = img.GetThumbnailImage(maxWidth, scaledHeight, null, System.IntPtr.Zero);
                 }
                 else
                 {
-                    // Taller images land here. For 400x600, scaledHiegth is 225, above 150, so
+                    // Taller images land here. For 400x600, scaledHeight is 225, above 150, so
                     // scaledWidth 150*400/600 = 100 gives a 100x150 thumb.
                     thumb = img.GetThumbnailImage(scaledWidth, maxHeight, null, System.IntPtr.Zero);
                 }
@@ -336,9 +336,9 @@ namespace IxveZo.PhotoSideBySide
                 thumb = img;
             }
 
-            string tmpName = Notifier.RemoveSpecialChars(currentImage);
+            string thumbPath = Notifier.RemoveSpecialChars(currentImage);
             // The thumb is always written as JPEG, whatever the name's extension.
-            thumb.Save(tmpName, System.Drawing.Imaging.ImageFormat.Jpeg);
+            thumb.Save(thumbPath, System.Drawing.Imaging.ImageFormat.Jpeg);
 
             thumb.Dispose();
         }
@@ -347,7 +347,7 @@ namespace IxveZo.PhotoSideBySide
         {
             // This runs only when the Save As dialog is accepted, and it is the signal both Save
             // As methods check.
-            this.isMouseDown = true;
+            this.isSaveConfirmed = true;
         }
 
         private void SaveCompareImage(object sender, EventArgs e)
@@ -366,20 +366,20 @@ namespace IxveZo.PhotoSideBySide
             saveDialog.FilterIndex = Notifier.ImageFormatToIndex(ext);
             saveDialog.FileName = Path.GetFileNameWithoutExtension(this.CompareImageArgs.Filepath);
 
-            isMouseDown = false;
+            isSaveConfirmed = false;
 
-            DialogResult result = saveDialog.ShowDialog();
+            saveDialog.ShowDialog();
 
-            if (isMouseDown)
+            if (isSaveConfirmed)
             {
                 this.CompareImageArgs.bmp.Save(saveDialog.FileName, Notifier.FilenameToImageFormat(saveDialog.FileName));
             }
         }
 
-        private void ActivateMainFit(object sender, EventArgs e)
+        private void CropMainMenuClick(object sender, EventArgs e)
         {
             this.ActiveImageArgs = this.MainImageArgs;
-            this.ApplyFitView(MainImageArgs);
+            this.StartCrop(MainImageArgs);
         }
 
         private void ShowCompareBrightnessContrast(object sender, EventArgs e)
@@ -389,10 +389,10 @@ namespace IxveZo.PhotoSideBySide
             f.Dispose();
         }
 
-        private void ActivateCompareFit(object sender, EventArgs e)
+        private void CropCompareMenuClick(object sender, EventArgs e)
         {
             this.ActiveImageArgs = this.CompareImageArgs;
-            this.ApplyFitView(CompareImageArgs);
+            this.StartCrop(CompareImageArgs);
         }
 
         /// <summary>
@@ -436,7 +436,7 @@ namespace IxveZo.PhotoSideBySide
             {
                 if (Notifier.CheckImageExtension(files[i]))
                 {
-                    int _add = imagesNames.Add(files[i]);
+                    imagesNames.Add(files[i]);
                 }
             }
 
@@ -528,9 +528,9 @@ namespace IxveZo.PhotoSideBySide
                                 // AddWithValue calls must follow the order of the placeholders in
                                 // the SQL: path, comment, rulerscale here.
                                 cmd.CommandText = "INSERT INTO Images(Path, Comments, RulerScale) VALUES (@path, @comment, @rulerscale)";
-                                OleDbParameter self1 = cmd.Parameters.AddWithValue("@path", this.MainImageArgs.MoleImage.Path);
-                                OleDbParameter self2 = cmd.Parameters.AddWithValue("@comment", this.mainCommentsBox.Text);
-                                OleDbParameter self3 = cmd.Parameters.AddWithValue("@rulerscale", this.MainImageArgs.RulerScale);
+                                cmd.Parameters.AddWithValue("@path", this.MainImageArgs.MoleImage.Path);
+                                cmd.Parameters.AddWithValue("@comment", this.mainCommentsBox.Text);
+                                cmd.Parameters.AddWithValue("@rulerscale", this.MainImageArgs.RulerScale);
                                 cmd.ExecuteNonQuery();
                             }
                         }
@@ -544,10 +544,10 @@ namespace IxveZo.PhotoSideBySide
                                 // unlike the INSERT, so keep the parameter additions below in the
                                 // same order as the SQL.
                                 cmd.CommandText = "UPDATE Images SET Comments=@comment, RulerScale=@rulerscale WHERE Path=@path ";
-                                OleDbParameter self1 = cmd.Parameters.AddWithValue("@comment", this.mainCommentsBox.Text);
-                                OleDbParameter self2 = cmd.Parameters.AddWithValue("@rulerscale", this.MainImageArgs.RulerScale);
-                                OleDbParameter self3 = cmd.Parameters.AddWithValue("@path", this.MainImageArgs.MoleImage.Path);
-                                int rowsEffected = cmd.ExecuteNonQuery();
+                                cmd.Parameters.AddWithValue("@comment", this.mainCommentsBox.Text);
+                                cmd.Parameters.AddWithValue("@rulerscale", this.MainImageArgs.RulerScale);
+                                cmd.Parameters.AddWithValue("@path", this.MainImageArgs.MoleImage.Path);
+                                cmd.ExecuteNonQuery();
                             }
                         }
                     }
@@ -586,10 +586,10 @@ namespace IxveZo.PhotoSideBySide
                                     // OleDb binds parameters by position, so the order path,
                                     // comment, rulerscale below must match the column list.
                                     cmd.CommandText = "INSERT INTO Images(Path, Comments, RulerScale) VALUES (@path, @comment, @rulerscale)";
-                                    OleDbParameter self1 = cmd.Parameters.AddWithValue("@path", this.CompareImageArgs.MoleImage.Path);
-                                    OleDbParameter self2 = cmd.Parameters.AddWithValue("@comment", this.compareCommentsBox.Text);
-                                    OleDbParameter self3 = cmd.Parameters.AddWithValue("@rulerscale", this.CompareImageArgs.RulerScale);
-                                    int rowsEffected = cmd.ExecuteNonQuery();
+                                    cmd.Parameters.AddWithValue("@path", this.CompareImageArgs.MoleImage.Path);
+                                    cmd.Parameters.AddWithValue("@comment", this.compareCommentsBox.Text);
+                                    cmd.Parameters.AddWithValue("@rulerscale", this.CompareImageArgs.RulerScale);
+                                    cmd.ExecuteNonQuery();
                                 }
                             }
                             else
@@ -601,10 +601,10 @@ namespace IxveZo.PhotoSideBySide
                                     // This statement binds comment, rulerscale, path in that
                                     // order, which differs from the INSERT above.
                                     cmd.CommandText = "UPDATE Images SET Comments=@comment, RulerScale=@rulerscale WHERE Path=@path ";
-                                    OleDbParameter self1 = cmd.Parameters.AddWithValue("@comment", this.compareCommentsBox.Text);
-                                    OleDbParameter self2 = cmd.Parameters.AddWithValue("@rulerscale", this.CompareImageArgs.RulerScale);
-                                    OleDbParameter self3 = cmd.Parameters.AddWithValue("@path", this.CompareImageArgs.MoleImage.Path);
-                                    int rowsEffected = cmd.ExecuteNonQuery();
+                                    cmd.Parameters.AddWithValue("@comment", this.compareCommentsBox.Text);
+                                    cmd.Parameters.AddWithValue("@rulerscale", this.CompareImageArgs.RulerScale);
+                                    cmd.Parameters.AddWithValue("@path", this.CompareImageArgs.MoleImage.Path);
+                                    cmd.ExecuteNonQuery();
                                 }
                             }
                         }
@@ -664,13 +664,13 @@ namespace IxveZo.PhotoSideBySide
             }
         }
 
-        private void InitializeGridView(object sender, EventArgs e)
+        private void SetGridStyleOne(object sender, EventArgs e)
         {
             this.GridStyle = 1;
 
             // All styles are reset first so that the grid button is the only one left flat.
             this.ResetFlatStyles();
-            this.gridStyleButton.FlatStyle = FlatStyle.Flat;
+            this.centreLinesButton.FlatStyle = FlatStyle.Flat;
         }
     }
 }

@@ -17,9 +17,9 @@ namespace IxveZo.PhotoSideBySide
         /// </summary>
         void SetScaleCentimetres(object sender, System.EventArgs e)
         {
-            mainInfoMenuItem.Checked = true;
-            compareInfoMenuItem.Checked = false;
-            linkMenuItem.Checked = false;
+            menuItemScaleCentimetres.Checked = true;
+            menuItemScaleInches.Checked = false;
+            menuItemScalePixels.Checked = false;
             menuItemScaleMetric.Checked = false;
             menuItemScalePoints.Checked = false;
 
@@ -31,9 +31,9 @@ namespace IxveZo.PhotoSideBySide
 
         void SetScaleInches(object sender,System.EventArgs e)
         {
-            mainInfoMenuItem.Checked = false;
-            compareInfoMenuItem.Checked = true;
-            linkMenuItem.Checked = false;
+            menuItemScaleCentimetres.Checked = false;
+            menuItemScaleInches.Checked = true;
+            menuItemScalePixels.Checked = false;
             menuItemScaleMetric.Checked = false;
             menuItemScalePoints.Checked = false;
 
@@ -45,9 +45,9 @@ namespace IxveZo.PhotoSideBySide
 
         void SetScalePixels(object sender,System.EventArgs e)
         {
-            mainInfoMenuItem.Checked = false;
-            compareInfoMenuItem.Checked = false;
-            linkMenuItem.Checked = true;
+            menuItemScaleCentimetres.Checked = false;
+            menuItemScaleInches.Checked = false;
+            menuItemScalePixels.Checked = true;
             menuItemScaleMetric.Checked = false;
             menuItemScalePoints.Checked = false;
 
@@ -88,11 +88,11 @@ namespace IxveZo.PhotoSideBySide
 			if (picOverviewMain.MouseIsAbove == true)
 				return;			
 
-			if (isInitialized || compareViewReset)
+			if (isMeasuringActualSize || isMeasuringDistance)
 			{
-				if (dragStartPoint.IsEmpty == false)
+				if (measureStartPoint.IsEmpty == false)
 				{
-					compareMouseStart = new Point(e.X, e.Y);
+					measureEndPoint = new Point(e.X, e.Y);
 					mainPictureBox.Invalidate();
 				}
 				return;				
@@ -102,13 +102,13 @@ namespace IxveZo.PhotoSideBySide
 			this.ActiveImageArgs = MainImageArgs;
 			UpdateInfoText(this.ActiveImageArgs);
 
-			if (ActiveImageArgs.ZoomMode == 2)
+			if (ActiveImageArgs.ZoomMode == ZOOM_MODE.ZoomInProgress)
 			{
 				ActiveImageArgs.ZoomModeRight = e.X;
 				ActiveImageArgs.ZoomModeBottom = e.Y;
 				ActiveImageArgs.PictureBox.Invalidate();
 			}
-			else if (ActiveImageArgs.CropMode == 2)
+			else if (ActiveImageArgs.CropMode == CROP_MODE.CropInProgress)
 			{
 				ActiveImageArgs.CropModeRightBottom = new Point(e.X, e.Y);
 				ActiveImageArgs.PictureBox.Invalidate();					
@@ -142,13 +142,13 @@ namespace IxveZo.PhotoSideBySide
 			if (picOverviewCompare.MouseIsAbove == true)
 				return;			
 
-			// While initializing or resetting the view, only the drag position is recorded and
-			// repainted. Zoom, crop and pan are skipped.
-			if (isInitialized || compareViewReset)
+			// While measuring, only the end point is recorded and repainted. Zoom, crop and pan are
+			// skipped.
+			if (isMeasuringActualSize || isMeasuringDistance)
 			{
-				if (dragStartPoint.IsEmpty == false)
+				if (measureStartPoint.IsEmpty == false)
 				{
-					compareMouseStart = new Point(e.X, e.Y);
+					measureEndPoint = new Point(e.X, e.Y);
 					comparePictureBox.Invalidate();
 				}
 				return;				
@@ -160,13 +160,13 @@ namespace IxveZo.PhotoSideBySide
 			this.ActiveImageArgs = CompareImageArgs;
 			UpdateInfoText(this.ActiveImageArgs);
 
-			if (ActiveImageArgs.ZoomMode == 2)
+			if (ActiveImageArgs.ZoomMode == ZOOM_MODE.ZoomInProgress)
 			{
 				ActiveImageArgs.ZoomModeRight = e.X;
 				ActiveImageArgs.ZoomModeBottom = e.Y;
 				ActiveImageArgs.PictureBox.Invalidate();
 			}
-			else if (ActiveImageArgs.CropMode == 2)
+			else if (ActiveImageArgs.CropMode == CROP_MODE.CropInProgress)
 			{
 				ActiveImageArgs.CropModeRightBottom = new Point(e.X, e.Y);
 				ActiveImageArgs.PictureBox.Invalidate();					
@@ -212,11 +212,11 @@ namespace IxveZo.PhotoSideBySide
 
                 // The unit label is chosen from the same three menu items that the SetScale
                 // handlers check. Those handlers and this chain must stay in step.
-                if (mainInfoMenuItem.Checked == true)
+                if (menuItemScaleCentimetres.Checked == true)
                     sInfo += LocalizedStrings.LocalizeText("CM");
-                else if (compareInfoMenuItem.Checked == true)
+                else if (menuItemScaleInches.Checked == true)
                     sInfo += LocalizedStrings.LocalizeText("INCH");
-                else if (linkMenuItem.Checked == true)
+                else if (menuItemScalePixels.Checked == true)
                     sInfo += LocalizedStrings.LocalizeText("PIXELS");
 
                 // Skips the Text assignment when nothing changed, which happens on most mouse
@@ -238,21 +238,21 @@ namespace IxveZo.PhotoSideBySide
 
             // The File menu is copied into the main view's context menu, and the Close menu into
             // the compare view's.
-            for (int i = 0; i < fileMenuItem.DropDownItems.Count; i++ )
+            for (int i = 0; i < firstPhotoMenuItem.DropDownItems.Count; i++ )
             {
-                CopyMenuItem(true, fileMenuItem.DropDownItems[i], null);   
+                CopyMenuItem(true, firstPhotoMenuItem.DropDownItems[i], null);   
             }
 
-            for (int i = 0; i < closeMenuItem.DropDownItems.Count; i++)
+            for (int i = 0; i < secondPhotoMenuItem.DropDownItems.Count; i++)
             {
-                CopyMenuItem(false, closeMenuItem.DropDownItems[i], null);
+                CopyMenuItem(false, secondPhotoMenuItem.DropDownItems[i], null);
             }
 		}
 
         void OnContextMenuOpening(object sender, System.ComponentModel.CancelEventArgs e)
         {
             // Holding Shift or Ctrl suppresses both context menus.
-            if ((Control.ModifierKeys & Keys.Shift) != 0 || (Control.ModifierKeys & Keys.Control) != 0)
+            if ((Control.ModifierKeys & Keys.Shift) != Keys.None || (Control.ModifierKeys & Keys.Control) != Keys.None)
             {
                 e.Cancel = true;
             }
@@ -261,11 +261,11 @@ namespace IxveZo.PhotoSideBySide
 		/// Builds a recursive copy of a main-menu item under miParent, or at the top of the chosen
 		/// context menu when miParent is null. Separators are recreated rather than shared.
 		/// </summary>
-		private void CopyMenuItem(bool view, ToolStripItem miOriginal, ToolStripMenuItem miParent)
+		private void CopyMenuItem(bool isMainView, ToolStripItem miOriginal, ToolStripMenuItem miParent)
 		{
             if (miOriginal is ToolStripSeparator)
             {
-                if (view == true)
+                if (isMainView == true)
                 {
                     if (miParent != null)
                         miParent.DropDownItems.Add(new ToolStripSeparator());
@@ -291,7 +291,7 @@ namespace IxveZo.PhotoSideBySide
             mi.Visible = true;
             mi.Enabled = miOriginal.Enabled;
             
-            if (view == true)
+            if (isMainView == true)
             {
                 mi.MainMenuToolStripMenuItem = (ToolStripMenuItem)miOriginal;
                 if (miParent != null)
@@ -321,11 +321,11 @@ namespace IxveZo.PhotoSideBySide
 
             // Every copied menu item must be a CustomMainMenuItem. Any other ToolStripMenuItem
             // throws InvalidCastException here.
-            CustomMainMenuItem mi2 = (CustomMainMenuItem)miOriginal;
-            mi2.ContextMenuToolStripMenuItem = mi;
+            CustomMainMenuItem miMain = (CustomMainMenuItem)miOriginal;
+            miMain.ContextMenuToolStripMenuItem = mi;
             for (int i = 0; i < ((ToolStripMenuItem)miOriginal).DropDownItems.Count; i++)
             {
-                CopyMenuItem(view, ((ToolStripMenuItem)miOriginal).DropDownItems[i], mi);
+                CopyMenuItem(isMainView, ((ToolStripMenuItem)miOriginal).DropDownItems[i], mi);
             }
 
 		}
@@ -363,12 +363,12 @@ namespace IxveZo.PhotoSideBySide
             RefreshOverlay();
         }
 
-        private void OnMainDragDrop(object sender, DragEventArgs e)
+        private void OnPictureDragOver(object sender, DragEventArgs e)
         {
             frmImage_DragOver(sender, e);
         }
 
-        private void OnCompareDragDrop(object sender, DragEventArgs e)
+        private void OnPictureDragDrop(object sender, DragEventArgs e)
         {
             frmImage_DragDrop(sender, e);
         }
@@ -436,22 +436,22 @@ namespace IxveZo.PhotoSideBySide
             TrackBar tbSender = sender as TrackBar;
 
             float fvalue = tbSender.Value;
-            float fmax = 100;
+            float percentBase = 100;
 
             // The trackbar value is a percentage, so 150 gives a scale of 1.5.
-            float newScale = fvalue / fmax;
+            float newScale = fvalue / percentBase;
             ActiveImageArgs.Scale = newScale;
 
             // Sizes scale by new/old. At 0.5 going to 1.5, an fWidth of 800 becomes 2400.
-            ActiveImageArgs.fWidth = (float)ActiveImageArgs.fWidth * ActiveImageArgs.Scale / oldScale;
-            ActiveImageArgs.fHeight = (float)ActiveImageArgs.fHeight * ActiveImageArgs.Scale / oldScale;
+            ActiveImageArgs.fWidth = ActiveImageArgs.fWidth * ActiveImageArgs.Scale / oldScale;
+            ActiveImageArgs.fHeight = ActiveImageArgs.fHeight * ActiveImageArgs.Scale / oldScale;
 
 
-            // tmpWidth is the view width in image pixels at the new scale. An 800-pixel box at
+            // viewWidth is the view width in image pixels at the new scale. An 800-pixel box at
             // scale 2 gives 400, so Left is shifted back by 200.
-            int tmpWidth = (int)(ActiveImageArgs.PictureBox.Width / ActiveImageArgs.Scale);
+            int viewWidth = (int)(ActiveImageArgs.PictureBox.Width / ActiveImageArgs.Scale);
 
-            ActiveImageArgs.Left = -tmpWidth / 2 + (int)((float)(ActiveImageArgs.Left + ActiveImageArgs.ZoomModeLeft) * ActiveImageArgs.Scale / oldScale);
+            ActiveImageArgs.Left = -viewWidth / 2 + (int)((float)(ActiveImageArgs.Left + ActiveImageArgs.ZoomModeLeft) * ActiveImageArgs.Scale / oldScale);
             ActiveImageArgs.Top = (int)((float)(ActiveImageArgs.Top + ActiveImageArgs.ZoomModeTop) * ActiveImageArgs.Scale / oldScale);            
 
             ActiveImageArgs.SetScrollbars();
@@ -473,16 +473,16 @@ namespace IxveZo.PhotoSideBySide
             TrackBar tbSender = sender as TrackBar;
 
             float fvalue = tbSender.Value;
-            float fmax = 100;
+            float percentBase = 100;
 
-            float newScale = fvalue / fmax;
+            float newScale = fvalue / percentBase;
             ActiveImageArgs.Scale = newScale;
 
-            ActiveImageArgs.fWidth = (float)ActiveImageArgs.fWidth * ActiveImageArgs.Scale / oldScale;
-            ActiveImageArgs.fHeight = (float)ActiveImageArgs.fHeight * ActiveImageArgs.Scale / oldScale;
+            ActiveImageArgs.fWidth = ActiveImageArgs.fWidth * ActiveImageArgs.Scale / oldScale;
+            ActiveImageArgs.fHeight = ActiveImageArgs.fHeight * ActiveImageArgs.Scale / oldScale;
 
-            int tmpWidth = (int)(ActiveImageArgs.PictureBox.Width / ActiveImageArgs.Scale);            
-            ActiveImageArgs.Left = -tmpWidth / 2 + (int)((float)(ActiveImageArgs.Left + ActiveImageArgs.ZoomModeLeft) * ActiveImageArgs.Scale / oldScale);
+            int viewWidth = (int)(ActiveImageArgs.PictureBox.Width / ActiveImageArgs.Scale);            
+            ActiveImageArgs.Left = -viewWidth / 2 + (int)((float)(ActiveImageArgs.Left + ActiveImageArgs.ZoomModeLeft) * ActiveImageArgs.Scale / oldScale);
             ActiveImageArgs.Top = (int)((float)(ActiveImageArgs.Top + ActiveImageArgs.ZoomModeTop) * ActiveImageArgs.Scale / oldScale);            
 
             ActiveImageArgs.SetScrollbars();
@@ -499,11 +499,11 @@ namespace IxveZo.PhotoSideBySide
                 oldScale = ActiveImageArgs.Scale;
 
                 ActiveImageArgs.Scale = newScale;
-                ActiveImageArgs.fWidth = (float)ActiveImageArgs.fWidth * ActiveImageArgs.Scale / oldScale;
-                ActiveImageArgs.fHeight = (float)ActiveImageArgs.fHeight * ActiveImageArgs.Scale / oldScale;
+                ActiveImageArgs.fWidth = ActiveImageArgs.fWidth * ActiveImageArgs.Scale / oldScale;
+                ActiveImageArgs.fHeight = ActiveImageArgs.fHeight * ActiveImageArgs.Scale / oldScale;
 
-                tmpWidth = (int)(ActiveImageArgs.PictureBox.Width / ActiveImageArgs.Scale);
-                ActiveImageArgs.Left = -tmpWidth / 2 + (int)((float)(ActiveImageArgs.Left + ActiveImageArgs.ZoomModeLeft) * ActiveImageArgs.Scale / oldScale);
+                viewWidth = (int)(ActiveImageArgs.PictureBox.Width / ActiveImageArgs.Scale);
+                ActiveImageArgs.Left = -viewWidth / 2 + (int)((float)(ActiveImageArgs.Left + ActiveImageArgs.ZoomModeLeft) * ActiveImageArgs.Scale / oldScale);
                 ActiveImageArgs.Top = (int)((float)(ActiveImageArgs.Top + ActiveImageArgs.ZoomModeTop) * ActiveImageArgs.Scale / oldScale);
 
                 ActiveImageArgs.SetScrollbars();
@@ -517,18 +517,18 @@ namespace IxveZo.PhotoSideBySide
 
 		private void OpenHelpFile(object sender, System.EventArgs e)
 		{
-			System.Diagnostics.Process proc = System.Diagnostics.Process.Start(Application.StartupPath + "//License-English.htm");
+			System.Diagnostics.Process.Start(Application.StartupPath + "//License-English.htm");
 		}
 
 		private void OpenWebsiteLink(object sender, System.EventArgs e)
 		{
-            System.Diagnostics.Process proc = System.Diagnostics.Process.Start(Notifier.WebsiteUrl);
+            System.Diagnostics.Process.Start(Notifier.WebsiteUrl);
 		}
 
 		private void ShowAboutDialog(object sender, System.EventArgs e)
 		{
 			frmAbout frmAboutDialog = new frmAbout();
-			DialogResult dlgRes = frmAboutDialog.ShowDialog();
+			frmAboutDialog.ShowDialog();
 		}
 
 		private void OpenSupportPage(object sender, System.EventArgs e)
@@ -538,13 +538,13 @@ namespace IxveZo.PhotoSideBySide
 
 		private void OpenHomePage(object sender, System.EventArgs e)
 		{
-			System.Diagnostics.Process proc = System.Diagnostics.Process.Start(StringPool.ReadString(9842));
+			System.Diagnostics.Process.Start(StringPool.ReadString(9842));
 		}
 
 		private void ShowUninstallQuestionnaire(object sender, System.EventArgs e)
 		{
             frmUninstallQuestionnaire frmUninstallThis = new frmUninstallQuestionnaire(false);
-            DialogResult dlgRes = frmUninstallThis.ShowDialog();
+            frmUninstallThis.ShowDialog();
 		}
 
 		#endregion
@@ -565,8 +565,8 @@ namespace IxveZo.PhotoSideBySide
             // below.
             if (compareZoomComboBox.SelectedIndex < compareZoomComboBox.Items.Count - 3 - 1 )
             {
-                string s = compareZoomComboBox.SelectedItem.ToString().Replace("%", "");
-                int iPercent = int.Parse(s);
+                string percentText = compareZoomComboBox.SelectedItem.ToString().Replace("%", "");
+                int iPercent = int.Parse(percentText);
 
                 float percent = (float)(iPercent) / (float)(100);
                 newScale = percent;
@@ -590,7 +590,7 @@ namespace IxveZo.PhotoSideBySide
                 }
 
                 ActiveImageArgs = CompareImageArgs;
-                ActivateCompareImage(null, null);                
+                FitCompareToWindowClick(null, null);                
                 return;
             }
 

@@ -30,11 +30,6 @@ namespace IxveZo.PhotoSideBySide
 				ActiveImageArgs.ZoomModeBottom = this.mainPictureBox.Width / 2;
 
 				float oldScale = ActiveImageArgs.Scale;
-				float delta = (float)(tbCompare.Value - (tbCompare.Maximum / 2));
-
-#pragma warning disable 219
-				float deltaStep = ActiveImageArgs.ScaleStep;
-#pragma warning restore 219
 
 				ActiveImageArgs.Scale = new_scale;
 				// Displayed size is rescaled by the new/old ratio. For example, fWidth 800 going
@@ -42,11 +37,11 @@ namespace IxveZo.PhotoSideBySide
 				ActiveImageArgs.fWidth = ActiveImageArgs.fWidth * ActiveImageArgs.Scale / oldScale;
 				ActiveImageArgs.fHeight = ActiveImageArgs.fHeight * ActiveImageArgs.Scale / oldScale;
 				
-				int svw = (int)(ActiveImageArgs.PictureBox.Width / ActiveImageArgs.Scale);
+				int viewWidth = (int)(ActiveImageArgs.PictureBox.Width / ActiveImageArgs.Scale);
 				// Keeps the left edge anchored around the zoom origin. For example, box width 600
-				// at scale 2 gives svw 300. With Left 100, ZoomModeLeft 0 and old scale 1, the new
+				// at scale 2 gives viewWidth 300. With Left 100, ZoomModeLeft 0 and old scale 1, the new
 				// Left is -150 + 200 = 50.
-				ActiveImageArgs.Left = -svw / 2 + (int)((ActiveImageArgs.Left + ActiveImageArgs.ZoomModeLeft) * ActiveImageArgs.Scale / oldScale);
+				ActiveImageArgs.Left = -viewWidth / 2 + (int)((ActiveImageArgs.Left + ActiveImageArgs.ZoomModeLeft) * ActiveImageArgs.Scale / oldScale);
 
 				ActiveImageArgs.Top = (int)((ActiveImageArgs.Top + ActiveImageArgs.ZoomModeTop) * ActiveImageArgs.Scale / oldScale);
 
@@ -62,14 +57,13 @@ namespace IxveZo.PhotoSideBySide
 					ActiveImageArgs.ZoomModeBottom = this.mainPictureBox.Width / 2;
 
 					oldScale = ActiveImageArgs.Scale;
-					delta = (float)(tbCompare.Value - (tbCompare.Maximum / 2));
 
 					ActiveImageArgs.Scale = new_scale;
 					ActiveImageArgs.fWidth = ActiveImageArgs.fWidth * ActiveImageArgs.Scale / oldScale;
 					ActiveImageArgs.fHeight = ActiveImageArgs.fHeight * ActiveImageArgs.Scale / oldScale;
 				
-					svw = (int)(ActiveImageArgs.PictureBox.Width / ActiveImageArgs.Scale);
-					ActiveImageArgs.Left = -svw / 2 + (int)((ActiveImageArgs.Left + ActiveImageArgs.ZoomModeLeft) * ActiveImageArgs.Scale / oldScale);
+					viewWidth = (int)(ActiveImageArgs.PictureBox.Width / ActiveImageArgs.Scale);
+					ActiveImageArgs.Left = -viewWidth / 2 + (int)((ActiveImageArgs.Left + ActiveImageArgs.ZoomModeLeft) * ActiveImageArgs.Scale / oldScale);
 
 					ActiveImageArgs.Top = (int)((ActiveImageArgs.Top + ActiveImageArgs.ZoomModeTop) * ActiveImageArgs.Scale / oldScale);
 
@@ -102,18 +96,13 @@ namespace IxveZo.PhotoSideBySide
 				ActiveImageArgs.ZoomModeBottom = this.mainPictureBox.Width / 2;
 
 				float oldScale = ActiveImageArgs.Scale;
-				int value = tbMain.Value;
-				
-#pragma warning disable 219
-				int center = tbMain.Maximum / 2;
-#pragma warning restore 219
 
 				ActiveImageArgs.Scale = new_scale;
 				ActiveImageArgs.fWidth = ActiveImageArgs.fWidth * ActiveImageArgs.Scale / oldScale;
 				ActiveImageArgs.fHeight = ActiveImageArgs.fHeight * ActiveImageArgs.Scale / oldScale;
 				
-				int svw = (int)(ActiveImageArgs.PictureBox.Width / ActiveImageArgs.Scale);
-				ActiveImageArgs.Left = -svw / 2 + (int)((ActiveImageArgs.Left + ActiveImageArgs.ZoomModeLeft) * ActiveImageArgs.Scale / oldScale);
+				int viewWidth = (int)(ActiveImageArgs.PictureBox.Width / ActiveImageArgs.Scale);
+				ActiveImageArgs.Left = -viewWidth / 2 + (int)((ActiveImageArgs.Left + ActiveImageArgs.ZoomModeLeft) * ActiveImageArgs.Scale / oldScale);
 
 				ActiveImageArgs.Top = (int)((ActiveImageArgs.Top + ActiveImageArgs.ZoomModeTop) * ActiveImageArgs.Scale / oldScale);
 
@@ -145,11 +134,11 @@ namespace IxveZo.PhotoSideBySide
 			{
 				string strValue = this.mainZoomComboBox.Text.ToString().Replace("%", "");
 				// int.Parse throws if the text is not a whole number.
-				int val = int.Parse(strValue);
-				float valf = (float)val;
-				float centerf = 100;
+				int percent = int.Parse(strValue);
+				float percentf = (float)percent;
+				float percentBase = 100;
 
-				newScale = valf / centerf;
+				newScale = percentf / percentBase;
 			}
 			else
 				//Original size
@@ -182,17 +171,17 @@ namespace IxveZo.PhotoSideBySide
 			{
 				e.Handled = true;
 				string strValue = this.mainZoomComboBox.Text.Replace("%", "");
-				int val = -1;
+				int percent = -1;
 				float newScale;
 				try
 				{
-					decimal val1 = Notifier.ParseDecimal(strValue);
+					decimal parsedValue = Notifier.ParseDecimal(strValue);
 					// The decimal is truncated, so "12.7" becomes 12, which is a scale of 0.12.
-					val = (int)val1;
-					float valf = val;
-					float centerf = 100;
+					percent = (int)parsedValue;
+					float percentf = percent;
+					float percentBase = 100;
 
-					newScale = valf / centerf;
+					newScale = percentf / percentBase;
 				}
 				catch
 				{
@@ -214,17 +203,17 @@ namespace IxveZo.PhotoSideBySide
 				// Only Enter applies the typed zoom. Handled stops the default key processing.
 				e.Handled = true;
 				string strValue = this.compareZoomComboBox.Text.Replace("%", "");
-				int val = -1;
+				int percent = -1;
 				float newScale;
 				try
 				{
-					decimal val1 = Notifier.ParseDecimal(strValue);
+					decimal parsedValue = Notifier.ParseDecimal(strValue);
 					// The decimal is truncated, so "12.7" becomes 12, which is a scale of 0.12.
-					val = (int)val1;
-					float valf = val;
-					float centerf = 100;
+					percent = (int)parsedValue;
+					float percentf = percent;
+					float percentBase = 100;
 
-					newScale = valf / centerf;
+					newScale = percentf / percentBase;
 				}
 				catch
 				{
@@ -278,7 +267,7 @@ namespace IxveZo.PhotoSideBySide
 			si.UseShellExecute = true;
 			si.Arguments = Command;
 
-            System.Diagnostics.Process p = System.Diagnostics.Process.Start(si);
+            System.Diagnostics.Process.Start(si);
 		}
 
 
@@ -326,7 +315,7 @@ namespace IxveZo.PhotoSideBySide
             p.StartInfo.Arguments = string.Empty;
             // The tool is waited for while the UI keeps pumping messages, so the form stays
             // responsive.
-            bool success = p.Start();
+            p.Start();
 
             Thread.Sleep(300);
             while (!p.HasExited) Application.DoEvents();
@@ -337,9 +326,9 @@ namespace IxveZo.PhotoSideBySide
 		
 		private void SetRulerUnitsToPoints(object sender, System.EventArgs e)
 		{
-			mainInfoMenuItem.Checked = false;
-			compareInfoMenuItem.Checked = false;
-			linkMenuItem.Checked = false;
+			menuItemScaleCentimetres.Checked = false;
+			menuItemScaleInches.Checked = false;
+			menuItemScalePixels.Checked = false;
 			menuItemScaleMetric.Checked = false;
 			menuItemScalePoints.Checked = true;
 
@@ -353,9 +342,9 @@ namespace IxveZo.PhotoSideBySide
 		
 		private void SetRulerUnitsToMillimetres(object sender, System.EventArgs e)
 		{
-			mainInfoMenuItem.Checked = false;
-			compareInfoMenuItem.Checked = false;
-			linkMenuItem.Checked = false;
+			menuItemScaleCentimetres.Checked = false;
+			menuItemScaleInches.Checked = false;
+			menuItemScalePixels.Checked = false;
 			menuItemScaleMetric.Checked = true;
 			menuItemScalePoints.Checked = false;
 
@@ -366,16 +355,16 @@ namespace IxveZo.PhotoSideBySide
 			this.rlCompareVertical.ScaleMode = enumScaleMode.smMillimetres;
 		}
 
-        void OnViewRulerClick(object sender, EventArgs e)
+        void OnMeasureDistanceClick(object sender, EventArgs e)
         {
-            if (!tiViewRuler.Checked) OnViewRulerClick2(null, null);
+            if (!tiViewRuler.Checked) OnViewRulerClick(null, null);
 
             // Clearing the drag origins makes the next drag start fresh rather than continue an
             // old one.
-            this.dragStartPoint = Point.Empty;
-            this.compareMouseStart = Point.Empty;
+            this.measureStartPoint = Point.Empty;
+            this.measureEndPoint = Point.Empty;
 
-            this.compareViewReset = true;
+            this.isMeasuringDistance = true;
         }
 
         void OnActualSizeClick(object sender, EventArgs e)
@@ -389,14 +378,14 @@ namespace IxveZo.PhotoSideBySide
                     IxveZo.PhotoSideBySide.Properties.Settings.Default.MsgActualSizeScale = false;
             }
 
-            if (!tiViewRuler.Checked) OnViewRulerClick2(null, null);
+            if (!tiViewRuler.Checked) OnViewRulerClick(null, null);
 
             // Clearing the drag origins makes the next drag start fresh rather than continue an
             // old one.
-            this.dragStartPoint = Point.Empty;
-            this.compareMouseStart = Point.Empty;
+            this.measureStartPoint = Point.Empty;
+            this.measureEndPoint = Point.Empty;
 
-            this.isInitialized = true;
+            this.isMeasuringActualSize = true;
         }
 
 		private void OnFormResize(object sender, System.EventArgs e)
@@ -460,7 +449,7 @@ namespace IxveZo.PhotoSideBySide
             System.Diagnostics.Process.Start(Notifier.WebsiteUrl);
 		}
 
-		private void OnAboutClick2(object sender, System.EventArgs e)
+		private void OnLicenceInfoClick(object sender, System.EventArgs e)
 		{
 			frmAdeia frmAdeia = new frmAdeia();
 			DialogResult dlgResult = frmAdeia.ShowDialog();

@@ -117,13 +117,13 @@ namespace IxveZo.PhotoSideBySide
 
 
         /// <summary>
-        /// Prints two pages. While isLoading is true, both comment boxes are committed, the main
-        /// picture goes on this page and another page is requested. The next call prints the
-        /// compare picture and ends the job.
+        /// Prints two pages. While isPrintingFirstPage is true, both comment boxes are committed,
+        /// the main picture goes on this page and another page is requested. The next call prints
+        /// the compare picture and ends the job.
         /// </summary>
         private void PrintBothPage(object sender, System.Drawing.Printing.PrintPageEventArgs e)
         {
-            if (isLoading)
+            if (isPrintingFirstPage)
             {
                 if (MainImageArgs != null)
                 {
@@ -135,7 +135,7 @@ namespace IxveZo.PhotoSideBySide
                     txtCompareComments_Leave(null, null);
                 }
 
-                isLoading = false;
+                isPrintingFirstPage = false;
 
                 DrawPrintPage(MainImageArgs, e);
 
@@ -164,11 +164,11 @@ namespace IxveZo.PhotoSideBySide
         /// </summary>
         private void HandleZoomClick(object sender, MouseEventArgs e)
         {
-            // InHandlelZoom stays true for the whole call. The finally block clears it on every
+            // InHandleZoom stays true for the whole call. The finally block clears it on every
             // exit, including the early returns.
             try
             {
-                InHandlelZoom = true;
+                InHandleZoom = true;
 
                 if (ActiveImageArgs == null)
                 {
@@ -177,16 +177,16 @@ namespace IxveZo.PhotoSideBySide
 
                 // Box zoom takes two clicks. The first click stores the top-left corner. The
                 // second click zooms so that the box height fills the picture box.
-                if (ActiveImageArgs.ZoomMode == (int)ZOOM_MODE.ZoomActive)
+                if (ActiveImageArgs.ZoomMode == ZOOM_MODE.ZoomActive)
                 { //select zoom
                     ActiveImageArgs.ZoomModeLeft = e.X;
                     ActiveImageArgs.ZoomModeTop = e.Y;
 
-                    ActiveImageArgs.ZoomMode = (int)ZOOM_MODE.ZoomInProgress;
+                    ActiveImageArgs.ZoomMode = ZOOM_MODE.ZoomInProgress;
                 }
-                else if (ActiveImageArgs.ZoomMode == (int)ZOOM_MODE.ZoomInProgress)
+                else if (ActiveImageArgs.ZoomMode == ZOOM_MODE.ZoomInProgress)
                 { //zoom
-                    ActiveImageArgs.ZoomMode = (int)ZOOM_MODE.NoActiveMode;
+                    ActiveImageArgs.ZoomMode = ZOOM_MODE.NoActiveMode;
 
                     ActiveImageArgs.ZoomModeRight = e.X;
                     ActiveImageArgs.ZoomModeBottom = e.Y;
@@ -220,23 +220,23 @@ namespace IxveZo.PhotoSideBySide
 
                     ActiveImageArgs.PictureBox.Invalidate();
                 }
-                else if (ActiveImageArgs.CropMode == (int)CROP_MODE.CropInProgress)
+                else if (ActiveImageArgs.CropMode == CROP_MODE.CropInProgress)
                 { //select crop
                     // The second crop click records the bottom-right corner. A third click inside
                     // the box applies the crop, and a click outside leaves crop mode waiting.
-                    ActiveImageArgs.CropMode = (int)CROP_MODE.CropRightBottomDone;
+                    ActiveImageArgs.CropMode = CROP_MODE.CropRightBottomDone;
 
                     ActiveImageArgs.CropModeRightBottom = new System.Drawing.Point(e.X, e.Y);
                 }
-                else if (ActiveImageArgs.CropMode == (int)CROP_MODE.CropRightBottomDone)
+                else if (ActiveImageArgs.CropMode == CROP_MODE.CropRightBottomDone)
                 { //set crop
-                    System.Drawing.Region rg = new System.Drawing.Region(new System.Drawing.Rectangle(ActiveImageArgs.CropModeLeftTop.X, ActiveImageArgs.CropModeLeftTop.Y,
+                    System.Drawing.Region cropRegion = new System.Drawing.Region(new System.Drawing.Rectangle(ActiveImageArgs.CropModeLeftTop.X, ActiveImageArgs.CropModeLeftTop.Y,
                         ActiveImageArgs.CropModeRightBottom.X - ActiveImageArgs.CropModeLeftTop.X,
                         ActiveImageArgs.CropModeRightBottom.Y - ActiveImageArgs.CropModeLeftTop.Y));
 
-                    System.Drawing.Point p = new System.Drawing.Point(e.X, e.Y);
+                    System.Drawing.Point clickPoint = new System.Drawing.Point(e.X, e.Y);
 
-                    if (rg.IsVisible(p))
+                    if (cropRegion.IsVisible(clickPoint))
                     {//inside crop
                         // Converts view points to bitmap pixels as (offset + point) / Scale. For
                         // example, Left 100, X 50 and Scale 2 give pixel 75.
@@ -251,13 +251,13 @@ namespace IxveZo.PhotoSideBySide
                         // the cropped one.
                         ActiveImageArgs.UndoBmp = (Image)ActiveImageArgs.bmp.Clone();
 
-                        System.Drawing.Image image = bmp.Clone(new System.Drawing.Rectangle(cropX1, cropY1, cropX2 - cropX1, cropY2 - cropY1), ActiveImageArgs.bmp.PixelFormat);
+                        System.Drawing.Image croppedImage = bmp.Clone(new System.Drawing.Rectangle(cropX1, cropY1, cropX2 - cropX1, cropY2 - cropY1), ActiveImageArgs.bmp.PixelFormat);
 
-                        ActiveImageArgs.CropMode = (int)CROP_MODE.NoActiveMode;
+                        ActiveImageArgs.CropMode = CROP_MODE.NoActiveMode;
 
-                        ActiveImageArgs.bmp = image;
+                        ActiveImageArgs.bmp = croppedImage;
 
-                        ActiveImageArgs.PictureBox.Image = image;
+                        ActiveImageArgs.PictureBox.Image = croppedImage;
 
                         ActiveImageArgs.Left = 0;
                         ActiveImageArgs.Top = 0;
@@ -269,7 +269,7 @@ namespace IxveZo.PhotoSideBySide
                     }
 
                     // The region is disposed whether or not the click was inside it.
-                    rg.Dispose();
+                    cropRegion.Dispose();
                 }
 
                 // Click zoom: the left button adds zoomStep and the right button subtracts it. Any
@@ -281,11 +281,11 @@ namespace IxveZo.PhotoSideBySide
 
                     if (e.Button == System.Windows.Forms.MouseButtons.Left)
                     {
-                        ActiveImageArgs.Scale = (float)(ActiveImageArgs.Scale + zoomStep);
+                        ActiveImageArgs.Scale = ActiveImageArgs.Scale + zoomStep;
                     }
-                    else if (e.Button == System.Windows.Forms.MouseButtons.Right && (float)(ActiveImageArgs.Scale - zoomStep) > 0f)
+                    else if (e.Button == System.Windows.Forms.MouseButtons.Right && ActiveImageArgs.Scale - zoomStep > 0f)
                     {
-                        ActiveImageArgs.Scale = (float)(ActiveImageArgs.Scale - zoomStep);
+                        ActiveImageArgs.Scale = ActiveImageArgs.Scale - zoomStep;
                     }
                     else
                     {
@@ -293,16 +293,16 @@ namespace IxveZo.PhotoSideBySide
                     }
 
                     //zooming to the middle
-                    int ax = (int)(((e.X + ActiveImageArgs.HScrollBar.Value) * ActiveImageArgs.Scale) / prevScale);
-                    int ay = (int)(((e.Y + ActiveImageArgs.VScrollBar.Value) * ActiveImageArgs.Scale) / prevScale);
+                    int scaledClickX = (int)(((e.X + ActiveImageArgs.HScrollBar.Value) * ActiveImageArgs.Scale) / prevScale);
+                    int scaledClickY = (int)(((e.Y + ActiveImageArgs.VScrollBar.Value) * ActiveImageArgs.Scale) / prevScale);
 
-                    int diffX = ax - ActiveImageArgs.Left;
-                    int diffY = ay - ActiveImageArgs.Top;
+                    int diffX = scaledClickX - ActiveImageArgs.Left;
+                    int diffY = scaledClickY - ActiveImageArgs.Top;
 
                     ActiveImageArgs.Left = (ActiveImageArgs.Left + diffX) - (ActiveImageArgs.PictureBox.Width / 2);
                     ActiveImageArgs.Top = (ActiveImageArgs.Top + diffY) - (ActiveImageArgs.PictureBox.Height / 2);
 
-                    if ((object)ActiveImageArgs == (object)MainImageArgs)
+                    if (ActiveImageArgs == MainImageArgs)
                     {
                         // The overlay is rescaled only on the main picture and only while the
                         // overlay properties window is open. Its offsets and position scale by the
@@ -310,15 +310,15 @@ namespace IxveZo.PhotoSideBySide
                         if (frmOverlayProperties.Instance != null)
                         {
                             ActiveImageArgs.OverlayScale = ActiveImageArgs.OverlayScale * (ActiveImageArgs.Scale / prevScale);
-                            int tmpX = (int)((ActiveImageArgs.OverlayOffsetX * ActiveImageArgs.Scale) / prevScale);
-                            int tmpY = (int)((ActiveImageArgs.OverlayOffsetY * ActiveImageArgs.Scale) / prevScale);
-                            int tmpX1 = (int)((ActiveImageArgs.OverlayX * ActiveImageArgs.Scale) / prevScale);
-                            int tmpY1 = (int)((ActiveImageArgs.OverlayY * ActiveImageArgs.Scale) / prevScale);
+                            int newOffsetX = (int)((ActiveImageArgs.OverlayOffsetX * ActiveImageArgs.Scale) / prevScale);
+                            int newOffsetY = (int)((ActiveImageArgs.OverlayOffsetY * ActiveImageArgs.Scale) / prevScale);
+                            int newOverlayX = (int)((ActiveImageArgs.OverlayX * ActiveImageArgs.Scale) / prevScale);
+                            int newOverlayY = (int)((ActiveImageArgs.OverlayY * ActiveImageArgs.Scale) / prevScale);
 
-                            ActiveImageArgs.OverlayOffsetX = tmpX;
-                            ActiveImageArgs.OverlayOffsetY = tmpY;
-                            ActiveImageArgs.OverlayX = tmpX1;
-                            ActiveImageArgs.OverlayY = tmpY1;
+                            ActiveImageArgs.OverlayOffsetX = newOffsetX;
+                            ActiveImageArgs.OverlayOffsetY = newOffsetY;
+                            ActiveImageArgs.OverlayX = newOverlayX;
+                            ActiveImageArgs.OverlayY = newOverlayY;
                             ActiveImageArgs.OverlayWidth = (int)(CompareImageArgs.bmp.Width * ActiveImageArgs.OverlayScale);
                             ActiveImageArgs.OverlayHeight = (int)(CompareImageArgs.bmp.Height * ActiveImageArgs.OverlayScale);
                         }
@@ -365,9 +365,9 @@ namespace IxveZo.PhotoSideBySide
                                 y = e.Y;
                             }
 
-                            MouseEventArgs mr = new MouseEventArgs(e.Button, e.Clicks, x, y, e.Delta);
+                            MouseEventArgs clampedArgs = new MouseEventArgs(e.Button, e.Clicks, x, y, e.Delta);
 
-                            this.HandleZoomClick(null, mr);
+                            this.HandleZoomClick(null, clampedArgs);
 
                             ActiveImageArgs = MainImageArgs;
 
@@ -397,9 +397,9 @@ namespace IxveZo.PhotoSideBySide
                                 y = e.Y;
                             }
 
-                            MouseEventArgs mr = new MouseEventArgs(e.Button, e.Clicks, x, y, e.Delta);
+                            MouseEventArgs clampedArgs = new MouseEventArgs(e.Button, e.Clicks, x, y, e.Delta);
 
-                            this.HandleZoomClick(null, mr);
+                            this.HandleZoomClick(null, clampedArgs);
 
                             ActiveImageArgs = CompareImageArgs;
 
@@ -410,13 +410,13 @@ namespace IxveZo.PhotoSideBySide
             }
             finally
             {
-                InHandlelZoom = false;
+                InHandleZoom = false;
             }
         }
 
 
 
-        private void MainImageMouseDown(object sender, MouseEventArgs e)
+        private void MainImageMouseClick(object sender, MouseEventArgs e)
         {
             // Makes the main picture the target before the click is handled.
             ActiveImageArgs = MainImageArgs;
@@ -424,7 +424,7 @@ namespace IxveZo.PhotoSideBySide
             HandleZoomClick(sender, e);
         }
 
-        private void CompareImageMouseDown(object sender, MouseEventArgs e)
+        private void CompareImageMouseClick(object sender, MouseEventArgs e)
         {
             ActiveImageArgs = CompareImageArgs;
 
@@ -443,7 +443,7 @@ namespace IxveZo.PhotoSideBySide
 
         private void MainVerticalScroll(object sender, ScrollEventArgs e)
         {
-            bool ret = mainVScroll.Focus();
+            mainVScroll.Focus();
 
             if (MainImageArgs == null)
             {
@@ -477,7 +477,7 @@ namespace IxveZo.PhotoSideBySide
                 return;
             }
 
-            bool ret = mainHScroll.Focus();
+            mainHScroll.Focus();
 
             MainImageArgs.Left = e.NewValue;
 
@@ -497,7 +497,7 @@ namespace IxveZo.PhotoSideBySide
             MainImageArgs.OldHScrollValue = e.NewValue;
         }
 
-        private void ZoomInClick(object sender, EventArgs e)
+        private void ZoomToolClick(object sender, EventArgs e)
         {
             // Only sets the flag; the zoom happens on the next click on a picture.
             ZoomInZoomOut = true;
@@ -506,7 +506,7 @@ namespace IxveZo.PhotoSideBySide
         private void ZoomOutClick(object sender, EventArgs e)
         {
             // A step that would make the scale zero or negative is ignored.
-            float newScale = (float)(ActiveImageArgs.Scale - zoomStep);
+            float newScale = ActiveImageArgs.Scale - zoomStep;
 
             if (newScale > 0f)
             {
@@ -530,7 +530,7 @@ namespace IxveZo.PhotoSideBySide
             ActiveImageArgs.PictureBox.Invalidate();
         }
 
-        private void ResizeCommentsLayout(object sender, EventArgs e)
+        private void ToggleBottomPanel(object sender, EventArgs e)
         {
             // When the bottom panel is shown, it is hidden with the second photo's box over it, and
             // the panels and picture boxes are sized to the full display height. When it is
@@ -625,7 +625,7 @@ namespace IxveZo.PhotoSideBySide
             mainPictureBox.Invalidate();
         }
 
-        private void ToggleCommentsVisibility(object sender, EventArgs e)
+        private void ToggleCompareView(object sender, EventArgs e)
         {
             // Switches the compare view based on whether the compare panel is visible.
             if (!comparePanel.Visible)
@@ -660,7 +660,7 @@ namespace IxveZo.PhotoSideBySide
 
         private void CompareHorizontalScroll(object sender, ScrollEventArgs e)
         {
-            bool ret = compareHScroll.Focus();
+            compareHScroll.Focus();
 
             CompareImageArgs.Left = e.NewValue;
 

@@ -97,12 +97,12 @@ namespace IxveZo.PhotoSideBySide
         /// <summary>
         /// Point 1 for measurement tool
         /// </summary>
-        Point dragStartPoint = Point.Empty;
+        Point measureStartPoint = Point.Empty;
 
         /// <summary>
         /// Point 2 for measurement tool
         /// </summary>
-        Point compareMouseStart = Point.Empty;
+        Point measureEndPoint = Point.Empty;
 
         /// <summary>
         /// Context menu
@@ -122,7 +122,7 @@ namespace IxveZo.PhotoSideBySide
         /// <summary>
         /// If we are in hand tool for changing zoom
         /// </summary>
-        public bool InHandlelZoom; //in hand zoom or move
+        public bool InHandleZoom; //in hand zoom or move
 
         private int activeIndex;
 
@@ -159,17 +159,17 @@ namespace IxveZo.PhotoSideBySide
         /// </summary>
         bool isCompareMode;
 
-        private bool isInitialized;
-        private bool compareViewReset;
-        private bool isMouseDown;
-        private bool isLoading;
+        private bool isMeasuringActualSize;
+        private bool isMeasuringDistance;
+        private bool isSaveConfirmed;
+        private bool isPrintingFirstPage;
 
         private IContainer components;
         private Panel mainPanel;
         private PictureBox mainPictureBox;
-        private CustomButton mainZoomInButton;
+        private CustomButton compareToggleButton;
         private Panel bottomPanel;
-        private CustomButton mainFitButton;
+        private CustomButton zoomToolButton;
         private CustomButton compareZoomInButton;
         private CustomButton compareZoomOutButton;
         private CustomButton compareFitButton;
@@ -185,10 +185,10 @@ namespace IxveZo.PhotoSideBySide
         private Label infoLabel;
         private TrackBar zoomTrackBar;
         private MenuStrip mainMenuStrip;
-        private CustomMainMenuItem fileMenuItem;
+        private CustomMainMenuItem firstPhotoMenuItem;
         private CustomMainMenuItem openMenuItem;
-        private CustomMainMenuItem saveMenuItem;
-        private CustomMainMenuItem closeMenuItem;
+        private CustomMainMenuItem mainSaveAsMenuItem;
+        private CustomMainMenuItem secondPhotoMenuItem;
         private CustomMainMenuItem printMenuItem;
         private CustomMainMenuItem printPreviewMenuItem;
         private CustomMainMenuItem exitMenuItem;
@@ -201,7 +201,7 @@ namespace IxveZo.PhotoSideBySide
         private CustomMainMenuItem selectAllMenuItem;
         private CustomMainMenuItem clearSelectionMenuItem;
         private CustomMainMenuItem viewMenuItem;
-        private CustomMainMenuItem zoomInMenuItem;
+        private CustomMainMenuItem zoomToolMenuItem;
         private CustomMainMenuItem zoomOutMenuItem;
         private CustomMainMenuItem fitToWindowMenuItem;
         private CustomMainMenuItem actualSizeMenuItem;
@@ -217,15 +217,15 @@ namespace IxveZo.PhotoSideBySide
         private CustomMainMenuItem gridStyleMenuItem;
         private ToolStripSeparator optionsSeparator2;
         private CustomMainMenuItem overviewMenuItem;
-        private CustomMainMenuItem statusBarMenuItem;
+        private CustomMainMenuItem bottomPanelMenuItem;
         private ToolStripSeparator helpSeparator1;
         private CustomMainMenuItem helpMenuItem;
         private CustomMainMenuItem aboutMenuItem;
         private CustomMainMenuItem helpTopicsMenuItem;
         private CustomMainMenuItem shortcutsMenuItem;
-        private CustomMainMenuItem checkUpdateMenuItem;
-        private CustomMainMenuItem feedbackMenuItem;
-        private CustomMainMenuItem registerMenuItem;
+        private CustomMainMenuItem versionMenuItem;
+        private CustomMainMenuItem supportMenuItem;
+        private CustomMainMenuItem licenceInfoMenuItem;
         private CustomMainMenuItem purchaseMenuItem;
         private CustomMainMenuItem donateMenuItem;
         private CustomMainMenuItem languageMenuItem;
@@ -233,9 +233,9 @@ namespace IxveZo.PhotoSideBySide
         private CustomMainMenuItem exportMenuItem;
         private CustomTextBoxLabel compareCommentsBox;
         private CustomTextBoxLabel mainCommentsBox;
-        private CustomButton rotateLeftButton;
-        private CustomButton gridStyleButton;
-        private CustomButton flipButton;
+        private CustomButton gridButton;
+        private CustomButton centreLinesButton;
+        private CustomButton noGridButton;
         private CustomMainMenuItem rotateMenuItem;
         private CustomMainMenuItem rotateLeftMenuItem;
         private CustomMainMenuItem rotateRightMenuItem;
@@ -246,10 +246,10 @@ namespace IxveZo.PhotoSideBySide
         private CustomMainMenuItem brightnessMenuItem;
         private CustomMainMenuItem contrastMenuItem;
         private GroupBox toolsGroupBox;
-        private CustomButton toolsButton1;
-        private CustomButton toolsButton2;
-        private CustomButton toolsButton3;
-        private CustomButton toolsButton4;
+        private CustomButton compareFirstButton;
+        private CustomButton comparePreviousButton;
+        private CustomButton compareNextButton;
+        private CustomButton compareLastButton;
         private CustomMainMenuItem alignMenuItem;
         private ToolStripSeparator alignSeparator1;
         private ToolStripSeparator alignSeparator2;
@@ -264,16 +264,16 @@ namespace IxveZo.PhotoSideBySide
         private CustomMainMenuItem matchSizeMenuItem;
         private CustomMainMenuItem matchWidthMenuItem;
         private CustomMainMenuItem matchHeightMenuItem;
-        private CustomButton syncButton;
+        private CustomButton fullScreenButton;
         private ToolStripSeparator syncSeparator1;
         private CustomMainMenuItem syncMenuItem;
         private ToolStripSeparator syncSeparator2;
         private CustomMainMenuItem syncScrollMenuItem;
-        private CustomButton syncZoomButton;
+        private CustomButton overlayButton;
         private CustomMainMenuItem syncZoomMenuItem;
         private CustomMainMenuItem syncRotationMenuItem;
         private CustomMainMenuItem syncSelectionMenuItem;
-        private CustomButton swapButton;
+        private CustomButton cropButton;
         private CustomMainMenuItem swapMenuItem;
         private CustomMainMenuItem swapImagesMenuItem;
         private OpenFileDialog openFileDialog;
@@ -285,13 +285,13 @@ namespace IxveZo.PhotoSideBySide
         private CustomMainMenuItem redoMenuItem;
         private CustomMainMenuItem mainUndoMenuItem;
         private CustomMainMenuItem compareUndoMenuItem;
-        private CustomMainMenuItem mainSaveMenuItem;
-        private CustomMainMenuItem compareSaveMenuItem;
+        private CustomMainMenuItem mainPrintBothMenuItem;
+        private CustomMainMenuItem comparePrintBothMenuItem;
         private CustomMainMenuItem mainHistoryMenuItem;
-        private CustomMainMenuItem compareHistoryMenuItem;
-        private CustomMainMenuItem mainInfoMenuItem;
-        private CustomMainMenuItem compareInfoMenuItem;
-        private CustomMainMenuItem linkMenuItem;
+        private CustomMainMenuItem fullScreenMenuItem;
+        private CustomMainMenuItem menuItemScaleCentimetres;
+        private CustomMainMenuItem menuItemScaleInches;
+        private CustomMainMenuItem menuItemScalePixels;
         public RulerControl rlMainHorizontal;
         public RulerControl rlMainVertical;
         public RulerControl rlCompareHorizontal;
@@ -306,7 +306,7 @@ namespace IxveZo.PhotoSideBySide
         private PictureBox mainOverviewPictureBox;
         private PictureBox compareOverviewPictureBox;
         private ToolStripMenuItem mainViewMenuItem;
-        private ToolStripMenuItem compareViewMenuItem;
+        private ToolStripMenuItem compareRefreshMenuItem;
         private ToolStripMenuItem mainZoomMenuItem;
         private ToolStripMenuItem compareZoomMenuItem;
         private ToolStripMenuItem mainScrollMenuItem;
@@ -329,9 +329,9 @@ namespace IxveZo.PhotoSideBySide
         private ToolStripMenuItem menuItemScaleMetric;
         public CustomMainMenuItem tiViewRuler;
         private ToolStripSeparator rulerSeparator2;
-        private CustomMainMenuItem rulerResetMenuItem;
+        private CustomMainMenuItem mainActualSizeMenuItem;
         private ToolStripSeparator rulerSeparator3;
-        private CustomMainMenuItem rulerOptionsMenuItem;
+        private CustomMainMenuItem compareActualSizeMenuItem;
         public CustomMainMenuItem tiViewRulerMeasureDistance;
         public CustomMainMenuItem tiViewRulerMeasureDistanceCompare;
         public System.Windows.Forms.Timer timer1;

@@ -11,7 +11,7 @@ namespace IxveZo.PhotoSideBySide
     public class frmOpenedImages : CustomForm
     {
         private static frmOpenedImages instance = null;
-        private PictureBox c_pic = null;
+        private PictureBox hoveredPic = null;
         private IContainer components = null;
         private FlowLayoutPanel flow;
         private CheckBox overlayChk;
@@ -20,29 +20,29 @@ namespace IxveZo.PhotoSideBySide
         /// The paths this form shows a thumbnail of. Holds lowercased paths, making the duplicate
         /// check case-insensitive.
         /// </summary>
-        private List<string> tmp_OpenedImages = new List<string>();
-        private Button verticalBtn;
+        private List<string> shownImagePaths = new List<string>();
+        private Button btnClearList;
 
         public frmOpenedImages()
         {
             this.InitializeComponent();
-            this.flow.Scroll += new ScrollEventHandler(this.cflow_Scroll);
+            this.flow.Scroll += new ScrollEventHandler(this.flow_Scroll);
             this.flow.MouseWheel += new MouseEventHandler(this.flow_MouseWheel);
         }
 
         private void flow_MouseWheel(object sender, MouseEventArgs e)
         {
-            if (this.c_pic != null)
+            if (this.hoveredPic != null)
             {
-                this.thumb_MouseEnter(this.c_pic, null);
+                this.thumb_MouseEnter(this.hoveredPic, null);
             }
         }
 
-        private void cflow_Scroll(object sender, ScrollEventArgs e)
+        private void flow_Scroll(object sender, ScrollEventArgs e)
         {
-            if (this.c_pic != null)
+            if (this.hoveredPic != null)
             {
-                this.thumb_MouseEnter(this.c_pic, null);
+                this.thumb_MouseEnter(this.hoveredPic, null);
             }
         }
 
@@ -50,7 +50,7 @@ namespace IxveZo.PhotoSideBySide
         {
             // Activated fires on every focus, so this check keeps repeated activations from adding
             // the same thumbnail twice.
-            if (!tmp_OpenedImages.Contains(filepath.ToLower()))
+            if (!shownImagePaths.Contains(filepath.ToLower()))
             {
                 try
                 {
@@ -70,7 +70,7 @@ namespace IxveZo.PhotoSideBySide
                     thumb.toolTip1.SetToolTip(thumb.txtInfo, filepath);
                     // The path is recorded only after an image loaded, so a failed path is tried
                     // again on the next activation.
-                    tmp_OpenedImages.Add(filepath.ToLower());
+                    shownImagePaths.Add(filepath.ToLower());
                     thumb.picbox.Tag = filepath;
                     thumb.picbox.DoubleClick += new EventHandler(this.picbox_DoubleClick);
                     thumb.picbox.BorderStyle = BorderStyle.None;
@@ -87,12 +87,12 @@ namespace IxveZo.PhotoSideBySide
             }
         }
 
-        public static List<string> ArrayToListString(string[] str)
+        public static List<string> ArrayToListString(string[] items)
         {
             List<string> list = new List<string>();
-            for (int i = 0; i < str.Length; i++)
+            for (int i = 0; i < items.Length; i++)
             {
-                list.Add(str[i]);
+                list.Add(items[i]);
             }
             return list;
         }
@@ -105,19 +105,19 @@ namespace IxveZo.PhotoSideBySide
         {
             string recentImages = Properties.Settings.Default.RecentImages;
             // RemoveEmptyEntries drops the empty piece after the trailing "||".
-            string[] strArray = recentImages.Split(new string[] { "||" }, StringSplitOptions.RemoveEmptyEntries);
+            string[] paths = recentImages.Split(new string[] { "||" }, StringSplitOptions.RemoveEmptyEntries);
             if (Properties.Settings.Default.MaxRecentImages == 0)
             {
-                for (int j = 0; j < strArray.Length; j++)
+                for (int j = 0; j < paths.Length; j++)
                 {
-                    frmImage.OpenedImageFilepaths.Add(strArray[j]);
+                    frmImage.OpenedImageFilepaths.Add(paths[j]);
                 }
             }
             else
             {
-                for (int i = 0; (i < strArray.Length) && (i < Properties.Settings.Default.MaxRecentImages); i++)
+                for (int i = 0; (i < paths.Length) && (i < Properties.Settings.Default.MaxRecentImages); i++)
                 {
-                    frmImage.OpenedImageFilepaths.Add(strArray[i]);
+                    frmImage.OpenedImageFilepaths.Add(paths[i]);
                 }
             }
         }
@@ -128,7 +128,7 @@ namespace IxveZo.PhotoSideBySide
             this.flow = new FlowLayoutPanel();
             this.overlayChk = new CheckBox();
             this.sbsChk = new CheckBox();
-            this.verticalBtn = new Button();
+            this.btnClearList = new Button();
             base.SuspendLayout();
             manager.ApplyResources(this.flow, "flow");
             this.flow.Name = "flow";
@@ -144,13 +144,13 @@ namespace IxveZo.PhotoSideBySide
             this.sbsChk.Name = "sbsChk";
             this.sbsChk.UseVisualStyleBackColor = false;
             this.sbsChk.CheckedChanged += new EventHandler(this.sbsChk_CheckedChanged);
-            manager.ApplyResources(this.verticalBtn, "verticalBtn");
-            this.verticalBtn.Image = ImageResources.brush4;
-            this.verticalBtn.Name = "verticalBtn";
-            this.verticalBtn.UseVisualStyleBackColor = true;
-            this.verticalBtn.Click += new EventHandler(this.verticalBtn_Click);
+            manager.ApplyResources(this.btnClearList, "btnClearList");
+            this.btnClearList.Image = ImageResources.brush4;
+            this.btnClearList.Name = "btnClearList";
+            this.btnClearList.UseVisualStyleBackColor = true;
+            this.btnClearList.Click += new EventHandler(this.btnClearList_Click);
             manager.ApplyResources(this, "$this");
-            base.Controls.Add(this.verticalBtn);
+            base.Controls.Add(this.btnClearList);
             base.Controls.Add(this.sbsChk);
             base.Controls.Add(this.overlayChk);
             base.Controls.Add(this.flow);
@@ -178,13 +178,13 @@ namespace IxveZo.PhotoSideBySide
                 list.RemoveAt(list.IndexOf(filepath));
             }
             list.Insert(0, filepath);
-            string str2 = "";
+            string newRecentImages = "";
             if (Properties.Settings.Default.MaxRecentImages == 0)
             {
                 for (int j = 0; j < list.Count; j++)
                 {
                     frmImage.OpenedImageFilepaths.Add(list[j]);
-                    str2 = str2 + list[j] + "||";
+                    newRecentImages = newRecentImages + list[j] + "||";
                 }
             }
             else
@@ -192,10 +192,10 @@ namespace IxveZo.PhotoSideBySide
                 for (int i = 0; (i < list.Count) && (i < Properties.Settings.Default.MaxRecentImages); i++)
                 {
                     frmImage.OpenedImageFilepaths.Add(list[i]);
-                    str2 = str2 + list[i] + "||";
+                    newRecentImages = newRecentImages + list[i] + "||";
                 }
             }
-            Properties.Settings.Default.RecentImages = str2;
+            Properties.Settings.Default.RecentImages = newRecentImages;
         }
 
         protected override void Dispose(bool disposing)
@@ -272,11 +272,11 @@ namespace IxveZo.PhotoSideBySide
             // control.
             graphics.DrawRectangle(Pens.Black, 0, 0, thumbPictb.Width - 1, thumbPictb.Height - 1);
             graphics.Dispose();
-            if ((this.c_pic != null) && (this.c_pic != thumbPictb))
+            if ((this.hoveredPic != null) && (this.hoveredPic != thumbPictb))
             {
-                this.c_pic.Invalidate();
+                this.hoveredPic.Invalidate();
             }
-            this.c_pic = thumbPictb;
+            this.hoveredPic = thumbPictb;
             // Focus on the panel lets it receive MouseWheel events.
             Instance.flow.Focus();
         }
@@ -286,12 +286,12 @@ namespace IxveZo.PhotoSideBySide
             PictureBox box = (PictureBox) sender;
         }
 
-        private void verticalBtn_Click(object sender, EventArgs e)
+        private void btnClearList_Click(object sender, EventArgs e)
         {
             this.flow.Controls.Clear();
             Properties.Settings.Default.RecentImages = "";
             frmImage.OpenedImageFilepaths.Clear();
-            tmp_OpenedImages.Clear();
+            shownImagePaths.Clear();
         }
 
         /// <summary>
