@@ -176,7 +176,7 @@ namespace Tests
             Assert.True(App.Ui(() => fade.Enabled));
             App.Ui(() => App.Field<Button>(f, "btnBeginning").PerformClick());
             Assert.False(App.Ui(() => fade.Enabled));
-            Assert.Equal(new[] { 0, 1 }, new[] { App.Field<int>(f, "fadeProgress"), App.Field<int>(f, "currentIndex") });
+            Assert.Equal(new[] { 0, 1 }, new[] { App.Field<int>(f, "fadeProgress"), App.Field<int>(f, "nextIndex") });
             App.Ui(() => App.Field<Button>(f, "btnExit").PerformClick());
             App.Until(() => !f.Visible);
 

@@ -475,7 +475,7 @@ namespace IxveZo.PhotoSideBySide
             if (frmImage.Instance != null)
             {
                 // Reuses the mouse-enter handler, with null event args, to refresh the form.
-                frmImage.Instance.picMain_MouseEnter(PictureBox, null);
+                frmImage.Instance.OnPictureMouseEnter(PictureBox, null);
             }
 
             if (bDidInval)

@@ -224,7 +224,7 @@ namespace IxveZo.PhotoSideBySide
             this.mainPictureBox.MouseClick += new System.Windows.Forms.MouseEventHandler(this.MainImageMouseClick);
             this.mainPictureBox.MouseMove += new System.Windows.Forms.MouseEventHandler(this.OnMainPictureMouseMove);
             this.mainPictureBox.MouseUp += new System.Windows.Forms.MouseEventHandler(this.OnMainPictureMouseUp);
-            this.mainPictureBox.MouseEnter += new System.EventHandler(this.picMain_MouseEnter);
+            this.mainPictureBox.MouseEnter += new System.EventHandler(this.OnPictureMouseEnter);
             this.mainPictureBox.DragOver += new System.Windows.Forms.DragEventHandler(this.OnPictureDragOver);
             this.mainPictureBox.DragDrop += new System.Windows.Forms.DragEventHandler(this.OnPictureDragDrop);
             // 
@@ -291,7 +291,7 @@ namespace IxveZo.PhotoSideBySide
             this.comparePictureBox.MouseClick += new System.Windows.Forms.MouseEventHandler(this.CompareImageMouseClick);
             this.comparePictureBox.MouseMove += new System.Windows.Forms.MouseEventHandler(this.OnComparePictureMouseMove);
             this.comparePictureBox.MouseUp += new System.Windows.Forms.MouseEventHandler(this.OnComparePictureMouseUp);
-            this.comparePictureBox.MouseEnter += new System.EventHandler(this.picMain_MouseEnter);
+            this.comparePictureBox.MouseEnter += new System.EventHandler(this.OnPictureMouseEnter);
             this.comparePictureBox.DragOver += new System.Windows.Forms.DragEventHandler(this.OnPictureDragOver);
             this.comparePictureBox.DragDrop += new System.Windows.Forms.DragEventHandler(this.OnPictureDragDrop);
             // 

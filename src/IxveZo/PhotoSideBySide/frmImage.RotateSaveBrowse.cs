@@ -15,7 +15,7 @@ namespace IxveZo.PhotoSideBySide
     /// </summary>
     public partial class frmImage : CustomForm
     {
-        public void picMain_MouseEnter(object sender, EventArgs e)
+        public void OnPictureMouseEnter(object sender, EventArgs e)
         {
             // The opened-images list is hidden as soon as the pointer enters either picture.
             frmOpenedImages.Instance.Hide();

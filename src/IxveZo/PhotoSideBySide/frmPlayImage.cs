@@ -56,10 +56,9 @@ namespace IxveZo.PhotoSideBySide
 		private ArrayList alImages = new ArrayList();
 		
 		/// <summary>
-		/// Index of nextImage, not currentImage. It starts at 1 because the first pair is images 0
-		/// and 1.
+		/// Index of nextImage. It starts at 1 because the first pair is images 0 and 1.
 		/// </summary>
-		private int currentIndex = 1;
+		private int nextIndex = 1;
 		
 		private int fadeStep = 10;
 		
@@ -241,21 +240,21 @@ namespace IxveZo.PhotoSideBySide
 			{
 				fadingIn = false;
 				fadeProgress = 100;
-				currentIndex++;
+				nextIndex++;
 			}
 			
 			else if (!fadingIn && fadeProgress < 0)
 			{
 				fadingIn = true;
 				fadeProgress = 0;
-				currentIndex++;
+				nextIndex++;
 			}
 			
 			
 			// Wraps so the slideshow loops back to the first photo.
-			if (currentIndex >= alImages.Count)
+			if (nextIndex >= alImages.Count)
 			{
-				currentIndex = 0;
+				nextIndex = 0;
 			}
 			
 			
@@ -265,7 +264,7 @@ namespace IxveZo.PhotoSideBySide
 				
 				System.Windows.Forms.Application.DoEvents();
 			}
-			nextImage = (Image)(alImages[currentIndex]);
+			nextImage = (Image)(alImages[nextIndex]);
 			
 			
 			picImage.Invalidate();
@@ -386,7 +385,7 @@ namespace IxveZo.PhotoSideBySide
 			
 			// Shows the date of the incoming image. alDateTaken must have at least as many entries
 			// as there are photos.
-			e.Graphics.DrawString(alDateTaken[currentIndex].ToString(), this.Font, Brushes.Black, 5.0f, 5.0f);
+			e.Graphics.DrawString(alDateTaken[nextIndex].ToString(), this.Font, Brushes.Black, 5.0f, 5.0f);
 			
 			
 			
@@ -457,7 +456,7 @@ namespace IxveZo.PhotoSideBySide
 				nextImage = (Image)(alImages[0]);
 			}
 			
-			currentIndex = 1;
+			nextIndex = 1;
 			fadeProgress = 0;
 			
 			
